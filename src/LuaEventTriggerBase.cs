@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty base for generated event trigger components; all behaviour comes from CapsUnityLuaBehavEx.
+/// </summary>
+public class LuaEventTriggerBase : CapsUnityLuaBehavEx
+{
+
+
+}

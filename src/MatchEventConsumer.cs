@@ -1,0 +1,86 @@
+using Unity.Collections.Concurrent;
+using UnityEngine;
+using ActionLayer;
+
+/// <summary>
+/// Singleton that feeds timed match key frames into the hub. Reset rebinds it to DataProvider's
+/// current queue.
+/// </summary>
+public class MatchEventConsumer : IBehaviorScheduler
+{
+    public static MatchEventConsumer consumer = null;
+    private ConcurrentQueue<ActionLayer.MatchKeyFrame> frameQueue;
+    MatchEventType previousMatchEventType;
+    /// <summary>
+    /// Starts at -1 so a first frame stamped at time 0 is still dispatched.
+    /// </summary>
+    float lastMatchEventTime = -1;
+
+    private MatchEventConsumer()
+    {
+        Reset();
+    }
+
+    public static MatchEventConsumer GetInstance()
+    {
+        if (consumer == null)
+            consumer = new MatchEventConsumer();
+        return consumer;
+    }
+
+    public void UpdateFunction()
+    {
+        if (TimeLine.GetInstance().isRunningByMatchTime())
+        {
+            CheckMatchKeyEvent(TimeLine.GetInstance().TLMatchTime());
+        }
+    }
+
+    public void LateUpdateFunction()
+    {
+
+    }
+
+    public void FixedUpdateFunction()
+    {
+
+    }
+
+    public void Reset()
+    {
+        frameQueue = DataProvider.matchKeyFrameQueue;
+        previousMatchEventType = MatchEventType.PrepareToKickOff;
+        lastMatchEventTime = -1;
+    }
+
+    /// <summary>
+    /// Handles at most one frame per Update, so a backlog drains one frame per frame. A frame not
+    /// later than the last one dispatched is dequeued and dropped unless it is GameOver.
+    /// previousMatchEventType changes only when an event is dispatched.
+    /// </summary>
+    private void CheckMatchKeyEvent(float time)
+    {
+        bool hasNewEvent = false;
+        ActionLayer.MatchKeyFrame frame;
+        ActionLayer.MatchKeyFrame combinedFrame = new ActionLayer.MatchKeyFrame();
+        if (frameQueue.TryPeek(out frame) && frame.Time <= time)
+        {
+            frameQueue.TryDequeue(out combinedFrame);
+            if (frame.Time > lastMatchEventTime || combinedFrame.MatchEvent == MatchEventType.GameOver)
+            {
+                lastMatchEventTime = combinedFrame.Time;
+                hasNewEvent = true;
+            }
+        }
+
+        if (hasNewEvent)
+        {
+            if (combinedFrame.MatchEvent == MatchEventType.NormalPlayOn)
+                ActionLayerUtilsLuaBridge.OnNormalPlayOn(combinedFrame, previousMatchEventType);
+            else
+                GameHub.GetInstance().HandleMatchEvent(combinedFrame, previousMatchEventType);
+
+            previousMatchEventType = combinedFrame.MatchEvent;
+        }
+    }
+}
