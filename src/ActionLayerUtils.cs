@@ -6,6 +6,7 @@ using Valvalor.UnityEx;
 using AlgorithmLayer;
 using Valvalor.UnityFramework;
 using System;
+using Action = ActionLayer.Action;
 using Classes;
 
 /// <summary>

@@ -270,9 +270,14 @@ public class GachaFingerTest : MonoBehaviour
                 HideBallGuide();
                 ShowShootBallEffect();
 
-                luaComp.CallLuaFunc("OnShootEndCallback", shootPath);
+                OnShootEnd(shootPath);
             }
         }
+    }
+
+    protected virtual void OnShootEnd(ActionLayer.ShootPath shootPath)
+    {
+        luaComp.CallLuaFunc("OnShootEndCallback", shootPath);
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ using UnityEngine.EventSystems;
 using Valvalor.UnityEx;
 using AT;
 using System;
+using Action = ActionLayer.Action;
 using Classes.Pb;
 using MatchUIEvent;
 

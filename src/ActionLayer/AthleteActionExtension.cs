@@ -1,5 +1,3 @@
-using AthleteAction = DataProvider.AthleteActions.AthleteAction;
-using AthleteActions = DataProvider.AthleteActions;
 using Valvalor.LuaLib;
 using UnityEngine;
 using UnityEngine.UI;

@@ -126,7 +126,7 @@ namespace ActionLayer {
 
 		private void TryGetShootResult() {
 			if (actionExecutor.stateHandler.TryGetPostShoot(out Action actionOnShootResult)) {
-				if (actionOnShootResult.athleteAction.postShootAction.shootResult == ShootResult.OutOfGate) {
+				if (actionOnShootResult.athleteAction.postShootAction.shootResult == ShootResult.Miss) {
 					Vector3 adjustPos = ActionUtils.AdjustGoalEndPosition(actionOnShootResult.athleteAction.postShootAction.GetTargetPosition());
 					actionOnShootResult.athleteAction.postShootAction.targetPosition.x = adjustPos.x;
 					actionOnShootResult.athleteAction.postShootAction.targetPositionHeight = adjustPos.y;
@@ -141,7 +141,7 @@ namespace ActionLayer {
 		/*  Shoot Logic  */
 		
 		internal void OnNewWithBallActionStart(Action currentAction) {
-			if (currentAction.athleteAction.athleteActionType == AthleteAction.ActionType.WithBallNone) {
+			if (currentAction.athleteAction.athleteActionType == AthleteAction.ActionType.None) {
 				#if UNITY_EDITOR || ENABLE_LOG
 				Debug.LogError("R U kidding me? This is not a with ball action! " + currentAction);
 				#endif

@@ -7,47 +7,6 @@ using Valvalor.LuaWrap;
 namespace ActionLayer
 {
     /// <summary>
-    /// 传球的状态
-    /// </summary>
-    [System.Serializable]
-    public enum BallFrameType
-    {
-        /// <summary>
-        /// Values are fixed explicitly because the enum is serializable and stored data depends on
-        /// the numbers.
-        /// </summary>
-        ToPasser    = 0,    // 传球者
-        ToCatcher   = 1,    // 接球者
-        ToSave      = 2,    // 门将扑救
-        Drop        = 3,    // 落球
-        Dribble     = 4,    // 带球
-        Shoot       = 5,    // 射门
-        FreeFly     = 6,    // 自由球
-        BallInAir   = 7,    // 球没有确切位置, 已从空中落向球场
-    }
-
-    /// <summary>
-    /// 触球部位
-    /// </summary>
-    [System.Serializable]
-    public enum TouchPartType
-    {
-        Normal  = 0,    // 脚、头、胸部这种普通部位
-        Hand    = 1,    // 手
-    }
-
-    /// <summary>
-    /// 传球路线类型
-    /// </summary>
-    [System.Serializable]
-    public enum BallCurveType
-    {
-        CurveNormal = 0,    // 无旋转
-        CurveOut = 1,       // 右弧（外旋）
-        CurveIn = 2,        // 左弧（内旋）
-    }
-
-    /// <summary>
     /// Serializable class, so changing field names or types affects saved or inspected data.
     /// </summary>
     [System.Serializable]

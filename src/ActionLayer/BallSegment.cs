@@ -38,7 +38,7 @@ namespace ActionLayer
 				endTime = action.pass.endTime;
 				// Through passes, unloads and lobs take Dribble or Prepass from the handler's next
 				// action; every other pass type stays Pass.
-				if (action.pass.passType == BallAction.BallPass.BallPassType.ThroughPass 
+				if (action.pass.passType == BallAction.BallPass.BallPassType.PassSimulatedDribble 
 				    || action.pass.passType == BallAction.BallPass.BallPassType.UnloadBall
 				    || action.pass.passType == BallAction.BallPass.BallPassType.Lob) {
 					if (GameHub.GetInstance().GetBallHandlerNextActionType() == AthleteAction.ActionType.Pass) {

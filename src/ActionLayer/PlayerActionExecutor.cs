@@ -221,7 +221,7 @@ namespace ActionLayer
 			{
 				// The goalkeeper kick-off hook fires only when play resumes from a dead-ball
 				// event.
-				if (isGoalKeeper && previousMatchEventType.IsDeadBallEvent())
+				if (isGoalKeeper && new MatchKeyFrame { MatchEvent = previousMatchEventType }.IsDeadBallEvent())
 				{
 					TeamStateManager.GetInstance().GoalKeeperOnKickOff(id, currentAction);
 				}

@@ -300,7 +300,7 @@ namespace ActionLayer
 
             var saveAction = currentAction.athleteAction.saveAction;
             // Left-foot saves get no height correction. Differences under 0.1 are ignored.
-            if (currentAction.isWithBallAction && saveAction.ikGoal != AvatarIKGoal.LeftFoot)
+            if (currentAction.isWithBallAction && saveAction.ikGoal != AthleteAction.Save.SaveIKGoal.LeftFoot)
             {
                 yOffset = saveAction.GetSavePosition().y - currentAction.firstBallOffset.offset.y;
                 applyYOffset = Mathf.Abs(yOffset) >= 0.1f;

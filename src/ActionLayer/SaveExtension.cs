@@ -1,5 +1,3 @@
-using AthleteAction = DataProvider.AthleteActions.AthleteAction;
-using AthleteActions = DataProvider.AthleteActions;
 using Valvalor.LuaLib;
 
 namespace ActionLayer

@@ -76,7 +76,7 @@ namespace ActionLayer
         /// Only the first goalkeeper action without the ball after a reset fixes the attack
         /// direction; later calls return early until Reset clears offenseDirKnown.
         /// </summary>
-        public void GoalKeeperOnKickOff(int id, global::Action initAction)
+        public void GoalKeeperOnKickOff(int id, ActionLayer.Action initAction)
         {
             if (this.offenseDirKnown || !GameHub.IsGoalKeeper(id) || initAction.isWithBallAction)
                 return;
@@ -137,7 +137,7 @@ namespace ActionLayer
         /// The ball handler is updated before the bridge is told. inShooting is only ever set here
         /// and is cleared by Reset or StartPlayback.
         /// </summary>
-        public void OnWithBallActionStart(int id, global::Action action)
+        public void OnWithBallActionStart(int id, ActionLayer.Action action)
         {
             this.OnBallHandlerChange(id);
             if (action.athleteAction.athleteActionType == AthleteAction.ActionType.Shoot)
