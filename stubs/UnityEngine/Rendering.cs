@@ -109,6 +109,7 @@ namespace UnityEngine
 
         public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = (Vector3[])value.Clone(); } }
         public int[] triangles { get; set; } = new int[0];
+        public Color[] colors { get; set; } = new Color[0];
         public Bounds bounds { get; set; }
 
         public void MarkDynamic() { }

@@ -81,4 +81,7 @@ namespace Valvalor.Dynamic
             UnityEngine.Debug.Log(o);
         }
     }
+
+    // Named only as a type argument in the AOT list (DelWrapperAOTEntry.cs).
+    public class BaseDynamic { }
 }

@@ -42,7 +42,6 @@ namespace Valvalor.LuaLib
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawset(IntPtr L, int idx);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawgeti(IntPtr L, int idx, int n);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawseti(IntPtr L, int idx, int n);
-        [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_next(IntPtr L, int idx);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_createtable(IntPtr L, int narr, int nrec);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_setmetatable(IntPtr L, int idx);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_getmetatable(IntPtr L, int idx);
@@ -62,9 +61,7 @@ namespace Valvalor.LuaLib
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_type(IntPtr L, int idx);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isnumber(IntPtr L, int idx);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isstring(IntPtr L, int idx);
-        [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawequal(IntPtr L, int a, int b);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_pcall(IntPtr L, int nargs, int nresults, int errfunc);
-        [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_error(IntPtr L);
         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)] public static extern int luaL_loadbuffer(IntPtr L, byte[] buff, UIntPtr sz, byte[] name);
 
         static byte[] Z(string s) { return Encoding.UTF8.GetBytes(s + "\0"); }

@@ -13,7 +13,7 @@ using Lua_State = System.IntPtr;
 using MEnum = System.Int32;
 using MThreadStatic = System.ThreadStaticAttribute;
 using AOT;
-using hub = LuaHub.LuaHubC;
+using hub = Valvalor.LuaLib.LuaHub.LuaHubC;
 using CFunction = Valvalor.LuaLib.LuaCoreLib.CFunction;
 using MethodImplAttribute = System.Runtime.CompilerServices.MethodImplAttribute;
 using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
