@@ -1,6 +1,8 @@
 // The host's part: builds the match scene in code and runs frames (written in issue 6).
 using System;
+using System.Diagnostics;
 using System.Globalization;
+using System.Threading;
 using ActionLayer;
 using UnityEngine;
 using Valvalor.LuaLib;
@@ -8,7 +10,7 @@ using Valvalor.UnityFramework;
 
 public static class Program
 {
-    static readonly string[] Watched = { "player10", "player11", "opponent10", "opponent11" };
+    static readonly string[] Watched = { "player9", "player10", "player11", "opponent10" };
 
     /// <summary>
     /// Example &lt;match data file&gt; [frames, default 400] [Lua script]: plays the match for that many
@@ -25,19 +27,35 @@ public static class Program
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         int frames = args.Length > 1 ? int.Parse(args[1]) : 400;
         GameHub hub = MatchScene.Build(args[0]);
+        try
+        {
+            return Play(hub, frames, args.Length > 2 ? args[2] : null);
+        }
+        finally
+        {
+            MatchScene.Close();
+        }
+    }
+
+    static int Play(GameHub hub, int frames, string script)
+    {
         IntPtr l = UnityLua.GlobalLua.L;
-        if (args.Length > 2 && RunLua(l, "dofile", args[2]) != 0)
+        if (script != null && RunLua(l, "dofile", script) != 0)
         {
             return 1;
         }
 
         bool loading = true;
         int lastHalfSecond = -1;
+        string lastPositions = null;
+        Stopwatch clock = Stopwatch.StartNew();
         for (int frame = 1; frame <= frames; frame++)
         {
             MatchKeyFrame next;
             bool hasNext = DataProvider.matchKeyFrameQueue.TryPeek(out next);
             int eventCount = hub.matchEventCount;
+            // Frames keep to real time, as an engine's do, so the core game's thread stays ahead.
+            Thread.Sleep(Math.Max(0, (int)(frame * EngineHost.FrameTime * 1000f - clock.ElapsedMilliseconds)));
             EngineHost.RunFrame();
             float time = TimeLine.GetInstance().TLMatchTime();
             if (loading && GameObject.Find("/MatchLoading") == null)
@@ -49,10 +67,11 @@ public static class Program
             {
                 Console.WriteLine("frame {0}: t={1:F2} event {2} (stage {3}, score {4}:{5})", frame, time, next.MatchEvent, next.MatchInfo.Stage, next.MatchInfo.PlayerScore, next.MatchInfo.OpponentScore);
             }
-            if ((int)(time * 2) != lastHalfSecond)
+            if ((int)(time * 2) != lastHalfSecond && Positions() != lastPositions)
             {
                 lastHalfSecond = (int)(time * 2);
-                Console.WriteLine("frame {0}: t={1:F2} {2}", frame, time, Positions());
+                lastPositions = Positions();
+                Console.WriteLine("frame {0}: t={1:F2} {2}", frame, time, lastPositions);
             }
             LuaCoreLib.getglobal(l, "OnFrame");
             bool defined = LuaCoreLib.isfunction(l, -1);
@@ -62,7 +81,6 @@ public static class Program
                 return 1;
             }
         }
-        MatchScene.Close();
         return 0;
     }
 

@@ -8,13 +8,14 @@ public static class Constants
     public static readonly int PlayersOnCourtBothTeam = 22;
 
     /// <summary>
-    /// Ids of the ball and the officials follow the 22 player ids, so none of them is a valid
-    /// player id.
+    /// Ids of the officials and the ball follow the 22 player ids, so none of them is a valid
+    /// player id. The three officials come first: DeadBallTimeManager keeps 22 + 3 character slots
+    /// indexed by GetPlayerIdByName.
     /// </summary>
-    public static readonly int BallId = 22;
-    public static readonly int RefereeId = 23;
-    public static readonly int AssistantRefereeId = 24;
-    public static readonly int FourthOfficialId = 25;
+    public static readonly int RefereeId = 22;
+    public static readonly int AssistantRefereeId = 23;
+    public static readonly int FourthOfficialId = 24;
+    public static readonly int BallId = 25;
 
     /// <summary>
     /// A size-5 ball is 22 cm across, so its centre rests 0.11 m above the ground.

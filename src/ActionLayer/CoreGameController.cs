@@ -17,8 +17,8 @@ namespace ActionLayer
         private static Thread workerThread;
 
         /// <summary>
-        /// isNeedToStop is cleared after Start. The thread sees it as false, because
-        /// StopWorkerThread already set it and nothing else sets it true.
+        /// isNeedToStop is cleared before Start, so the thread sees it as false even after an
+        /// earlier StopWorkerThread set it.
         /// </summary>
         private static void StartWorkerThread()
         {
@@ -26,9 +26,9 @@ namespace ActionLayer
             {
                 workerThread = new Thread(new ThreadStart(WorkerEntry));
                 workerThread.Priority = System.Threading.ThreadPriority.AboveNormal;
+                isNeedToStop = false;
                 workerThread.Start();
                 isWorkerThreadStarted = true;
-                isNeedToStop = false;
             }
         }
 

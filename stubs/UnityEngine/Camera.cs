@@ -12,7 +12,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 acceleration { get { return Vector3.zero; } }
+        // The device tilt, fed by the host (level by default).
+        public static Vector3 acceleration { get; set; }
     }
 
     // A perspective camera looking along its transform's +Z (left-handed, Y up), as in Unity.

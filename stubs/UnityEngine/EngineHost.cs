@@ -43,6 +43,7 @@ namespace UnityEngine
                 Time.deltaTime = Time.fixedDeltaTime;
                 Time.time = Time.fixedTime;
                 foreach (MonoBehaviour b in behaviours) if (Runs(b)) Send(b, "FixedUpdate");
+                Physics.DetectTriggers();
                 Time.fixedTime += Time.fixedDeltaTime;
             }
             Time.deltaTime = frameDelta;
@@ -76,7 +77,15 @@ namespace UnityEngine
             Time.realtimeSinceStartup += FrameTime;
         }
 
-        // Destroys every object at once and resets the clock, for a fresh scene in the same process.
+        // The platform's application events (OnApplicationFocus/OnApplicationPause with their flag,
+        // OnApplicationQuit), raised by the host: sent to every active, enabled behaviour.
+        public static void SendApplicationEvent(string message, params object[] args)
+        {
+            foreach (MonoBehaviour b in LiveBehaviours())
+                if (!b.m_Destroyed && b.enabled && b.m_GameObject.activeInHierarchy) Send(b, message, args);
+        }
+
+        // Destroys every object at once and resets the clock and frame time, for a fresh scene in the same process.
         public static void Reset()
         {
             foreach (GameObject go in AllGameObjects())
@@ -86,6 +95,7 @@ namespace UnityEngine
             s_PendingDestroy.Clear();
             s_Coroutines.Clear();
             s_FixedAccumulator = 0f;
+            FrameTime = 1f / 30f;
             Time.Reset();
         }
 

@@ -42,14 +42,18 @@ namespace UnityEngine
         internal override bool Intersect(Ray ray, out float distance)
         {
             distance = 0f;
-            Vector3 s = transform.lossyScale;
-            float r = radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z)));
+            float r = WorldRadius;
             Vector3 oc = ray.origin - transform.TransformPoint(center);
             float b = Vector3.Dot(oc, ray.direction);
             float disc = b * b - (Vector3.Dot(oc, oc) - r * r);
             if (disc < 0f) return false;
             distance = -b - (float)Math.Sqrt(disc);
             return distance >= 0f;
+        }
+
+        internal float WorldRadius
+        {
+            get { Vector3 s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z))); }
         }
     }
 
@@ -84,6 +88,17 @@ namespace UnityEngine
             distance = tMin;
             return tMax >= tMin && tMin >= 0f;
         }
+
+        // World distance from a point to the box (0 inside).
+        internal float DistanceTo(Vector3 point)
+        {
+            Vector3 s = transform.lossyScale;
+            Vector3 o = Quaternion.Inverse(transform.rotation) * (point - transform.position);
+            return new Vector3(Outside(o.x / s.x - center.x, size.x) * s.x, Outside(o.y / s.y - center.y, size.y) * s.y,
+                Outside(o.z / s.z - center.z, size.z) * s.z).magnitude;
+        }
+
+        static float Outside(float v, float size) { return Math.Max(Math.Abs(v) - size * 0.5f, 0f); }
     }
 
     public static class Physics
@@ -115,6 +130,44 @@ namespace UnityEngine
                     hits.Add(new RaycastHit { collider = c, point = ray.GetPoint(distance), distance = distance });
             }
             return hits.ToArray();
+        }
+
+        // Pairs of colliders that touched at the last fixed step.
+        static HashSet<KeyValuePair<Collider, Collider>> s_Touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+        // After each fixed step: when a trigger starts touching another collider (a sphere against a
+        // sphere or a box; one of the two objects has a Rigidbody), each object's behaviours get
+        // OnTriggerEnter with the other collider.
+        internal static void DetectTriggers()
+        {
+            Object[] colliders = Object.FindObjectsOfType(typeof(Collider));
+            HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+            for (int i = 0; i < colliders.Length; i++)
+                for (int j = i + 1; j < colliders.Length; j++)
+                {
+                    Collider a = (Collider)colliders[i], b = (Collider)colliders[j];
+                    if (!a.enabled || !b.enabled || !a.isTrigger && !b.isTrigger || !Touch(a, b)
+                        || a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
+                    KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
+                    touching.Add(pair);
+                    if (s_Touching.Contains(pair)) continue;
+                    foreach (MonoBehaviour m in a.GetComponents<MonoBehaviour>()) EngineHost.Send(m, "OnTriggerEnter", b);
+                    foreach (MonoBehaviour m in b.GetComponents<MonoBehaviour>()) EngineHost.Send(m, "OnTriggerEnter", a);
+                }
+            s_Touching = touching;
+        }
+
+        static bool Touch(Collider a, Collider b)
+        {
+            SphereCollider sphere = a as SphereCollider ?? b as SphereCollider;
+            Collider other = sphere == a ? b : a;
+            if (sphere == null) return false;
+            Vector3 centre = sphere.transform.TransformPoint(sphere.center);
+            SphereCollider otherSphere = other as SphereCollider;
+            if (otherSphere != null)
+                return Vector3.Distance(centre, otherSphere.transform.TransformPoint(otherSphere.center)) <= sphere.WorldRadius + otherSphere.WorldRadius;
+            BoxCollider box = other as BoxCollider;
+            return box != null && box.DistanceTo(centre) <= sphere.WorldRadius;
         }
     }
 

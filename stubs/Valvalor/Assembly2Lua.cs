@@ -44,6 +44,39 @@ namespace Valvalor.LuaExt
                 LuaCoreLib.setmetatable(l, -2);
                 LuaCoreLib.pop(l, 1);
             }
+
+            // The engine's types have no generated hubs; the UnityEngine table finds them by name
+            // on first use, e.g. UnityEngine.GameObject("Label").
+            LuaCoreLib.getglobal(l, "UnityEngine");
+            if (!LuaCoreLib.istable(l, -1))
+            {
+                LuaCoreLib.pop(l, 1);
+                LuaCoreLib.newtable(l);
+                LuaCoreLib.pushvalue(l, -1);
+                LuaCoreLib.setglobal(l, "UnityEngine");
+            }
+            LuaCoreLib.newtable(l);
+            LuaCoreLib.pushcfunction(l, engineIndex);
+            LuaCoreLib.setfield(l, -2, "__index");
+            LuaCoreLib.setmetatable(l, -2);
+            LuaCoreLib.pop(l, 1);
+        }
+
+        static readonly LuaCoreLib.CFunction engineIndex = EngineIndex;
+
+        // __index of the UnityEngine table: stack (table, name); the type's static table is kept in it.
+        static int EngineIndex(IntPtr l)
+        {
+            Type type = typeof(UnityEngine.Object).Assembly.GetType("UnityEngine." + LuaCoreLib.tostring(l, 2));
+            if (type == null)
+                return 0;
+            LuaCoreLib.newtable(l);
+            LuaHub.PushMeta(l, HubRegistry.Get(type), 't');
+            LuaCoreLib.setmetatable(l, -2);
+            LuaCoreLib.pushvalue(l, 2);
+            LuaCoreLib.pushvalue(l, -2);
+            LuaCoreLib.lua_rawset(l, 1);
+            return 1;
         }
     }
 }

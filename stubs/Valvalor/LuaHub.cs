@@ -526,6 +526,19 @@ namespace Valvalor.LuaLib
             object obj = ObjectAt(l, index);
             if (obj != null && t.IsInstanceOfType(obj))
                 return obj;
+            if (lt == TTable && obj == null && t.IsValueType)
+            {
+                // A plain table for a record: its public fields by name, e.g. { Time = 2, CoachSkillId = 7 }.
+                object record = Activator.CreateInstance(t);
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    LuaCoreLib.getfield(l, index, f.Name);
+                    if (!LuaCoreLib.isnil(l, -1))
+                        f.SetValue(record, ToType(l, -1, f.FieldType));
+                    LuaCoreLib.pop(l, 1);
+                }
+                return record;
+            }
             return t.IsValueType ? Activator.CreateInstance(t) : null;
         }
 

@@ -59,6 +59,45 @@ local function ballPosition(data, frame)
     return { x = position.x + direction.x * data.ballLead, y = position.y + direction.y * data.ballLead }
 end
 
+-- The user's shot (a home athlete's action with touchShoot): the simulation waits at the kick until
+-- GameEvent continues it after the touch-shoot, then shoots where the swipe aimed or, after a timeout,
+-- where it aimed itself (the action's status); inside the goal frame it scores, else it misses.
+local function touchShoot(athlete, action, t)
+    DataProvider.Wait()
+    if CoreGameController.NeedToStop() then return end
+    local aim = action.status
+    local target, height, control, duration = aim.targetPosition, aim.targetPositionHeight, aim.controlPosition, aim.flyDuration
+    if EmulatorInputWrap.GetIsTouchShoot() then
+        target = { x = EmulatorInputWrap.GetShootTargetPositionX(), y = EmulatorInputWrap.GetShootTargetPositionY() }
+        height = EmulatorInputWrap.GetShootTargetPositionHeight()
+        control = { x = EmulatorInputWrap.GetShootControlPointX(), y = EmulatorInputWrap.GetShootControlPointY() }
+        duration = EmulatorInputWrap.GetFlyDuration()
+    end
+    local scored = math.abs(target.x) < Constants.GoalPostHalfDistance and height < Constants.GoalCrossbarHeight
+    local shot = { name = "Shoot", shootResult = scored and "Goal" or "Miss", goalProbability = aim.goalProbability,
+        targetPosition = target, targetPositionHeight = height, controlPosition = control, flyDuration = duration }
+    FuncPlayerEnqueue(athlete.onfieldId - 1, athleteState(athlete, { t = t, anim = action.anim, status = shot }), t, false)
+end
+
+-- The user's manual operation (an action with status ManualOperate): the simulation waits until
+-- GameEvent continues it with the choice, then plays the file's branch for it: "pass<onfieldId>" for a
+-- pass offered in passList, "dribble<index>" for one in dribbleList, else "auto". Actions and ball
+-- frames with a branch are sent only in it; athletes take their paths[branch] if they have one.
+local function manualChoice(data, offer)
+    DataProvider.Wait()
+    if CoreGameController.NeedToStop() then return end
+    local kind, choice = EmulatorInputWrap.GetManualOperateType(), "auto"
+    for _, pass in ipairs(offer.passList or {}) do
+        if kind == 1 and pass.onfieldId == EmulatorInputWrap.GetManualOperateTargetOnfieldId() then choice = "pass" .. pass.onfieldId end
+    end
+    local index = EmulatorInputWrap.GetManualOperateDirectionIndex()
+    if kind == 2 and offer.dribbleList and offer.dribbleList[index] then choice = "dribble" .. index end
+    data.choice = choice
+    for _, athlete in ipairs(data.athletes) do
+        athlete.path = athlete.paths and athlete.paths[choice] or athlete.path
+    end
+end
+
 local function keyFrame(data, event)
     local info = MatchInfo()
     info.Stage = event.stage or data.stage
@@ -84,8 +123,8 @@ end
 -- Everything the file holds, as sends in time order.
 local function schedule(data)
     local sends = {}
-    local function at(t, send)
-        sends[#sends + 1] = { t = t, n = #sends, send = send }
+    local function at(t, send, branch)
+        sends[#sends + 1] = { t = t, n = #sends, send = send, branch = branch }
     end
     for _, event in ipairs(data.events) do
         at(event.t, function() DataProvider.MatchEnqueue(keyFrame(data, event)) end)
@@ -98,7 +137,7 @@ local function schedule(data)
         for _, action in ipairs(athlete.actions) do
             at(action.t, function()
                 enqueue(slot, athleteState(athlete, action), action.t, action.t == data.kickOff)
-            end)
+            end, action.branch)
         end
         for step = math.floor(data.kickOff / data.step + 0.5), math.floor(data.endTime / data.step + 0.5) do
             local t = step * data.step
@@ -112,10 +151,55 @@ local function schedule(data)
         at(frame.t, function()
             FuncBallFrameEnqueue(frame.t, ballPosition(data, frame), frame.height or data.ballHeight,
                 frame.type, frame.curve or 0, frame.owner - 1, frame.t == data.kickOff)
+        end, frame.branch)
+    end
+    -- The match UI's data (see flow_match.lua); athletes by their 0-based slot as for the ball owner.
+    for _, b in ipairs(data.buffs or {}) do
+        at(b.t, function()
+            FuncAthleteBuffEnqueue(b.buffId, b.t, data.athletes[b.athlete].athleteId, b.athlete - 1, b.value, b.state, b.skill, b.marked)
         end)
+    end
+    for _, s in ipairs(data.skills or {}) do
+        at(s.t, function() FuncAthleteSkillEnqueue(s.t, s.athlete - 1, s.skill, s.target - 1) end)
+    end
+    for _, e in ipairs(data.effects or {}) do
+        at(e.t, function()
+            FuncAthleteEffectEnqueue(e.t, e.athlete - 1, nil, nil, nil, e.intercept, e.steal, e.influence, e.save)
+        end)
+    end
+    for _, t in ipairs(data.deployed or {}) do
+        at(t, function() DataProvider.DeployedEventEnqueue(t) end)
+    end
+    for _, c in ipairs(data.coachSkills or {}) do
+        local enqueue = c.player and DataProvider.PlayerCoachSkillEnqueue or DataProvider.OpponentCoachSkillEnqueue
+        at(c.t, function() enqueue({ Time = c.t, CoachSkillId = c.id }) end)
+    end
+    -- The user's turns come after all else the simulation has produced up to them.
+    for _, athlete in ipairs(data.athletes) do
+        for _, action in ipairs(athlete.actions) do
+            if action.touchShoot then
+                local kick = action.t + action.ball.last / Constants.FramePerSecond
+                at(kick, function() touchShoot(athlete, action, kick + 0.1) end, action.branch)
+            elseif action.status and action.status.name == "ManualOperate" then
+                at(action.t, function() manualChoice(data, action.status) end, action.branch)
+            end
+        end
     end
     table.sort(sends, function(a, b) return a.t < b.t or (a.t == b.t and a.n < b.n) end)
     return sends
+end
+
+-- The player's tactics and formation changes from the match UI, taken at the next step: the core game
+-- reads the JSON and clears the flag, so the UI sees its change was taken.
+local function takeTeamInput(now)
+    if EmulatorInputWrap.GetIsTacticsChanged() then
+        EmulatorInputWrap.SetIsTacticsChanged(false)
+        print(string.format("core game: tactics from %.1f s: %s", now, EmulatorInputWrap.GetTacticsJson()))
+    end
+    if EmulatorInputWrap.GetIsFormationChanged() then
+        EmulatorInputWrap.SetIsFormationChanged(false)
+        print(string.format("core game: formation from %.1f s: %s", now, EmulatorInputWrap.GetFormatonJson()))
+    end
 end
 
 matchManager = {}
@@ -132,10 +216,13 @@ function matchManager:main()
     for step = 0, math.floor(data.endTime / data.step + 0.5) do
         local now = step * data.step
         while sends[next] and sends[next].t <= now + 1e-4 do
-            sends[next].send()
+            if sends[next].branch == nil or sends[next].branch == data.choice then
+                sends[next].send()
+            end
             next = next + 1
         end
         FuncSetLatestTime(now)
+        takeTeamInput(now)
         FuncCoreGameSleep()
         if CoreGameController.NeedToStop() then
             return

@@ -1,0 +1,45 @@
+-- Lua poses players (job 5), as the game's UI layer would: when player10 starts a new action it
+-- looks at the ball, points with its upper body and becomes the shooter; every half second the
+-- script prints what GameHubWrap reports about the players.
+local PLAYER = 9          -- player10
+local BALL_ID = Constants.BallId
+
+local function say(...)
+    print(...)
+    io.stdout:flush()
+end
+
+local function vec(v)
+    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
+end
+
+local posed = false
+local onNewActionStart = PlayerUpperBodyUtilsBridge_OnNewActionStart
+function PlayerUpperBodyUtilsBridge_OnNewActionStart(id, action)
+    onNewActionStart(id, action)
+    if id ~= PLAYER or posed then return end
+    posed = true
+    local now = TimeLineWrap.TLTime()
+    GameHubWrap.AddIKAction(id, {
+        ikType = 0, startWeight = 0, targetWeight = 1, bodyWeight = 0.2, headWeight = 1,
+        eyesWeight = 1, clampWeight = 0.5, targetId = BALL_ID, startTime = now, duration = 2,
+        lookSmoother = 5,
+    })
+    GameHubWrap.AddUpperBodyLayerAction(id, { actionName = "Point", transitionPercent = 0.9 })
+    GameHubWrap.SetShooter(id)
+    say(string.format("t=%.2f player10 starts action %d: looks at the ball, points, shooter %d",
+        now, action.nameHash, GameHubWrap.GetShooter()))
+end
+
+local lastHalfSecond = -1
+function OnFrame(frame)
+    local t = TimeLineWrap.TLMatchTime()
+    if math.floor(t * 2) == lastHalfSecond then return end
+    lastHalfSecond = math.floor(t * 2)
+    local ik = GameHubWrap.HasCurrentIKAction(PLAYER) and GameHubWrap.GetCurrentIKAction(PLAYER)
+    say(string.format("pose t=%.2f athlete %d at %s angle %.1f, left-to-right %s, head look-at %s, upper body %s, next action %d",
+        t, GameHubWrap.GetAthleteId(PLAYER), vec(GameHubWrap.GetPlayerPosition(PLAYER)),
+        GameHubWrap.GetPlayerRotationAngle(PLAYER), tostring(GameHubWrap.IsFromLeftToRight()),
+        ik and string.format("target %d weight %.2f", ik.targetId, ik.weight) or "none",
+        tostring(GameHubWrap.IsDoingUpperBodyAction(PLAYER)), GameHubWrap.PeekNextAction(PLAYER).nameHash))
+end

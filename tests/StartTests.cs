@@ -1,0 +1,82 @@
+// Jobs 1-3 of PLAN.md (start, live match feed, playback) through the scene the example builds.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ActionLayer;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : IDisposable
+{
+    static string MatchFile(string name)
+    {
+        return Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", name);
+    }
+
+    public void Dispose()
+    {
+        MatchScene.Close();
+    }
+
+    [Fact]
+    public void SceneStartsTheMatchAndRemovesTheLoadingScreen()
+    {
+        GameHub hub = MatchScene.Build(MatchFile("sample_match.lua"));
+        for (int i = 0; i < 10; i++)
+        {
+            EngineHost.RunFrame();
+        }
+
+        Assert.Null(GameObject.Find("/MatchLoading"));
+        // Lua's ActionLayerUtilsBridge_Start called GameHubWrap.MatchOpening, which started the match.
+        Assert.False(hub.isOpening);
+    }
+
+    [Fact]
+    public void CoreGameFillsTheQueuesFromTheMatchFile()
+    {
+        // Clears what an earlier test's match left, as the core game does when it starts.
+        DataProvider.Reset();
+        MatchScene.Build(MatchFile("sample_match.lua"));
+        EngineHost.RunFrame();
+        for (int i = 0; i < 100 && DataProvider.latestTime < 5f; i++)
+        {
+            Thread.Sleep(50);
+        }
+
+        MatchKeyFrame first;
+        Assert.True(DataProvider.matchKeyFrameQueue.TryPeek(out first));
+        Assert.Equal(MatchEventType.PrepareToKickOff, first.MatchEvent);
+        Assert.Equal(22, first.MatchInfo.ToAthleteId.Length);
+        Frame start;
+        Assert.True(DataProvider.playerMovementQueue[9].TryPeek(out start));
+        Assert.Equal(new Vector2(0f, -0.6f), start.position);
+        Assert.True(start.isNormalPlayOnStart);
+        BallFrame kickOff;
+        Assert.True(DataProvider.ballFrameQueue.TryPeek(out kickOff));
+        Assert.Equal(BallFrameType.Dribble, kickOff.Type);
+        Assert.Equal(9, kickOff.Owner);
+    }
+
+    [Fact]
+    public void PlayersAndBallFollowTheMatchFile()
+    {
+        MatchScene.Build(MatchFile("other_match.lua"));
+        Stopwatch clock = Stopwatch.StartNew();
+        while (TimeLine.GetInstance().TLMatchTime() < 6f && clock.Elapsed.TotalSeconds < 20)
+        {
+            EngineHost.RunFrame();
+        }
+
+        // other_match.lua: player10 runs from (5, 4) at t=4.4 to (10, 8) at t=9; player9 has taken the
+        // pass at (18, 2) at t=5.6 and dribbles on towards (14, 12), the ball 0.6 m ahead.
+        float t = TimeLine.GetInstance().TLMatchTime();
+        Vector3 player10 = GameObject.Find("player10").transform.position;
+        Assert.Equal(5f + 5f * (t - 4.4f) / 4.6f, player10.x, 0.3f);
+        Assert.Equal(4f + 4f * (t - 4.4f) / 4.6f, player10.z, 0.3f);
+        Vector3 player9 = GameObject.Find("player9").transform.position;
+        Assert.Equal(18f - 4f * (t - 5.6f) / 3.4f, player9.x, 0.3f);
+        Assert.InRange(Vector3.Distance(GameObject.Find("Ball").transform.position, player9), 0.3f, 1f);
+    }
+}
