@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using ActionLayer;
 using UnityEngine;
@@ -61,16 +62,27 @@ public static class MatchScene
     }
 
     /// <summary>
-    /// Destroys the scene, which stops the core game, and waits until its thread has closed its Lua
-    /// state, so another scene can start one.
+    /// The core game's thread, which CoreGameController keeps to itself; null before the first match.
+    /// </summary>
+    public static Thread CoreGame
+    {
+        get { return (Thread)typeof(CoreGameController).GetField("workerThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
+    }
+
+    /// <summary>
+    /// Leaves nothing behind for the next scene: destroys the scene, which stops the core game, waits
+    /// until its thread has ended, clears DataProvider of that match and closes the main Lua state
+    /// (with what scripts defined or wrapped on it), so the next use makes a fresh one.
     /// </summary>
     public static void Close()
     {
         EngineHost.Reset();
-        for (int i = 0; i < 100 && UnityLuaSimple.GlobalLua != null && UnityLuaSimple.GlobalLua.L != IntPtr.Zero; i++)
+        if (CoreGame != null && !CoreGame.Join(TimeSpan.FromSeconds(30)))
         {
-            Thread.Sleep(50);
+            throw new TimeoutException("the core game's thread did not end");
         }
+        DataProvider.Reset();
+        UnityLua.Reset();
     }
 
     /// <summary>

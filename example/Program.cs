@@ -2,6 +2,7 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 using ActionLayer;
 using UnityEngine;
@@ -14,19 +15,24 @@ public static class Program
 
     /// <summary>
     /// Example &lt;match data file&gt; [frames, default 400] [Lua script]: plays the match for that many
-    /// frames. The script runs on the main Lua state once the scene is built; if it defines a global
+    /// frames ("demo" for the demo match; "gacha" runs the gacha scene instead, without a match). The
+    /// script runs on the main Lua state once the scene is built; if it defines a global
     /// OnFrame(frame), that is called after every frame.
     /// </summary>
     public static int Main(string[] args)
     {
         if (args.Length < 1)
         {
-            Console.WriteLine("usage: Example <match data file> [frames] [Lua script]");
+            Console.WriteLine("usage: Example <match data file> | demo | gacha [frames] [Lua script]");
             return 2;
         }
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         int frames = args.Length > 1 ? int.Parse(args[1]) : 400;
-        GameHub hub = MatchScene.Build(args[0]);
+        GameHub hub = args[0] == "gacha" ? null : MatchScene.Build(args[0]);
+        if (hub == null)
+        {
+            GachaScene.Build();
+        }
         try
         {
             return Play(hub, frames, args.Length > 2 ? args[2] : null);
@@ -40,7 +46,7 @@ public static class Program
     static int Play(GameHub hub, int frames, string script)
     {
         IntPtr l = UnityLua.GlobalLua.L;
-        if (script != null && RunLua(l, "dofile", script) != 0)
+        if (script != null && RunScript(l, script) != 0)
         {
             return 1;
         }
@@ -51,11 +57,20 @@ public static class Program
         Stopwatch clock = Stopwatch.StartNew();
         for (int frame = 1; frame <= frames; frame++)
         {
+            // Frames keep to real time, as an engine's do, so the core game's thread stays ahead.
+            Thread.Sleep(Math.Max(0, (int)(frame * EngineHost.FrameTime * 1000f - clock.ElapsedMilliseconds)));
+            if (hub == null)
+            {
+                EngineHost.RunFrame();
+                if (OnFrame(l, frame) != 0)
+                {
+                    return 1;
+                }
+                continue;
+            }
             MatchKeyFrame next;
             bool hasNext = DataProvider.matchKeyFrameQueue.TryPeek(out next);
             int eventCount = hub.matchEventCount;
-            // Frames keep to real time, as an engine's do, so the core game's thread stays ahead.
-            Thread.Sleep(Math.Max(0, (int)(frame * EngineHost.FrameTime * 1000f - clock.ElapsedMilliseconds)));
             EngineHost.RunFrame();
             float time = TimeLine.GetInstance().TLMatchTime();
             if (loading && GameObject.Find("/MatchLoading") == null)
@@ -73,15 +88,31 @@ public static class Program
                 lastPositions = Positions();
                 Console.WriteLine("frame {0}: t={1:F2} {2}", frame, time, lastPositions);
             }
-            LuaCoreLib.getglobal(l, "OnFrame");
-            bool defined = LuaCoreLib.isfunction(l, -1);
-            LuaCoreLib.pop(l, 1);
-            if (defined && RunLua(l, "OnFrame", frame) != 0)
+            if (OnFrame(l, frame) != 0)
             {
                 return 1;
             }
         }
         return 0;
+    }
+
+    /// <summary>
+    /// Runs the script file on l, its own folder first on package.path for the modules beside it
+    /// (common.lua). Nonzero on a Lua error.
+    /// </summary>
+    public static int RunScript(IntPtr l, string script)
+    {
+        LuaCoreLib.luaL_loadstring(l, "package.path = [[" + Path.Combine(Path.GetDirectoryName(Path.GetFullPath(script)), "?.lua") + ";]] .. package.path");
+        return LuaFuncHelper.PushArgsAndCallRaw(l) == 0 ? RunLua(l, "dofile", script) : 1;
+    }
+
+    /// <summary>Calls the script's global OnFrame(frame) if it defines one. Nonzero on a Lua error.</summary>
+    public static int OnFrame(IntPtr l, int frame)
+    {
+        LuaCoreLib.getglobal(l, "OnFrame");
+        bool defined = LuaCoreLib.isfunction(l, -1);
+        LuaCoreLib.pop(l, 1);
+        return defined ? RunLua(l, "OnFrame", frame) : 0;
     }
 
     static string Positions()

@@ -1,13 +1,10 @@
 // Jobs 7, 8 and 9 of PLAN.md (ball flight, touch-shoot, manual operation) through the scene the example
 // builds and the example's scripts, which do the game's UI layer's part.
 using System;
-using System.IO;
-using System.Threading;
 using ActionLayer;
 using UnityEngine;
-using Valvalor.LuaLib;
-using Valvalor.UnityFramework;
 using Xunit;
+using static TestLua;
 
 public class BallTests : IDisposable
 {
@@ -18,64 +15,17 @@ public class BallTests : IDisposable
 
     /// <summary>
     /// Builds the scene for a match data file, runs the settings chunk and then the example script
-    /// on the main Lua state, as the start command does. The main Lua state outlives scenes, so the
-    /// bridge modules an earlier script wrapped are loaded afresh and their log cleared first.
+    /// on the main Lua state, as the start command does.
     /// </summary>
     static void Start(string matchFile, string settings, string script)
     {
         Build(matchFile);
-        Lua("BridgeLog, OnFrame = {}, nil local names = {} for name in pairs(package.loaded) do names[#names + 1] = name end"
-            + " for _, name in ipairs(names) do if name:match('^coregame%.bridge%.%a+Bridge$') then package.loaded[name] = nil require(name) end end");
-        string path = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "example", "scripts", script));
-        Lua(settings + " dofile([[" + path + "]])");
+        Script(script, settings);
     }
 
-    /// <summary>
-    /// A fresh match scene: whatever an earlier test left is destroyed, and DataProvider's latestTime
-    /// from an earlier match, which would start the playback at once, is cleared.
-    /// </summary>
-    static void Build(string matchFile)
-    {
-        MatchScene.Close();
-        DataProvider.Reset();
-        MatchScene.Build(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", matchFile));
-    }
-
-    /// <summary>
-    /// Runs frames as the start command does (each followed by the script's OnFrame) until the match
-    /// time passes matchTime. As the start command's frames keep to real time, each waits while the
-    /// running core game is less than a second ahead.
-    /// </summary>
     static void PlayUntil(float matchTime)
     {
-        for (int frame = 1; frame < 2000 && TimeLine.GetInstance().TLMatchTime() < matchTime; frame++)
-        {
-            for (int i = 0; i < 200 && DataProvider.isRunning && DataProvider.latestTime < TimeLine.GetInstance().TLMatchTime() + 1f; i++)
-            {
-                Thread.Sleep(1);
-            }
-            EngineHost.RunFrame();
-            Lua("if OnFrame then OnFrame(" + frame + ") end");
-        }
-    }
-
-    static void Lua(string chunk)
-    {
-        IntPtr l = UnityLua.GlobalLua.L;
-        int status = LuaCoreLib.luaL_loadstring(l, chunk);
-        if (status == 0)
-            status = LuaCoreLib.pcall(l, 0, 0, 0);
-        Assert.True(status == 0, status == 0 ? "" : LuaCoreLib.tostring(l, -1));
-    }
-
-    static string LuaString(string expression)
-    {
-        Lua("lua_result = tostring(" + expression + ")");
-        IntPtr l = UnityLua.GlobalLua.L;
-        LuaCoreLib.getglobal(l, "lua_result");
-        string result = LuaCoreLib.tostring(l, -1);
-        LuaCoreLib.pop(l, 1);
-        return result;
+        TestLua.PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= matchTime);
     }
 
     static Vector3 Ball()
@@ -91,8 +41,8 @@ public class BallTests : IDisposable
 
         // shot_match.lua: the core game's own shot goes to (2.5, 1.2) on the goal line at z = -55;
         // the free flight after it hits the net's back (z = -57.3) and rolls out behind the line.
-        Assert.Equal("Goal", LuaString("TouchShoot.result"));
-        Assert.Equal("1", LuaString("BridgeLog.ActionLayerUtilsBridge_OnFreeFlyBallHitCollider.args[2]"));
+        Assert.Equal("Goal", Run("return TouchShoot.result"));
+        Assert.Equal("1", Run("return BridgeLog.ActionLayerUtilsBridge_OnFreeFlyBallHitCollider.args[2]"));
         Vector3 ball = Ball();
         Assert.InRange(ball.x, 2f, 3.66f);
         Assert.InRange(ball.z, -57.3f, -55f);
@@ -106,7 +56,7 @@ public class BallTests : IDisposable
         PlayUntil(1.5f);
 
         // 3 is PassGroundStraight: the ball between player10's first two touches rolls as a ground pass.
-        Assert.Equal("3", LuaString("BridgeLog.ActionLayerUtilsBridge_InitBallAction.args[1].pass.passType"));
+        Assert.Equal("3", Run("return BridgeLog.ActionLayerUtilsBridge_InitBallAction.args[1].pass.passType"));
     }
 
     [Fact]
@@ -115,15 +65,15 @@ public class BallTests : IDisposable
         Start("shot_match.lua", "SWIPE_TARGET = { x = 1.5, y = 1, z = -55 }", "touchshoot.lua");
         PlayUntil(4.3f);
 
-        Assert.Equal("1", LuaString("TouchShoot.offered"));
+        Assert.Equal("1", Run("return TouchShoot.offered"));
         EmulatorInput input = EmulatorInput.GetInstance();
         Assert.True(input.GetIsTouchShoot());
         Assert.Equal(1.5f, input.GetShootTargetPositionX(), 1);
         Assert.Equal(1f, input.GetShootTargetPositionHeight(), 1);
-        Assert.Equal("Goal", LuaString("TouchShoot.result"));
+        Assert.Equal("Goal", Run("return TouchShoot.result"));
         // The shot's flight ends where the swipe aimed, then the ball is in the net.
-        Assert.Equal("1.5", LuaString("string.format('%.1f', TouchShoot.arrived.x)"));
-        Assert.Equal("1.0", LuaString("string.format('%.1f', TouchShoot.arrived.y)"));
+        Assert.Equal("1.5", Run("return string.format('%.1f', TouchShoot.arrived.x)"));
+        Assert.Equal("1.0", Run("return string.format('%.1f', TouchShoot.arrived.y)"));
         Assert.InRange(Ball().z, -57.3f, -55f);
     }
 
@@ -134,8 +84,8 @@ public class BallTests : IDisposable
         PlayUntil(5f);
 
         // Outside the posts (x = 3.66) is a miss: the ball flies there and on, wide of the goal.
-        Assert.Equal("Miss", LuaString("TouchShoot.result"));
-        Assert.Equal("4.5", LuaString("string.format('%.1f', TouchShoot.arrived.x)"));
+        Assert.Equal("Miss", Run("return TouchShoot.result"));
+        Assert.Equal("4.5", Run("return string.format('%.1f', TouchShoot.arrived.x)"));
         Assert.InRange(Ball().x, 4.5f, 20f);
     }
 
@@ -193,14 +143,14 @@ public class BallTests : IDisposable
         }
 
         // The choice is offered, the clock waits for it and the candidates are tinted meanwhile.
-        Assert.Equal("1", LuaString("Manual.offered"));
+        Assert.Equal("1", Run("return Manual.offered"));
         Assert.InRange(TimeLine.GetInstance().TLMatchTime(), 4.2f, 4.35f);
         Assert.Equal(0.5f, GameObject.Find("player9").GetComponentInChildren<Renderer>().materials[0].GetFloat("_ColorCoe"));
         Assert.NotEqual(0.5f, GameObject.Find("player10").GetComponentInChildren<Renderer>().materials[0].GetFloat("_ColorCoe"));
 
         PlayUntil(7f);
         Assert.Equal(1f, GameObject.Find("player9").GetComponentInChildren<Renderer>().materials[0].GetFloat("_ColorCoe"));
-        Assert.Equal("8", LuaString("Manual.passTo"));
+        Assert.Equal("8", Run("return Manual.passTo"));
         Assert.InRange(Vector3.Distance(Ball(), new Vector3(12f, 0.11f, 10.6f)), 0f, 1f);
     }
 
@@ -211,7 +161,7 @@ public class BallTests : IDisposable
         Start("manual_match.lua", "MANUAL_CHOICE = { type = 1, id = 5 } CHOICE_FRAMES = 10", "manual.lua");
         PlayUntil(7f);
 
-        Assert.Equal("10", LuaString("Manual.passTo"));
+        Assert.Equal("10", Run("return Manual.passTo"));
         Assert.InRange(Vector3.Distance(Ball(), new Vector3(-10f, 0.11f, 12.6f)), 0f, 1f);
     }
 }

@@ -1,12 +1,11 @@
 // Jobs 4, 10, 11, 12 and 14 of PLAN.md (match flow, input exchange, match UI feed, commentary, time
 // control), each run as the example runs it: flow_match.lua played with the job's example script.
 using System;
-using System.IO;
 using ActionLayer;
 using UnityEngine;
-using Valvalor.LuaLib;
 using Valvalor.UnityFramework;
 using Xunit;
+using static TestLua;
 
 public class FlowTests : IDisposable
 {
@@ -17,37 +16,13 @@ public class FlowTests : IDisposable
 
     /// <summary>
     /// Builds the example's scene for flow_match.lua and runs the script on the main Lua state, as
-    /// the start command does; Play then runs frames, calling the script's OnFrame after each.
+    /// the start command does; PlayUntil then runs frames, calling the script's OnFrame after each.
     /// </summary>
     static GameHub Build(string script)
     {
-        GameHub hub = MatchScene.Build(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "flow_match.lua"));
-        string path = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "example", "scripts", script);
-        Lua(UnityLua.GlobalLua.L, "dofile([[" + Path.GetFullPath(path) + "]])");
+        GameHub hub = TestLua.Build("flow_match.lua");
+        Script(script);
         return hub;
-    }
-
-    static void Play(Func<bool> done)
-    {
-        for (int frame = 1; frame < 1000 && !done(); frame++)
-        {
-            EngineHost.RunFrame();
-            Lua(UnityLua.GlobalLua.L, "if OnFrame then OnFrame(" + frame + ") end");
-        }
-        Assert.True(done());
-    }
-
-    /// <summary>Runs a chunk on l and returns its first result as Lua's tostring gives it.</summary>
-    static string Lua(IntPtr l, string chunk)
-    {
-        int top = LuaCoreLib.gettop(l);
-        int rc = LuaCoreLib.luaL_loadstring(l, "local r = (function() " + chunk + " end)() return tostring(r)");
-        if (rc == 0)
-            rc = LuaCoreLib.pcall(l, 0, 1, 0);
-        string result = LuaCoreLib.tostring(l, -1);
-        LuaCoreLib.pop(l, LuaCoreLib.gettop(l) - top);
-        Assert.True(rc == 0, result);
-        return result;
     }
 
     static float MatchTime()
@@ -60,14 +35,14 @@ public class FlowTests : IDisposable
     {
         GameHub hub = Build("match_flow.lua");
         GameObject[] referees = { GameObject.Find("Referee1"), GameObject.Find("Referee2"), GameObject.Find("Referee4") };
-        Play(() => hub.matchInfo.Stage == MatchStage.GameOver);
+        PlayUntil(() => hub.matchInfo.Stage == MatchStage.GameOver);
 
         Assert.False(hub.isOpening);
         Assert.All(referees, referee => Assert.False(referee.activeSelf));
         // event<previous event as Lua got them: the NontimedKickOff at the TimedKickOff's time is
         // dropped as stale, the GameOver at the ThrowIn's time is not; NormalPlayOn came back through
         // the bridge to GameHub.HandleMatchEvent.
-        Assert.Equal("1<1 3<1 4<3 10<4 14<10", Lua(UnityLua.GlobalLua.L,
+        Assert.Equal("1<1 3<1 4<3 10<4 14<10", Run(
             "local s = {} for _, e in ipairs(FlowLog.events) do s[#s + 1] = e[2] .. '<' .. e[3] end return table.concat(s, ' ')"));
         Assert.Equal(5, hub.matchEventCount);
         // After NormalPlayOn the home keeper's kick-off position (near Goal2) set the attack towards
@@ -76,16 +51,16 @@ public class FlowTests : IDisposable
         Assert.Equal(hub.goal1.position, teams.GetOppositeGoalGate(9));
         Assert.Equal(10, teams.ballHandler);
         Assert.True(teams.IsOfOffenseTeam(3));
-        Assert.Equal("9 10", Lua(UnityLua.GlobalLua.L, "return table.concat(FlowLog.owners, ' ')"));
+        Assert.Equal("9 10", Run("return table.concat(FlowLog.owners, ' ')"));
     }
 
     [Fact]
     public void InputSetFromLuaReadsBackAndTheCoreGameTakesIt()
     {
         Build("input.lua");
-        Play(() => Lua(UnityLua.GlobalLua.L, "return InputLog.taken.Tactics and InputLog.taken.Formation") != "nil");
+        PlayUntil(() => Run("return InputLog.taken.Tactics and InputLog.taken.Formation") != "nil");
 
-        Assert.Equal("0", Lua(UnityLua.GlobalLua.L, "return #InputLog.wrong"));
+        Assert.Equal("0", Run("return #InputLog.wrong"));
         EmulatorInput input = EmulatorInput.GetInstance();
         Assert.Equal("{\"formationId\": 433}", input.GetFormatonJson());
         Assert.Equal(52.5f, input.GetShootTargetPositionY());
@@ -97,19 +72,18 @@ public class FlowTests : IDisposable
     public void UIFeedGetsTheValuesTheMatchProduced()
     {
         Build("ui_feed.lua");
-        Play(() => MatchTime() > 4.2f);
+        PlayUntil(() => MatchTime() > 4.2f);
 
-        IntPtr l = UnityLua.GlobalLua.L;
         foreach (string line in new[] {
             "pre-match on", "pre-match off", "match start", "ball owner 9",
             "action 9 athlete 1010 type 2 Dribble p=0.90", "action 9 athlete 1010 type 3 PassShort p=0.85",
             "buff 301 athlete 1010 slot 9 value 0.15 state 1 skill S1010", "skill S1010 slot 9 target 10",
             "effect slot 10 intercept 0.20 steal 0.10 influence 0.30", "deployed", "coach skills 0 9", "ball owner 10" })
         {
-            Assert.Equal("true", Lua(l, "return UIFeedAt['" + line + "'] ~= nil"));
+            Assert.Equal("true", Run("return UIFeedAt['" + line + "'] ~= nil"));
         }
         // The home coach skill due at 1 s is held until 1.5 s after the last match break (0 s).
-        double cast = double.Parse(Lua(l, "return UIFeedAt['coach skills 7 0']"), System.Globalization.CultureInfo.InvariantCulture);
+        double cast = double.Parse(Run("return UIFeedAt['coach skills 7 0']"), System.Globalization.CultureInfo.InvariantCulture);
         Assert.InRange(cast, 1.5, 1.6);
     }
 
@@ -117,14 +91,11 @@ public class FlowTests : IDisposable
     public void CommentaryLoadsItsManagerAndHearsTheMatch()
     {
         Build("commentary.lua");
-        // As on a fresh main state (an earlier test may have loaded the manager).
-        IntPtr l = UnityLua.GlobalLua.L;
-        Lua(l, "CommentaryOnEvent, CommentaryEvents, package.loaded['ui.control.manager.CommentaryManager'] = nil");
-        Play(() => MatchTime() > 3f);
+        PlayUntil(() => MatchTime() > 3f);
 
         // What CommentaryBridge.OnEvent passed, read in Lua: the opening with no data, the key
         // frames as MatchKeyFrame records, the athletes' actions (Dribble 2, Pass 3) under their athlete ids.
-        Assert.Equal("-10000 nil|-1 1 0|-1 3 0.5|-1 4 1|1010 2|1010 3", Lua(l,
+        Assert.Equal("-10000 nil|-1 1 0|-1 3 0.5|-1 4 1|1010 2|1010 3", Run(
             "local s = {} for _, e in ipairs(CommentaryEvents) do local d = e.data " +
             "s[#s + 1] = e.id .. ' ' .. (e.id == -1 and d.MatchEvent .. ' ' .. d.Time or d and tostring(d.athleteAction.athleteActionType) or 'nil') end " +
             "return table.concat(s, '|')"));
@@ -134,11 +105,10 @@ public class FlowTests : IDisposable
     public void TimeControlFreezesFastForwardsAndSlowsTheMatch()
     {
         Build("time_control.lua");
-        Play(() => Lua(UnityLua.GlobalLua.L, "return #TimeLog") == "5");
+        PlayUntil(() => Run("return #TimeLog") == "5");
 
-        IntPtr l = UnityLua.GlobalLua.L;
         Func<int, int, double> log = (row, column) =>
-            double.Parse(Lua(l, "return TimeLog[" + row + "][" + column + "]"), System.Globalization.CultureInfo.InvariantCulture);
+            double.Parse(Run("return TimeLog[" + row + "][" + column + "]"), System.Globalization.CultureInfo.InvariantCulture);
         // Fast-forward x4 from 2 s: the pause due at 4 s stops the clock on it within 16 frames.
         Assert.InRange(log(2, 2) - log(1, 2), 14, 16);
         Assert.Equal(4.0, log(2, 3), 4);
@@ -162,13 +132,13 @@ public class FlowTests : IDisposable
         IntPtr l = UnityLuaSimple.GlobalLua.L;
         try
         {
-            Assert.Equal("2.5 true 2.5", Lua(l,
+            Assert.Equal("2.5 true 2.5", Run(
                 "TimeLineWrap.StartFastForward(2.5) " +
-                "return TimeWrap.GetTimeScale() .. ' ' .. tostring(TimeLineWrap.IsInFastForward()) .. ' ' .. TimeLineWrap.GetTimeScaleMultiple()"));
+                "return TimeWrap.GetTimeScale() .. ' ' .. tostring(TimeLineWrap.IsInFastForward()) .. ' ' .. TimeLineWrap.GetTimeScaleMultiple()", l));
             Assert.Equal(2.5f, Time.timeScale);
 
             TimeLine.GetInstance().Reset();
-            Assert.Equal("1 false", Lua(l, "return TimeWrap.GetTimeScale() .. ' ' .. tostring(TimeLineWrap.IsInFastForward())"));
+            Assert.Equal("1 false", Run("return TimeWrap.GetTimeScale() .. ' ' .. tostring(TimeLineWrap.IsInFastForward())", l));
         }
         finally
         {

@@ -19,21 +19,17 @@ public class LuaHubTests
         {
             LuaHub.PushLua(l, new MatchInfo { OpponentScore = 7 });
             LuaCoreLib.setglobal(l, "given");
-            string chunk =
+            Assert.Equal("22", TestLua.Run(
                 "local arr = ActionLayer.MatchInfo.CreateAthleteArray()\n" +
                 "local m = ActionLayer.MatchInfo()\n" +
                 "m.PlayerScore = given.OpponentScore - 5\n" +
                 "m.OpponentScore = m.PlayerScore + 1\n" +
                 "m.ToAthleteId = arr\n" +
-                "return m, #arr";
-            int rc = LuaCoreLib.luaL_loadstring(l, chunk);
-            if (rc == 0)
-                rc = LuaCoreLib.pcall(l, 0, 2, 0);
-            Assert.True(rc == 0, LuaCoreLib.tostring(l, -1));
+                "made = m return #arr", l));
 
             MatchInfo info;
-            LuaHub.GetLua(l, -2, out info);
-            Assert.Equal(22.0, LuaCoreLib.tonumber(l, -1));
+            LuaCoreLib.getglobal(l, "made");
+            LuaHub.GetLua(l, -1, out info);
             Assert.Equal(2, info.PlayerScore);
             Assert.Equal(3, info.OpponentScore);
             Assert.Equal(22, info.ToAthleteId.Length);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ActionLayer;
 using UnityEngine;
@@ -7,11 +8,15 @@ using Action = ActionLayer.Action;
 /// <summary>
 /// The match clock, the per-player action queue, the ball-flight curves and the action helpers.
 /// </summary>
-public class PlaybackTests
+public class PlaybackTests : IDisposable
 {
+    public void Dispose()
+    {
+        MatchScene.Close();
+    }
+
     static TimeLine NewClock(float frameTime)
     {
-        EngineHost.Reset();
         EngineHost.FrameTime = frameTime;
         TimeLine tl = TimeLine.GetInstance();
         tl.Reset();

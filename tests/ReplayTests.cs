@@ -4,9 +4,9 @@ using System;
 using System.IO;
 using ActionLayer;
 using UnityEngine;
-using Valvalor.LuaLib;
 using Valvalor.UnityFramework;
 using Xunit;
+using static TestLua;
 using Action = ActionLayer.Action;
 
 public class ReplayTests : IDisposable
@@ -16,45 +16,12 @@ public class ReplayTests : IDisposable
         MatchScene.Close();
     }
 
-    static GameHub Build(string matchFile)
-    {
-        GameHub hub = MatchScene.Build(matchFile == "demo" ? matchFile : Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", matchFile));
-        // The main Lua state outlives scenes: drop an earlier script's frame hook.
-        Lua("OnFrame = nil");
-        return hub;
-    }
-
-    /// <summary>
-    /// Runs a chunk on the main Lua state and returns its first result as a string.
-    /// </summary>
-    static string Lua(string chunk)
-    {
-        IntPtr l = UnityLua.GlobalLua.L;
-        int top = LuaCoreLib.gettop(l);
-        int rc = LuaCoreLib.luaL_loadstring(l, chunk);
-        if (rc == 0)
-            rc = LuaCoreLib.pcall(l, 0, 1, 0);
-        string result = LuaCoreLib.tostring(l, -1);
-        LuaCoreLib.settop(l, top);
-        Assert.True(rc == 0, result);
-        return result;
-    }
-
-    static void RunScript(string script)
-    {
-        Lua("dofile([[" + Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "example", "scripts", script)) + "]])");
-    }
-
     /// <summary>
     /// Runs frames, calling the script's OnFrame after each as the example does, until the clock reaches time.
     /// </summary>
     static void PlayUntil(float time, Func<float> clock = null)
     {
-        for (int frame = 1; frame < 3000 && (clock ?? TimeLine.GetInstance().TLTime)() < time; frame++)
-        {
-            EngineHost.RunFrame();
-            Lua("if OnFrame then OnFrame(" + frame + ") end");
-        }
+        TestLua.PlayUntil(() => (clock ?? TimeLine.GetInstance().TLTime)() >= time);
     }
 
     static Vector3 Position(string name)
@@ -67,21 +34,21 @@ public class ReplayTests : IDisposable
     {
         Build("sample_match.lua");
         PlayUntil(0.5f);
-        Lua("PlaybackCenterWrap.StartRecording(1, 10)");
+        Run("PlaybackCenterWrap.StartRecording(1, 10)");
         PlayUntil(5f);
 
-        Lua("PlaybackCenterWrap.StopRecording(4, true) PlaybackCenterWrap.StartPlaybackMatchHighlights(0) PlaybackCenterWrap.StartPlaybackClip(0)");
-        Assert.Equal("1", Lua("return BridgeLog.ActionLayerUtilsBridge_InitPlaybackClip.args[1]"));
+        Run("PlaybackCenterWrap.StopRecording(4, true) PlaybackCenterWrap.StartPlaybackMatchHighlights(0) PlaybackCenterWrap.StartPlaybackClip(0)");
+        Assert.Equal("1", Run("return BridgeLog.ActionLayerUtilsBridge_InitPlaybackClip.args[1]"));
         PlayUntil(2f);
         // sample_match.lua: player10 dribbles from (0, -0.6) at t=1 to (0, 6.4) at t=3, the ball at its feet.
         Assert.InRange(Position("player10").z, 2.4f, 3.4f);
         Assert.InRange(Vector3.Distance(Position("Ball"), Position("player10")), 0f, 1.5f);
 
         // Without forceStop only the clip's clock stops; playback mode stays until a forced stop.
-        Lua("GameHubWrap.StopPlayback(0, false)");
+        Run("GameHubWrap.StopPlayback(0, false)");
         EngineHost.RunFrame();
         Assert.True(PlaybackCenter.GetInstance().InPlaybackMode());
-        Lua("GameHubWrap.StopPlayback(0, true)");
+        Run("GameHubWrap.StopPlayback(0, true)");
         EngineHost.RunFrame();
         Assert.False(PlaybackCenter.GetInstance().InPlaybackMode());
         Assert.InRange(TimeLine.GetInstance().TLMatchTime(), 5f, 5.2f);
@@ -95,10 +62,10 @@ public class ReplayTests : IDisposable
     {
         Build("sample_match.lua");
         PlayUntil(0.5f);
-        Lua("PlaybackCenterWrap.StartRecording(1, 10)");
+        Run("PlaybackCenterWrap.StartRecording(1, 10)");
         PlayUntil(5f);
 
-        Lua("PlaybackCenterWrap.StopRecording(4, false) PlaybackCenterWrap.StartPlayback() PlaybackCenterWrap.StartPlaybackClip(2)");
+        Run("PlaybackCenterWrap.StopRecording(4, false) PlaybackCenterWrap.StartPlayback() PlaybackCenterWrap.StartPlaybackClip(2)");
         // The ball actions start at 1 (dribble), 3 (pass) and 4.4 (trap and dribble).
         Assert.Equal(3f, TimeLine.GetInstance().TLTime(), 1);
         EngineHost.RunFrame();
@@ -108,14 +75,13 @@ public class ReplayTests : IDisposable
     [Fact]
     public void DemoMatchReplaysTheRecordingShiftedToTheGivenTime()
     {
-        DataProvider.Reset();
         Build("demo");
-        RunScript("demo_match.lua");
+        Script("demo_match.lua");
         PlayUntil(23.9f);
 
         // No core game ran; the recording's t=4.8 plays at 23.9 (loaded from 0.9 as 20).
         Assert.True(UnityLuaSimple.GlobalLua == null || UnityLuaSimple.GlobalLua.L == IntPtr.Zero);
-        Assert.Equal("20", Lua("return DemoMatchUtilWrap.GetSceneStartTime()"));
+        Assert.Equal("20", Run("return DemoMatchUtilWrap.GetSceneStartTime()"));
         Vector3 player11 = Position("player11");
         Assert.InRange(player11.x, -12.8f, -11.6f);
         Assert.InRange(player11.z, 10.5f, 11.8f);
@@ -130,9 +96,8 @@ public class ReplayTests : IDisposable
         File.WriteAllText(file, "{\"$type\": \"PlayerActionAndFrameHolder\", \"matchKeyFrameList\": [" + keyFrames[3] + keyFrames[4].TrimEnd(',') + "]}");
         try
         {
-            DataProvider.Reset();
             Build("demo");
-            Lua("DemoMatchUtilWrap.LoadUserGuideData(0, 'Demo/TwoKeyFrames', 0.9, 20)");
+            Run("DemoMatchUtilWrap.LoadUserGuideData(0, 'Demo/TwoKeyFrames', 0.9, 20)");
             PlayUntil(0.1f, () => Time.time);
 
             // Loaded (the provider is stopped) but nothing fed and the clock not moved.
@@ -150,7 +115,7 @@ public class ReplayTests : IDisposable
     public void LuaReadsAndWritesMatchDataThroughTheTypeHubs()
     {
         GameHub hub = Build("unfinished_match.lua");
-        RunScript("type_hubs.lua");
+        Script("type_hubs.lua");
         PlayUntil(10f);
 
         Assert.Equal("{\"formation\": \"4-3-3\"}", EmulatorInput.GetInstance().GetFormatonJson());

@@ -3,42 +3,17 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Valvalor.LuaLib;
 using Valvalor.UnityFramework;
 using Object = UnityEngine.Object;
 using Xunit;
+using static TestLua;
 
 public class SceneTests : IDisposable
 {
     static void BuildMatch()
     {
-        MatchScene.Build(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "sample_match.lua"));
+        Build("sample_match.lua");
         EngineHost.RunFrame();
-    }
-
-    /// <summary>Runs a chunk on the main Lua state, as the game's UI layer would.</summary>
-    static void Lua(string chunk)
-    {
-        IntPtr l = UnityLua.GlobalLua.L;
-        int status = LuaCoreLib.luaL_loadstring(l, chunk);
-        if (status == 0)
-            status = LuaCoreLib.pcall(l, 0, 0, 0);
-        Assert.True(status == 0, status == 0 ? "" : LuaCoreLib.tostring(l, -1));
-    }
-
-    static string LuaString(string expression)
-    {
-        Lua("lua_result = tostring(" + expression + ")");
-        IntPtr l = UnityLua.GlobalLua.L;
-        LuaCoreLib.getglobal(l, "lua_result");
-        string result = LuaCoreLib.tostring(l, -1);
-        LuaCoreLib.pop(l, 1);
-        return result;
-    }
-
-    public SceneTests()
-    {
-        EngineHost.FrameTime = 1f / 30f;
     }
 
     public void Dispose()
@@ -50,7 +25,7 @@ public class SceneTests : IDisposable
     public void ShadowsFollowTheLightDirection()
     {
         BuildMatch();
-        Lua("local m = ShadowManager.GetInstance() m:Init('default', false) m:SetShadowIntensity(0.6)");
+        Run("local m = ShadowManager.GetInstance() m:Init('default', false) m:SetShadowIntensity(0.6)");
         ShadowManager manager = ShadowManager.GetInstance();
         Renderer box = GameObject.Find("player10").transform.Find("ShadowBox").GetComponent<Renderer>();
         Assert.Equal(0.6f, box.material.GetFloat("_ShodowIntensity"));
@@ -72,7 +47,7 @@ public class SceneTests : IDisposable
     public void LowQualityAtNightShowsOnlyTheNightBlobs()
     {
         BuildMatch();
-        Lua("ShadowManager.GetInstance():Init('low', true)");
+        Run("ShadowManager.GetInstance():Init('low', true)");
 
         Transform player10 = GameObject.Find("player10").transform;
         Assert.False(player10.Find("ShadowBox").gameObject.activeSelf);
@@ -84,7 +59,7 @@ public class SceneTests : IDisposable
     public void PlayerBuilderChangesHairHeightAndKit()
     {
         BuildMatch();
-        Lua(@"local builder = GameHub.GetInstance():GetPlayerTransforms()[10]:GetComponent('PlayerBuilder')
+        Run(@"local builder = GameHub.GetInstance():GetPlayerTransforms()[10]:GetComponent('PlayerBuilder')
             local hair = UnityEngine.GameObject('NewHair')
             hair:AddComponent('MeshRenderer').material = UnityEngine.Material(UnityEngine.Shader.Find('Hair'))
             local blank = UnityEngine.Texture2D(1, 1)
@@ -113,7 +88,7 @@ public class SceneTests : IDisposable
     public void LabelsFollowTheirPlayerUntilRemoved()
     {
         BuildMatch();
-        Lua(@"local canvas = UnityEngine.GameObject('LabelCanvas')
+        Run(@"local canvas = UnityEngine.GameObject('LabelCanvas')
             canvas:AddComponent('RectTransform').sizeDelta = {x = 1280, y = 720}
             labels = canvas:AddComponent('AthleteLabels')
             label = UnityEngine.GameObject('Label')
@@ -130,7 +105,7 @@ public class SceneTests : IDisposable
         Assert.Equal(view.x * 1280f, rect.anchoredPosition.x, 2);
         Assert.Equal(view.y * 720f + 10f, rect.anchoredPosition.y, 2);
 
-        Lua("labels:RemoveLabel(label)");
+        Run("labels:RemoveLabel(label)");
         rect.anchoredPosition = new Vector2(-1f, -1f);
         EngineHost.RunFrame();
         Assert.False(label.activeSelf);
@@ -143,7 +118,7 @@ public class SceneTests : IDisposable
     /// </summary>
     static void LoggingModule(string name, string argument)
     {
-        Lua("lua_log = {} package.loaded['" + name + "'] = setmetatable({}, {__index = function(_, f) return function(self, arg) "
+        Run("lua_log = {} package.loaded['" + name + "'] = setmetatable({}, {__index = function(_, f) return function(self, arg) "
             + "local a = " + argument + " lua_log[#lua_log + 1] = f .. (a ~= nil and ':' .. tostring(a) or '') end end})");
     }
 
@@ -174,7 +149,7 @@ public class SceneTests : IDisposable
         panel.GetComponent<CapsUnityLuaBehavUnityEvent>().Handler();
         enable.enabled = false;
 
-        Assert.Equal("onEnable start update lateUpdate onGUI onApplicationPause:true onClick onDisable", LuaString("table.concat(lua_log, ' ')"));
+        Assert.Equal("onEnable start update lateUpdate onGUI onApplicationPause:true onClick onDisable", Run("return table.concat(lua_log, ' ')"));
     }
 
     [Fact]
@@ -196,7 +171,7 @@ public class SceneTests : IDisposable
 
         // The second frame's start pass finds nothing left to start; update and lateUpdate run once per frame.
         Assert.Equal("start:-5 start:0 start:10 update:-5 update:0 update:10 lateUpdate:-5 lateUpdate:0 lateUpdate:10 "
-            + "update:-5 update:0 update:10 lateUpdate:-5 lateUpdate:0 lateUpdate:10", LuaString("table.concat(lua_log, ' ')"));
+            + "update:-5 update:0 update:10 lateUpdate:-5 lateUpdate:0 lateUpdate:10", Run("return table.concat(lua_log, ' ')"));
     }
 
     [Fact]
@@ -227,14 +202,14 @@ public class SceneTests : IDisposable
         combined.OnPointerDown(pointer);
 
         Assert.Equal(17, expected.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length);
-        Assert.Equal(expected + "onPointerClick:7", LuaString("table.concat(lua_log, ' ')"));
+        Assert.Equal(expected + "onPointerClick:7", Run("return table.concat(lua_log, ' ')"));
     }
 
     [Fact]
     public void ScrollRectScrollsThroughLua()
     {
         // The module takes each drag back to the scroll rect's own handling, as a list view would.
-        Lua(@"package.loaded['test.list'] = {
+        Run(@"package.loaded['test.list'] = {
             onBeginDrag = function(self, data) self.gameObject:GetComponent('LuaScrollRect'):baseOnBeginDrag(data) end,
             onDrag = function(self, data) self.gameObject:GetComponent('LuaScrollRect'):baseOnDrag(data) end,
             setContentAnchoredPosition = function(self, position)
@@ -249,7 +224,7 @@ public class SceneTests : IDisposable
         scroll.OnBeginDrag(new PointerEventData { position = new Vector2(100f, 100f) });
         scroll.OnDrag(new PointerEventData { position = new Vector2(130f, 160f) });
 
-        Assert.Equal("60", LuaString("lua_scrolled"));
+        Assert.Equal("60", Run("return lua_scrolled"));
         Assert.Equal(new Vector2(0f, 60f), scroll.content.anchoredPosition);
     }
 
@@ -288,7 +263,7 @@ public class SceneTests : IDisposable
             EngineHost.RunFrame();
         }
 
-        Assert.Equal("OnBallHitBoard", LuaString("table.concat(lua_log, ' ')"));
+        Assert.Equal("OnBallHitBoard", Run("return table.concat(lua_log, ' ')"));
         Assert.Null(board.GetComponent<Collider>());
         GameObject thrown = GameObject.Find("BoardFragments(Clone)");
         Assert.Equal(breakable.framentsDrag, thrown.transform.Find("fragments/piece0").GetComponent<Rigidbody>().drag);

@@ -1,106 +1,37 @@
 // Jobs 5, 6, 15 and 16 of PLAN.md (Lua poses players, camera, dead-ball cut-scenes, hero-ball
 // highlight) through the scene the example builds and the example's scripts.
 using System;
-using System.IO;
-using System.Threading;
 using ActionLayer;
 using UnityEngine;
-using Valvalor.LuaLib;
-using Valvalor.UnityFramework;
 using Xunit;
+using static TestLua;
 
 public class StageTests : IDisposable
 {
-    int frame;
-
     public void Dispose()
     {
         MatchScene.Close();
-        ResetLua();
     }
 
     /// <summary>
-    /// The main Lua state outlives scenes: forgets the bridge modules (the next GameHub requires them
-    /// afresh, dropping what a script wrapped around them), their call log and the script's OnFrame.
+    /// Builds the scene for a sample match and runs an example script on it, as the example does;
+    /// the first frame starts the core game.
     /// </summary>
-    static void ResetLua()
+    static GameHub Start(string script)
     {
-        LuaCoreLib.luaL_loadstring(L, "BridgeLog, OnFrame = {}, nil " +
-            "for name in pairs(package.loaded) do if name:find('^coregame%.bridge%.') then package.loaded[name] = nil end end");
-        Assert.Equal(0, LuaFuncHelper.PushArgsAndCallRaw(L));
-    }
-
-    static IntPtr L
-    {
-        get { return UnityLua.GlobalLua.L; }
-    }
-
-    /// <summary>
-    /// Builds the scene for a sample match (on an emptied engine, whatever a test before left) at the
-    /// example's 30 frames a second and runs an example script on it, as the example does.
-    /// </summary>
-    GameHub Start(string script)
-    {
-        MatchScene.Close();
-        ResetLua();
-        EngineHost.FrameTime = 1f / 30f;
-        GameHub hub = MatchScene.Build(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "sample_match.lua"));
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "example", "scripts")))
-        {
-            dir = Path.GetDirectoryName(dir);
-        }
+        GameHub hub = Build("sample_match.lua");
         if (script != null)
         {
-            LuaCoreLib.getglobal(L, "dofile");
-            Assert.Equal(0, LuaFuncHelper.PushArgsAndCallRaw(L, Path.Combine(dir, "example", "scripts", script)));
+            Script(script);
         }
-        // The first frame starts the core game; play begins once it is 3 s ahead, so wait for that.
-        RunUntil(() => frame == 1);
-        for (int i = 0; i < 500 && DataProvider.latestTime <= 3f; i++)
-        {
-            Thread.Sleep(20);
-        }
+        PlayUntil(() => FrameNumber == 1);
         return hub;
-    }
-
-    /// <summary>
-    /// Runs frames, calling the script's OnFrame after each as the example does, until the
-    /// condition holds (at most 600 frames).
-    /// </summary>
-    void RunUntil(Func<bool> condition)
-    {
-        for (int i = 0; i < 600 && !condition(); i++)
-        {
-            EngineHost.RunFrame();
-            frame++;
-            LuaCoreLib.getglobal(L, "OnFrame");
-            if (LuaCoreLib.isfunction(L, -1))
-            {
-                Assert.Equal(0, LuaFuncHelper.PushArgsAndCallRaw(L, frame));
-            }
-            else
-            {
-                LuaCoreLib.pop(L, 1);
-            }
-        }
-        Assert.True(condition(), "not reached by frame " + frame + ", match time " + TimeLine.GetInstance().TLMatchTime());
     }
 
     /// <summary>How many times Lua's bridge function was called (BridgeLog.lua).</summary>
     static int Calls(string bridgeFunction)
     {
-        LuaCoreLib.getglobal(L, "BridgeLog");
-        LuaCoreLib.getfield(L, -1, bridgeFunction);
-        int count = 0;
-        if (LuaCoreLib.istable(L, -1))
-        {
-            LuaCoreLib.getfield(L, -1, "count");
-            count = (int)LuaCoreLib.tonumber(L, -1);
-            LuaCoreLib.pop(L, 1);
-        }
-        LuaCoreLib.pop(L, 2);
-        return count;
+        return int.Parse(Run("local log = BridgeLog['" + bridgeFunction + "'] return log and log.count or 0"));
     }
 
     static Vector3 Position(string name)
@@ -117,8 +48,8 @@ public class StageTests : IDisposable
     public void LuaPosesPlayer10WhenItsFirstActionStarts()
     {
         GameHub hub = Start("pose.lua");
-        RunUntil(() => Calls("PlayerUpperBodyUtilsBridge_OnNewActionStart") > 0 && hub.IsDoingUpperBodyAction(9));
-        RunUntil(() => GameObject.Find("player10").GetComponent<Animator>().lookAtWeight > 0.3f);
+        PlayUntil(() => Calls("PlayerUpperBodyUtilsBridge_OnNewActionStart") > 0 && hub.IsDoingUpperBodyAction(9));
+        PlayUntil(() => GameObject.Find("player10").GetComponent<Animator>().lookAtWeight > 0.3f);
 
         Animator animator = GameObject.Find("player10").GetComponent<Animator>();
         Assert.True(animator.GetCurrentAnimatorStateInfo(1).IsName("Point"));
@@ -128,7 +59,7 @@ public class StageTests : IDisposable
         Assert.Equal(1.7f - Constants.BallDeltaYBelowHead, animator.lookAtPosition.y, 3);
         Assert.Equal(9, hub.GetShooter());
 
-        RunUntil(() => !hub.IsDoingUpperBodyAction(9));
+        PlayUntil(() => !hub.IsDoingUpperBodyAction(9));
         Assert.True(animator.GetCurrentAnimatorStateInfo(1).IsName(RuntimeAnimationClipLoader.UPPER_BODY_LAYER_IDLE));
     }
 
@@ -136,12 +67,9 @@ public class StageTests : IDisposable
     public void UnknownPlayerIdsReadAsNoPlayer()
     {
         GameHub hub = Start(null);
-        RunUntil(() => hub.matchInfo.ToAthleteId != null);
-        LuaCoreLib.luaL_loadstring(L, "local p = GameHubWrap.GetPlayerPosition(99) " +
-            "error(string.format('%g %g %g %d %d', p.x, p.y, p.z, GameHubWrap.GetAthleteId(99), GameHubWrap.GetAthleteId(9)), 0)");
-        LuaFuncHelper.PushArgsAndCallRaw(L);
-        Assert.StartsWith("0 0 0 -1 1010\n", LuaCoreLib.tostring(L, -1));
-        LuaCoreLib.pop(L, 1);
+        PlayUntil(() => hub.matchInfo.ToAthleteId != null);
+        Assert.Equal("0 0 0 -1 1010", Run("local p = GameHubWrap.GetPlayerPosition(99) " +
+            "return string.format('%g %g %g %d %d', p.x, p.y, p.z, GameHubWrap.GetAthleteId(99), GameHubWrap.GetAthleteId(9))"));
     }
 
     [Fact]
@@ -149,7 +77,7 @@ public class StageTests : IDisposable
     {
         Start("camera.lua");
         Transform rig = GameObject.Find("CameraRig").transform;
-        RunUntil(() => TimeLine.GetInstance().TLMatchTime() >= 2.9f);
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 2.9f);
         // sample_match.lua: player10 dribbles the ball to (0, 7) by t=3; the follow eases in to 12 up and
         // 18 behind it.
         Assert.InRange(rig.position.y, 12.11f, 15f);
@@ -158,7 +86,7 @@ public class StageTests : IDisposable
         Assert.True(Calls("CameraCtrlUtilsBridge_SetCameraByMatchEvent") == 1 && Calls("CameraCtrlUtilsBridge_OnBallActionStart") >= 1);
 
         // Then the pass to (-12.1, 10.6): the queued move heads behind where it goes.
-        RunUntil(() => TimeLine.GetInstance().TLMatchTime() >= 4.2f);
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 4.2f);
         Assert.False(CameraCtrl.GetInstance().GetIsCameraFollowPlayer());
         Assert.True(Calls("CameraCtrlUtilsBridge_OnBallActionStart") >= 2);
         Assert.InRange(rig.position.x, -8f, -3f);
@@ -173,15 +101,15 @@ public class StageTests : IDisposable
         Transform rig = GameObject.Find("CameraRig").transform;
         camera.EnqueueCameraMoveAction(new Vector3(0f, 20f, -30f), new Vector3(0f, 10f, -10f), Vector3.zero, Vector3.zero, 1f, 0f, 40f);
         camera.EnqueueCameraMoveAction(new Vector3(5f, 10f, 0f), new Vector3(5f, 10f, 10f), Vector3.zero, new Vector3(5f, 0f, 20f), 0.5f, 0f, 30f);
-        RunUntil(() => frame == 15);
+        PlayUntil(() => FrameNumber == 15);
         Assert.Equal(1, camera.GetCameraMoveActionCount());
         Assert.Equal(0f, rig.position.x);
         Assert.Equal(40f, Camera.main.fieldOfView);
 
-        RunUntil(() => frame == 40);
+        PlayUntil(() => FrameNumber == 40);
         Assert.Equal(0, camera.GetCameraMoveActionCount());
         Assert.Equal(5f, rig.position.x);
-        RunUntil(() => frame == 120);
+        PlayUntil(() => FrameNumber == 120);
         Near(new Vector3(5f, 10f, 10f), rig.position, 0.05f);
     }
 
@@ -189,7 +117,7 @@ public class StageTests : IDisposable
     public void DeadBallCutScenesPlayOnTheSceneAndHandBackToTheMatch()
     {
         Start("deadball.lua");
-        RunUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 1 && frame % 5 == 0);
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 1 && FrameNumber % 5 == 0);
         // The handshake at the centre spot: captains beside it, the referee two metres on, the rig ten
         // metres behind the first of them, the props shown; the match clock stands still.
         float clock = TimeLine.GetInstance().TLMatchTime();
@@ -201,18 +129,18 @@ public class StageTests : IDisposable
         Assert.True(GameObject.Find("Card") != null && GameObject.Find("Flag") != null && GameObject.Find("Board") != null);
         Assert.True(CameraCtrl.GetInstance().GetIsTakenOver());
 
-        RunUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 2 && frame % 5 == 0);
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 2 && FrameNumber % 5 == 0);
         Assert.Equal(clock, TimeLine.GetInstance().TLMatchTime());
         // The whistle, turned 90 degrees about (0, 1): the ball spins on its bone 0.6 m ahead of the referee.
         Near(new Vector3(1f, 0f, 1f), Position("Referee1"));
         Near(new Vector3(1.6f, Constants.BallRadius, 1f), Position("Ball"));
         Near(new Vector3(-9f, 4f, 1f), Position("CameraRig"));
 
-        RunUntil(() => Calls("ActionLayerUtilsBridge_OnDeadBallTimeEnd") == 1);
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnDeadBallTimeEnd") == 1);
         Assert.Equal(2, Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneEnd"));
         Assert.False(CameraCtrl.GetInstance().GetIsTakenOver());
         // The match goes on: NormalPlayOn puts the players back where the match file has them.
-        RunUntil(() => TimeLine.GetInstance().TLMatchTime() >= 1.5f);
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 1.5f);
         Assert.Null(GameObject.Find("Referee1"));
         Assert.InRange(Position("player10").z, 0.5f, 2f);
         Assert.InRange(Position("player11").x, -6.5f, -5f);
@@ -222,7 +150,7 @@ public class StageTests : IDisposable
     public void RestoringEarlyEndsTheSceneAndDropsTheQueuedOnes()
     {
         Start(null);
-        RunUntil(() => !GameHub.GetInstance().isOpening);
+        PlayUntil(() => !GameHub.GetInstance().isOpening);
         DeadBallTimeManager manager = DeadBallTimeManager.GetInstance();
         DeadBallTimeScene scene = new DeadBallTimeScene
         {
@@ -232,12 +160,12 @@ public class StageTests : IDisposable
         };
         manager.AddScene(scene, 0f);
         manager.AddScene(scene, 0f);
-        RunUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 1);
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 1);
         Near(new Vector3(3f, 0f, 4f), Position("player1"));
 
         manager.RestoreNormalMatchInSeconds(0.5f);
-        RunUntil(() => Calls("ActionLayerUtilsBridge_OnDeadBallTimeEnd") == 1);
-        RunUntil(() => frame % 60 == 0);
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnDeadBallTimeEnd") == 1);
+        PlayUntil(() => FrameNumber % 60 == 0);
         Assert.Equal(0, Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneEnd"));
         Assert.Equal(1, Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts"));
         Assert.Null(GameObject.Find("Card"));
@@ -248,7 +176,7 @@ public class StageTests : IDisposable
     public void HeroBallHighlightPlaysItsClipsAndCallsLua()
     {
         Start("heroball.lua");
-        RunUntil(() => Calls("HeroMatchBridge_OnHeroMatchEvent") == 2);
+        PlayUntil(() => Calls("HeroMatchBridge_OnHeroMatchEvent") == 2);
         // Second clip: the hero shoots at (0, 36), the ball on the hero's bone; the defender has no action
         // in it and is parked out of sight; the camera rig sits on the highlight's camera dummy.
         Near(new Vector3(0f, 0f, 36f), Position("HeroActor1"));
@@ -259,7 +187,7 @@ public class StageTests : IDisposable
         Assert.Equal(35f, Camera.main.fieldOfView);
         Assert.Equal(1, Calls("HeroMatchBridge_OnManualOperateStart"));
 
-        RunUntil(() => Calls("HeroMatchBridge_OnHeroMatchEnds") == 1);
+        PlayUntil(() => Calls("HeroMatchBridge_OnHeroMatchEnds") == 1);
         Assert.Equal(3, Calls("HeroMatchBridge_OnHeroMatchEvent"));
         Assert.Null(GameObject.Find("HeroActor1"));
         Assert.False(CameraCtrl.GetInstance().GetIsTakenOver());

@@ -1,19 +1,14 @@
 // Jobs 1-3 of PLAN.md (start, live match feed, playback) through the scene the example builds.
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using ActionLayer;
 using UnityEngine;
 using Xunit;
+using static TestLua;
 
 public class StartTests : IDisposable
 {
-    static string MatchFile(string name)
-    {
-        return Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", name);
-    }
-
     public void Dispose()
     {
         MatchScene.Close();
@@ -22,11 +17,8 @@ public class StartTests : IDisposable
     [Fact]
     public void SceneStartsTheMatchAndRemovesTheLoadingScreen()
     {
-        GameHub hub = MatchScene.Build(MatchFile("sample_match.lua"));
-        for (int i = 0; i < 10; i++)
-        {
-            EngineHost.RunFrame();
-        }
+        GameHub hub = Build("sample_match.lua");
+        PlayUntil(() => FrameNumber == 10);
 
         Assert.Null(GameObject.Find("/MatchLoading"));
         // Lua's ActionLayerUtilsBridge_Start called GameHubWrap.MatchOpening, which started the match.
@@ -36,13 +28,12 @@ public class StartTests : IDisposable
     [Fact]
     public void CoreGameFillsTheQueuesFromTheMatchFile()
     {
-        // Clears what an earlier test's match left, as the core game does when it starts.
-        DataProvider.Reset();
-        MatchScene.Build(MatchFile("sample_match.lua"));
+        Build("sample_match.lua");
         EngineHost.RunFrame();
-        for (int i = 0; i < 100 && DataProvider.latestTime < 5f; i++)
+        Stopwatch clock = Stopwatch.StartNew();
+        while (DataProvider.latestTime < 5f && clock.Elapsed.TotalSeconds < 30)
         {
-            Thread.Sleep(50);
+            Thread.Sleep(10);
         }
 
         MatchKeyFrame first;
@@ -62,12 +53,8 @@ public class StartTests : IDisposable
     [Fact]
     public void PlayersAndBallFollowTheMatchFile()
     {
-        MatchScene.Build(MatchFile("other_match.lua"));
-        Stopwatch clock = Stopwatch.StartNew();
-        while (TimeLine.GetInstance().TLMatchTime() < 6f && clock.Elapsed.TotalSeconds < 20)
-        {
-            EngineHost.RunFrame();
-        }
+        Build("other_match.lua");
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 6f);
 
         // other_match.lua: player10 runs from (5, 4) at t=4.4 to (10, 8) at t=9; player9 has taken the
         // pass at (18, 2) at t=5.6 and dribbles on towards (14, 12), the ball 0.6 m ahead.

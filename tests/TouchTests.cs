@@ -1,23 +1,27 @@
+using System;
 using ActionLayer;
 using UnityEngine;
-using Valvalor.LuaLib;
-using Valvalor.UnityFramework;
 using Xunit;
+using static TestLua;
 
 /// <summary>
 /// Swipe-to-shoot: fingers fed through FingerGestures.SetInput are read by the detectors in the
 /// frame loop, against a camera behind the ball, a ball collider and the goal plane at z = -55.
 /// </summary>
-public class TouchTests
+public class TouchTests : IDisposable
 {
+    public void Dispose()
+    {
+        MatchScene.Close();
+    }
+
     static Camera camera;
     static Transform ball;
     static Transform canvas;
 
     static void BuildPitch()
     {
-        EngineHost.Reset();
-        LayerMask.layerNames[8] = "Ball";
+        LayerMask.layerNames[10] = "Ball";
 
         GameObject cameraObject = new GameObject("Main Camera");
         cameraObject.tag = "MainCamera";
@@ -26,7 +30,7 @@ public class TouchTests
         cameraObject.transform.LookAt(new Vector3(0, 0, -50));
 
         GameObject ballObject = new GameObject("Ball");
-        ballObject.layer = 8;
+        ballObject.layer = 10;
         ballObject.AddComponent<SphereCollider>().radius = 0.5f;
         ball = ballObject.transform;
         ball.position = new Vector3(0, 0.11f, -35);
@@ -115,32 +119,16 @@ public class TouchTests
     [Fact]
     public void GachaSwipeCallsItsLuaBehaviourOnlyWhenItEndsInTheGoal()
     {
-        BuildPitch();
-        System.IntPtr l = UnityLua.GlobalLua.L;
-        LuaCoreLib.luaL_loadstring(l, "gachaShots = 0 package.loaded['test.gacha'] = { OnShootEndCallback = function(self, path) gachaShots = gachaShots + 1 end }");
-        LuaCoreLib.pcall(l, 0, 0, 0);
-
-        GachaFingerTest gacha = new GameObject("GachaFingerTest").AddComponent<GachaFingerTest>();
-        gacha.canvas = canvas;
-        gacha.lineRenderer = new GameObject("Line").AddComponent<LineRenderer>();
-        gacha.ball = ball;
-        gacha.goal = new GameObject("Goal").transform;
-        gacha.effectShoot = new GameObject("Shoot");
-        gacha.effectShootArea = new GameObject("Area");
-        gacha.effectShootSelect = new GameObject("Select");
-        gacha.luaComp = gacha.gameObject.AddComponent<CapsUnityLuaBehav>();
-        gacha.luaComp.LuaModule = "test.gacha";
-        gacha.EnableTouch();
+        Run("gachaShots = 0 package.loaded['ui.gacha.GachaShoot'] = { OnShootEndCallback = function(self, path) gachaShots = gachaShots + 1 end }");
+        GachaFingerTest gacha = GachaScene.Build();
+        camera = Camera.main;
+        ball = gacha.ball;
         EngineHost.RunFrame();
 
         Swipe(new Vector3(0, 12, -55));
-        LuaCoreLib.getglobal(l, "gachaShots");
-        Assert.Equal(0, LuaCoreLib.tonumber(l, -1));
-        LuaCoreLib.pop(l, 1);
+        Assert.Equal("0", Run("return gachaShots"));
 
         Swipe(new Vector3(-2, 0.5f, -55));
-        LuaCoreLib.getglobal(l, "gachaShots");
-        Assert.Equal(1, LuaCoreLib.tonumber(l, -1));
-        LuaCoreLib.pop(l, 1);
+        Assert.Equal("1", Run("return gachaShots"));
     }
 }

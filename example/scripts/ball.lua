@@ -3,51 +3,35 @@
 -- touches (DecideInterDribblePassType, which the C# side plays), the shot's end and the free flight
 -- after it with its bounces and hits. With shot_match.lua the user leaves the shot to the touch-shoot
 -- timeout (touchshoot.lua without a swipe).
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
-
-local function vec(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
-
--- Runs f with a bridge function's arguments and results after the function itself.
-local function after(name, f)
-    local original = _G[name]
-    _G[name] = function(...)
-        local result = original(...)
-        f(result, ...)
-        return result
-    end
-end
+local common = require "common"
+local vec, after = common.vec, common.after
 
 local passTypes = { [0] = "simulated dribble", "unload", "lob", "ground straight", "air straight", "rainbow",
     "rainbow in-curve", "rainbow out-curve", "bounce once", "throw-in", "header" }
 
 after("ActionLayerUtilsBridge_DecideInterDribblePassType", function(passType, lastTouch, nextTouch)
-    say("between dribble touches " .. vec(lastTouch) .. " -> " .. vec(nextTouch) .. ": " .. passTypes[passType])
+    print("between dribble touches " .. vec(lastTouch) .. " -> " .. vec(nextTouch) .. ": " .. passTypes[passType])
 end)
 
 after("ActionLayerUtilsBridge_InitBallAction", function(_, ballAction)
     local flight = ballAction.pass or ballAction.shoot
     local kind = ballAction.pass and passTypes[ballAction.pass.passType] .. " pass" or "shot"
-    say(string.format("%s %s -> %s, %.2f s to %.2f s, ball now %s", kind, vec(flight.startPosition or flight.startPoint),
+    print(string.format("%s %s -> %s, %.2f s to %.2f s, ball now %s", kind, vec(flight.startPosition or flight.startPoint),
         vec(flight.endPosition or flight.endPoint), flight.startTime, flight.endTime, vec(BallActionExecutorWrap.GetBallPosition())))
 end)
 
 after("ActionLayerUtilsBridge_OnShootBallEnds", function(_, ballShoot, position, lastPosition)
-    say("shot flight ends at " .. vec(position) .. "; free flight goes on from there")
+    print("shot flight ends at " .. vec(position) .. "; free flight goes on from there")
 end)
 
 after("ActionLayerUtilsBridge_OnFreeFlyBallBounceOnGround", function(_, ball)
-    say(string.format("free flight bounces at %s, falling %.2f m/s", vec(ball.position), ball.verticalSpeed))
+    print(string.format("free flight bounces at %s, falling %.2f m/s", vec(ball.position), ball.verticalSpeed))
 end)
 
 local colliders = { "the net's back", "a side", "the top", "an advertising board" }
 
 after("ActionLayerUtilsBridge_OnFreeFlyBallHitCollider", function(_, ball, collider)
-    say(string.format("free flight hits %s at %s", colliders[collider], vec(ball.position)))
+    print(string.format("free flight hits %s at %s", colliders[collider], vec(ball.position)))
 end)
 
 SWIPE_TARGET = false

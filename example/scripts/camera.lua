@@ -4,14 +4,8 @@
 -- prints the rig.
 local OFFSET = { x = 0, y = 12, z = -18 }  -- the rig, behind and above what it looks at
 
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
-
-local function vec(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
+local common = require "common"
+local vec, after = common.vec, common.after
 
 local function behind(p)
     return { x = p.x + OFFSET.x, y = p.y + OFFSET.y, z = p.z + OFFSET.z }
@@ -20,33 +14,27 @@ end
 local shakeUntil
 
 -- The kick-off whistle (event 3 TimedKickOff, 2 NontimedKickOff) shakes the camera for half a second.
-local onMatchEvent = ActionLayerUtilsBridge_OnMatchEvent
-function ActionLayerUtilsBridge_OnMatchEvent(matchKeyFrame, previousEventType)
-    onMatchEvent(matchKeyFrame, previousEventType)
+after("ActionLayerUtilsBridge_OnMatchEvent", function(_, matchKeyFrame, previousEventType)
     if matchKeyFrame.matchEvent == 2 or matchKeyFrame.matchEvent == 3 then
         CameraCtrlWrap.StartShakeCamera()
         shakeUntil = TimeWrap.GetUnscaledTime() + 0.5
-        say("camera shakes on the kick-off whistle")
+        print("camera shakes on the kick-off whistle")
     end
-end
+end)
 
 -- Play (re)starts: a one-second move behind the ball owner, replacing whatever was queued.
-local setCameraByMatchEvent = CameraCtrlUtilsBridge_SetCameraByMatchEvent
-function CameraCtrlUtilsBridge_SetCameraByMatchEvent(eventType, ballOwner)
-    setCameraByMatchEvent(eventType, ballOwner)
+after("CameraCtrlUtilsBridge_SetCameraByMatchEvent", function(_, eventType, ballOwner)
     local owner = GameHubWrap.GetPlayerPosition(ballOwner)
     CameraCtrlWrap.ClearCameraMoveAction()
     CameraCtrlWrap.EnqueueCameraMoveAction(CameraCtrlWrap.GetCameraContainerPosition(), behind(owner),
         CameraCtrlWrap.GetLookAt(), owner, 1, 0, 40)
     CameraCtrlWrap.SetForceSwitchCamera(true)
-    say(string.format("camera moves behind ball owner %d at %s", ballOwner, vec(owner)))
-end
+    print(string.format("camera moves behind ball owner %d at %s", ballOwner, vec(owner)))
+end)
 
 -- The ball sets off: a dribble is followed over its stretch; a pass or shot replaces the queue with a
 -- move that tracks it, starting at once.
-local onBallActionStart = CameraCtrlUtilsBridge_OnBallActionStart
-function CameraCtrlUtilsBridge_OnBallActionStart(segment)
-    onBallActionStart(segment)
+after("CameraCtrlUtilsBridge_OnBallActionStart", function(_, segment)
     local duration = math.max(segment.endTime - segment.startTime, 0.1)
     local rig = CameraCtrlWrap.GetCameraContainerPosition()
     if segment.ballActionType == 0 then
@@ -57,16 +45,16 @@ function CameraCtrlUtilsBridge_OnBallActionStart(segment)
         CameraCtrlWrap.SetStartTime(TimeWrap.GetUnscaledTime())
         CameraCtrlWrap.SetMoveDuration(duration)
         CameraCtrlWrap.SetIsCameraFollowPlayer(true)
-        say(string.format("camera follows the dribble to %s in %.2fs", vec(segment["end"]), duration))
+        print(string.format("camera follows the dribble to %s in %.2fs", vec(segment["end"]), duration))
     else
         CameraCtrlWrap.SetIsCameraFollowPlayer(false)
         CameraCtrlWrap.ClearCameraMoveAction()
         CameraCtrlWrap.EnqueueCameraMoveAction(rig, behind(segment["end"]), segment.start, segment["end"], duration, 0, 35)
         CameraCtrlWrap.SetForceSwitchCamera(true)
-        say(string.format("camera tracks ball action %d from %s to %s in %.2fs", segment.ballActionType,
+        print(string.format("camera tracks ball action %d from %s to %s in %.2fs", segment.ballActionType,
             vec(segment.start), vec(segment["end"]), duration))
     end
-end
+end)
 
 local lastHalfSecond = -1
 function OnFrame(frame)
@@ -77,7 +65,7 @@ function OnFrame(frame)
     local t = TimeLineWrap.TLMatchTime()
     if math.floor(t * 2) == lastHalfSecond then return end
     lastHalfSecond = math.floor(t * 2)
-    say(string.format("camera t=%.2f rig %s looking at %s, fov %.0f, follow %s, queue %d", t,
+    print(string.format("camera t=%.2f rig %s looking at %s, fov %.0f, follow %s, queue %d", t,
         vec(CameraCtrlWrap.GetCameraContainerPosition()), vec(CameraCtrlWrap.GetLookAt()), CameraCtrlWrap.GetCameraFov(),
         tostring(CameraCtrlWrap.GetIsCameraFollowPlayer()), CameraCtrlWrap.GetCameraMoveActionCount()))
 end

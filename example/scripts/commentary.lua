@@ -1,7 +1,7 @@
 -- Commentary, as the match UI reads it out: the playback calls CommentaryOnEvent, which the first call
 -- loads from ui.control.manager.CommentaryManager; each frame the new events are described.
 -- Ids: -10000 the opening, -1 a match key frame, -2 a pass, -3 a shot, else the acting athlete's id.
-io.stdout:setvbuf("no") -- printed in order with the host's lines
+require "common"
 local read = 0
 
 local function describe(event)

@@ -5,10 +5,8 @@
 -- to the match and the clock runs again; RestoreNormalMatchInSeconds ends them anyway after 8 s.
 local PLAYER10, OPPONENT10, REFEREE = 9, 20, Constants.RefereeId
 
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
+local common = require "common"
+local after, vec = common.after, common.vec
 
 local handshake = {
     scenePosition = { x = 0, y = 0 }, sceneRotation = 0,
@@ -32,46 +30,34 @@ local whistle = {
 
 local playing = false
 
-local onMatchEvent = ActionLayerUtilsBridge_OnMatchEvent
-function ActionLayerUtilsBridge_OnMatchEvent(matchKeyFrame, previousEventType)
-    onMatchEvent(matchKeyFrame, previousEventType)
+after("ActionLayerUtilsBridge_OnMatchEvent", function(_, matchKeyFrame, previousEventType)
     if matchKeyFrame.matchEvent == 3 and not playing then
         playing = true
         TimeLineWrap.TLFreeze(TimeLineWrap.TLTime())
         DeadBallTimeManagerWrap.AddScene(handshake, 0)
         DeadBallTimeManagerWrap.AddScene(whistle, 0)
         DeadBallTimeManagerWrap.RestoreNormalMatchInSeconds(8)
-        say(string.format("t=%.2f kick-off whistle: clock stopped, two cut-scenes queued", TimeLineWrap.TLMatchTime()))
+        print(string.format("t=%.2f kick-off whistle: clock stopped, two cut-scenes queued", TimeLineWrap.TLMatchTime()))
     end
-end
+end)
 
-local onSceneStarts = ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts
-function ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts()
-    onSceneStarts()
-    say("cut-scene starts")
-end
+after("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts", function()
+    print("cut-scene starts")
+end)
 
-local onSceneEnd = ActionLayerUtilsBridge_OnOneDeadBallTimeSceneEnd
-function ActionLayerUtilsBridge_OnOneDeadBallTimeSceneEnd()
-    onSceneEnd()
-    say("cut-scene ends")
-end
+after("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneEnd", function()
+    print("cut-scene ends")
+end)
 
-local onDeadBallTimeEnd = ActionLayerUtilsBridge_OnDeadBallTimeEnd
-function ActionLayerUtilsBridge_OnDeadBallTimeEnd()
-    onDeadBallTimeEnd()
+after("ActionLayerUtilsBridge_OnDeadBallTimeEnd", function()
     playing = false
     TimeLineWrap.TLUnfreeze()
-    say(string.format("back to the match at t=%.2f", TimeLineWrap.TLMatchTime()))
-end
-
-local function vec(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
+    print(string.format("back to the match at t=%.2f", TimeLineWrap.TLMatchTime()))
+end)
 
 function OnFrame(frame)
     if playing and frame % 15 == 0 then
-        say(string.format("frame %d: player10 %s  opponent10 %s  camera rig %s  fov %.0f", frame,
+        print(string.format("frame %d: player10 %s  opponent10 %s  camera rig %s  fov %.0f", frame,
             vec(GameHubWrap.GetPlayerPosition(PLAYER10)), vec(GameHubWrap.GetPlayerPosition(OPPONENT10)),
             vec(CameraCtrlWrap.GetCameraContainerPosition()), CameraCtrlWrap.GetCameraFov()))
     end

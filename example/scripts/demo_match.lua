@@ -1,7 +1,7 @@
 -- Demo (tutorial) match, as the tutorial's UI would run it: the recorded kick-off, dribble and pass
 -- (Resources/Demo/KickOffDribblePass) replayed from its first key frame (t=0.9) as match time 20.
 -- Start: dotnet run --project example -- demo <frames> example/scripts/demo_match.lua
-io.stdout:setvbuf("no")
+require "common"
 DemoMatchUtilWrap.LoadUserGuideData(0, "Demo/KickOffDribblePass", 0.9, 20)
 
 function OnFrame(frame)

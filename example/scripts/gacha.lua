@@ -2,23 +2,18 @@
 -- "ui.gacha.GachaShoot" receives the curved shot GachaFingerTest builds from a swipe (OnShootEndCallback)
 -- and prints it. The player's finger (Touch, the host's touch screen) first swipes over the goal, which
 -- shoots nothing, then into it at GACHA_TARGET.
+-- Start: dotnet run --project example -- gacha 30 example/scripts/gacha.lua
 GACHA_TARGET = GACHA_TARGET or { x = -2, y = 0.5, z = -55 }
 Gacha = { shots = 0 }
 
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
-
-local function vec(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
+local common = require "common"
+local vec = common.vec
 
 package.loaded["ui.gacha.GachaShoot"] = {
     OnShootEndCallback = function(self, shootPath)
         Gacha.shots = Gacha.shots + 1
         Gacha.path = shootPath
-        say(string.format("gacha shot from %s to %s curving through %s in %.2f s", vec(shootPath.startPosition),
+        print(string.format("gacha shot from %s to %s curving through %s in %.2f s", vec(shootPath.startPosition),
             vec(shootPath.endPosition), vec(shootPath.controlPoint), shootPath.flyDuration))
     end,
 }
@@ -33,11 +28,9 @@ function OnFrame(frame)
     local i = (frame - 1) % 12
     if not to or i > 10 then return end
     if i == 10 then
-        say(Gacha.shots .. " gacha shot(s) so far")
+        print(Gacha.shots .. " gacha shot(s) so far")
         return
     end
-    if i == 0 then say("finger swipes from the ball to " .. vec(to)) end
-    local t = math.min(i / 8, 1)
-    local bend = 0.1 * math.sin(t * math.pi)
-    Touch(0, i <= 8, ball.x + (to.x - ball.x) * t + (to.y - ball.y) * bend, ball.y + (to.y - ball.y) * t - (to.x - ball.x) * bend)
+    if i == 0 then print("finger swipes from the ball to " .. vec(to)) end
+    common.swipe(ball, to, i)
 end

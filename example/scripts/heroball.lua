@@ -1,14 +1,7 @@
 -- Hero-ball highlight (job 16), as the game's UI layer shows it: two seconds into play the match
 -- clock stops, the main camera is handed over and the scene's hero-ball highlight is shown; its
 -- HeroMatchBridge calls are printed, and when it ends it is hidden and the match goes on.
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
-
-local function vec(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
+local vec = require("common").vec
 
 -- The highlight's controller requires the bridge module when shown; loaded first, it is not reloaded
 -- over the handlers below, which record each call as it does and print it.
@@ -24,12 +17,12 @@ local started, shown = false, false
 
 function HeroMatchBridge_OnManualOperateStart(operateType)
     BridgeRecord("HeroMatchBridge_OnManualOperateStart", operateType)
-    say("hero ball: manual operation " .. operateType .. " offered")
+    print("hero ball: manual operation " .. operateType .. " offered")
 end
 
 function HeroMatchBridge_OnHeroMatchEvent(eventType)
     BridgeRecord("HeroMatchBridge_OnHeroMatchEvent", eventType)
-    say("hero ball: event " .. eventType)
+    print("hero ball: event " .. eventType)
 end
 
 function HeroMatchBridge_OnHeroMatchEnds()
@@ -38,7 +31,7 @@ function HeroMatchBridge_OnHeroMatchEnds()
     CameraCtrlWrap.SetIsTakenOver(false)
     TimeLineWrap.TLUnfreeze()
     shown = false
-    say(string.format("hero ball ends: back to the match at t=%.2f", TimeLineWrap.TLMatchTime()))
+    print(string.format("hero ball ends: back to the match at t=%.2f", TimeLineWrap.TLMatchTime()))
 end
 
 function OnFrame(frame)
@@ -48,9 +41,9 @@ function OnFrame(frame)
         CameraCtrlWrap.SetIsTakenOver(true)
         heroMatch:SetActive(true)
         shown = true
-        say(string.format("hero ball starts at t=%.2f", TimeLineWrap.TLMatchTime()))
+        print(string.format("hero ball starts at t=%.2f", TimeLineWrap.TLMatchTime()))
     elseif shown and frame % 10 == 0 then
-        say(string.format("frame %d: hero %s  defender %s  keeper %s  ball %s  camera rig %s fov %.0f", frame,
+        print(string.format("frame %d: hero %s  defender %s  keeper %s  ball %s  camera rig %s fov %.0f", frame,
             vec(actors[1].position), vec(actors[2].position), vec(actors[3].position), vec(ball.position),
             vec(CameraCtrlWrap.GetCameraContainerPosition()), CameraCtrlWrap.GetCameraFov()))
     end

@@ -2,7 +2,7 @@
 -- EmulatorInputWrap: tactics and formation before the kick-off (the core game takes each at its next
 -- step and clears its flag), a shot and a manual choice, each read back as set.
 -- InputLog.wrong lists what read back otherwise; InputLog.taken[name] is the frame the core game took it.
-io.stdout:setvbuf("no") -- printed in order with the host's lines
+require "common"
 InputLog = { wrong = {}, taken = {} }
 
 local sets = {

@@ -9,24 +9,11 @@ MANUAL_CHOICE = MANUAL_CHOICE == nil and { type = 1, id = 8 } or MANUAL_CHOICE
 CHOICE_FRAMES = CHOICE_FRAMES or 20
 Manual = { offered = 0 }
 
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
-
--- Runs f with a bridge function's arguments after the function itself.
-local function after(name, f)
-    local original = _G[name]
-    _G[name] = function(...)
-        local result = original(...)
-        f(...)
-        return result
-    end
-end
+local after = require("common").after
 
 local choiceFrame
 
-after("MatchUIDataBridge_OnManualOperateStart", function(playerNumber, athleteId, manualOperate, player)
+after("MatchUIDataBridge_OnManualOperateStart", function(_, playerNumber, athleteId, manualOperate, player)
     Manual.offered = Manual.offered + 1
     TimeLineWrap.TLFreeze()
     local offer = manualOperate.athleteAction.manualOperateAction
@@ -35,21 +22,21 @@ after("MatchUIDataBridge_OnManualOperateStart", function(playerNumber, athleteId
         ManualOperationUtilsWrap.AdjustPlayerColor(pass.onfieldId, 0.5)
         line = line .. string.format(" player%d (%.0f%%)", pass.onfieldId + 1, pass.successProbability * 100)
     end
-    say(line .. string.format(" or dribble in %d direction(s); candidates tinted, clock stopped at %.2f",
+    print(line .. string.format(" or dribble in %d direction(s); candidates tinted, clock stopped at %.2f",
         #offer.dribbleList, TimeLineWrap.TLMatchTime()))
     choiceFrame = CHOICE_FRAMES
 end)
 
 after("MatchUIDataBridge_OnManualOperateDeactivated", function()
     ManualOperationUtilsWrap.ResetPlayerMaterialColor()
-    say("buttons gone, tint reset")
+    print("buttons gone, tint reset")
 end)
 
-after("ActionLayerUtilsBridge_InitBallAction", function(ballAction)
+after("ActionLayerUtilsBridge_InitBallAction", function(_, ballAction)
     local pass = ballAction.pass
     if pass and pass.passType ~= 0 then
         Manual.passTo = pass.catcherId
-        say(string.format("ball passed from player%d to player%d at %.2f", pass.passerId + 1, pass.catcherId + 1, pass.startTime))
+        print(string.format("ball passed from player%d to player%d at %.2f", pass.passerId + 1, pass.catcherId + 1, pass.startTime))
     end
 end)
 
@@ -59,10 +46,10 @@ function OnFrame(frame)
     if choiceFrame > 0 then return end
     choiceFrame = nil
     if MANUAL_CHOICE then
-        say(string.format("user taps %s %d", MANUAL_CHOICE.type == 1 and "pass to" or "dribble", MANUAL_CHOICE.id))
+        print(string.format("user taps %s %d", MANUAL_CHOICE.type == 1 and "pass to" or "dribble", MANUAL_CHOICE.id))
         GameHubWrap.OnManualOperateFingerUp(MANUAL_CHOICE.type, MANUAL_CHOICE.id)
     else
-        say("buttons time out")
+        print("buttons time out")
         GameHubWrap.AutoManualOperate()
     end
 end

@@ -1,23 +1,15 @@
 -- Match flow, as the match UI follows it: the match start, every key frame the playback hands to Lua
 -- (NormalPlayOn included, which the bridge hands back to GameHub), and the ball owner's changes.
 -- FlowLog.events lists { time, event, previous event, stage, score } in the order they arrived.
-io.stdout:setvbuf("no") -- printed in order with the host's lines
+local before = require("common").before
 FlowLog = { events = {}, owners = {} }
 
-local function chain(name, before)
-    local original = _G[name]
-    _G[name] = function(...)
-        before(...)
-        return original(...)
-    end
-end
-
-chain("MatchUIDataBridge_OnMatchStart", function()
+before("MatchUIDataBridge_OnMatchStart", function()
     FlowLog.startTime = TimeLineWrap.TLMatchTime()
     print(string.format("flow: match started, opening %s", tostring(GameHub.GetInstance().isOpening)))
 end)
 
-chain("ActionLayerUtilsBridge_OnMatchEvent", function(frame, previousEventType)
+before("ActionLayerUtilsBridge_OnMatchEvent", function(frame, previousEventType)
     local info = frame.matchInfo
     FlowLog.events[#FlowLog.events + 1] = { frame.time, frame.matchEvent, previousEventType, info.stage,
         info.playerScore .. ":" .. info.opponentScore }
@@ -26,7 +18,7 @@ chain("ActionLayerUtilsBridge_OnMatchEvent", function(frame, previousEventType)
         GameHub.GetInstance().matchEventCount))
 end)
 
-chain("MatchUIDataBridge_OnPlayerNameChangeMsg", function(onfieldId)
+before("MatchUIDataBridge_OnPlayerNameChangeMsg", function(onfieldId)
     if FlowLog.owners[#FlowLog.owners] ~= onfieldId then
         FlowLog.owners[#FlowLog.owners + 1] = onfieldId
         print(string.format("flow: t=%.2f ball owner %d, play from left to right: %s", TimeLineWrap.TLMatchTime(),

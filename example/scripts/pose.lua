@@ -4,19 +4,11 @@
 local PLAYER = 9          -- player10
 local BALL_ID = Constants.BallId
 
-local function say(...)
-    print(...)
-    io.stdout:flush()
-end
-
-local function vec(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
+local common = require "common"
+local vec, after = common.vec, common.after
 
 local posed = false
-local onNewActionStart = PlayerUpperBodyUtilsBridge_OnNewActionStart
-function PlayerUpperBodyUtilsBridge_OnNewActionStart(id, action)
-    onNewActionStart(id, action)
+after("PlayerUpperBodyUtilsBridge_OnNewActionStart", function(_, id, action)
     if id ~= PLAYER or posed then return end
     posed = true
     local now = TimeLineWrap.TLTime()
@@ -27,9 +19,9 @@ function PlayerUpperBodyUtilsBridge_OnNewActionStart(id, action)
     })
     GameHubWrap.AddUpperBodyLayerAction(id, { actionName = "Point", transitionPercent = 0.9 })
     GameHubWrap.SetShooter(id)
-    say(string.format("t=%.2f player10 starts action %d: looks at the ball, points, shooter %d",
+    print(string.format("t=%.2f player10 starts action %d: looks at the ball, points, shooter %d",
         now, action.nameHash, GameHubWrap.GetShooter()))
-end
+end)
 
 local lastHalfSecond = -1
 function OnFrame(frame)
@@ -37,7 +29,7 @@ function OnFrame(frame)
     if math.floor(t * 2) == lastHalfSecond then return end
     lastHalfSecond = math.floor(t * 2)
     local ik = GameHubWrap.HasCurrentIKAction(PLAYER) and GameHubWrap.GetCurrentIKAction(PLAYER)
-    say(string.format("pose t=%.2f athlete %d at %s angle %.1f, left-to-right %s, head look-at %s, upper body %s, next action %d",
+    print(string.format("pose t=%.2f athlete %d at %s angle %.1f, left-to-right %s, head look-at %s, upper body %s, next action %d",
         t, GameHubWrap.GetAthleteId(PLAYER), vec(GameHubWrap.GetPlayerPosition(PLAYER)),
         GameHubWrap.GetPlayerRotationAngle(PLAYER), tostring(GameHubWrap.IsFromLeftToRight()),
         ik and string.format("target %d weight %.2f", ik.targetId, ik.weight) or "none",

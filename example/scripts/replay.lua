@@ -1,7 +1,7 @@
 -- Instant replay, as the match UI would run it: record live play from the kick-off, stop once the
 -- pass has been trapped, replay the clip through the executors, then return to live play.
 -- Start: dotnet run --project example -- stubs/lua/coregame/data/sample_match.lua 330 example/scripts/replay.lua
-io.stdout:setvbuf("no")
+local after = require("common").after
 local phase = "live"
 local stopAt
 
@@ -13,15 +13,13 @@ local function report(label)
 end
 
 -- Recording starts when play goes on, at the play-on's time.
-local onNormalPlayOn = ActionLayerUtilsBridge_OnNormalPlayOn
-ActionLayerUtilsBridge_OnNormalPlayOn = function(matchKeyFrame, previousEventType)
-    onNormalPlayOn(matchKeyFrame, previousEventType)
+after("ActionLayerUtilsBridge_OnNormalPlayOn", function(_, matchKeyFrame, previousEventType)
     if not PlaybackCenterWrap.InRecordMode() and not PlaybackCenterWrap.InPlaybackMode() then
         PlaybackCenterWrap.StartRecording(matchKeyFrame.time, 10)
         phase = "recording"
         report("recording from " .. matchKeyFrame.time)
     end
-end
+end)
 
 ActionLayerUtilsBridge_InitPlaybackClip = function(startTime, startEvent, lastPass, shootStartTime)
     BridgeRecord("ActionLayerUtilsBridge_InitPlaybackClip", startTime, startEvent, lastPass, shootStartTime)

@@ -1,6 +1,7 @@
 -- Shadows (job 17), as the match UI sets them up: once the shadow handlers have registered on the
 -- first frame, the quality setting picks default shadows by day at 60% intensity; later the light
 -- turns and player10's projected shadow follows it.
+local vec = require("common").vec
 local manager = ShadowManager.GetInstance()
 local player10 = GameHub.GetInstance():GetPlayerTransforms()[10]
 
@@ -14,10 +15,6 @@ local function Shadow10()
     return string.format("(%.2f, %.2f)", x, z)
 end
 
-local function Format(v)
-    return string.format("(%.2f, %.2f, %.2f)", v.x, v.y, v.z)
-end
-
 function OnFrame(frame)
     if frame == 1 then
         manager:Init("default", false)
@@ -25,7 +22,7 @@ function OnFrame(frame)
         local box = player10:Find("ShadowBox"):GetComponent("Renderer")
         print(string.format("shadows: default by day, intensity %.1f, shadow camera culls layer mask %d, player and ball shadows lit from %s",
             box.material:GetFloat("_ShodowIntensity"), manager.Camera.cullingMask,
-            Format(player10:GetComponent("PlayerShadowCtrl").lightDirection)))
+            vec(player10:GetComponent("PlayerShadowCtrl").lightDirection)))
     elseif frame == 90 then
         manager.LightTransform.eulerAngles = {x = 30, y = 90, z = 0}
         print("shadows: light turned to (30, 90, 0)")
@@ -33,6 +30,6 @@ function OnFrame(frame)
     if frame % 30 == 0 then
         local p = player10.position
         print(string.format("shadows: frame %d player10 at (%.2f, %.2f), shadow centre %s, light direction %s", frame, p.x, p.z,
-            Shadow10(), Format(manager.ShadowFirstPassMaterial:GetVector("_LightDirection"))))
+            Shadow10(), vec(manager.ShadowFirstPassMaterial:GetVector("_LightDirection"))))
     end
 end

@@ -1,7 +1,7 @@
 -- Time control, as the match UI drives it: fast-forward from 2 s with a pause asked for at 4 s, a
 -- pause of one real second (timed on the unscaled clock), then slow motion from 6 s to 7 s.
 -- TimeLog lists { label, frame, match time, player10's x, z } at each step.
-io.stdout:setvbuf("no") -- printed in order with the host's lines
+require "common"
 TimeLog = {}
 local phase = "live"
 local resumeAt

@@ -3,7 +3,7 @@
 -- the simulation would: player11 stops (an Action starting at a Frame), the team frame, and a goal
 -- (a MatchKeyFrame with its MatchInfo) followed by the final whistle.
 -- Start: dotnet run --project example -- stubs/lua/coregame/data/unfinished_match.lua 450 example/scripts/type_hubs.lua
-io.stdout:setvbuf("no")
+require "common"
 local DataProvider = ActionLayer.DataProvider
 local hub = GameHub.GetInstance()
 local input = EmulatorInput.GetInstance()

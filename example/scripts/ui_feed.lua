@@ -2,7 +2,7 @@
 -- action with its success chance, the ball owner, coach skills, and the athletes' buffs, skills,
 -- effects and deployment. UIFeed lists one line per call, in order; UIFeedAt[line] is the match time
 -- the line first came.
-io.stdout:setvbuf("no") -- printed in order with the host's lines
+local before = require("common").before
 UIFeed, UIFeedAt = {}, {}
 
 local lines = {
@@ -29,11 +29,9 @@ local lines = {
 }
 
 for name, line in pairs(lines) do
-    local original = _G["MatchUIDataBridge_" .. name]
-    _G["MatchUIDataBridge_" .. name] = function(...)
+    before("MatchUIDataBridge_" .. name, function(...)
         local text, t = line(...), TimeLineWrap.TLMatchTime()
         UIFeed[#UIFeed + 1], UIFeedAt[text] = text, UIFeedAt[text] or t
         print(string.format("ui: t=%.2f %s", t, text))
-        return original(...)
-    end
+    end)
 end

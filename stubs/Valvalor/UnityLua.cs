@@ -29,5 +29,18 @@ namespace Valvalor.UnityFramework
                 return globalLua;
             }
         }
+
+        /// <summary>
+        /// Closes the main state, so the next use makes a fresh one. Per-state data (hub metatables,
+        /// the object cache) lives in the state's own registry, so nothing else is left to clear.
+        /// </summary>
+        public static void Reset()
+        {
+            if (globalLua != null)
+            {
+                globalLua.Dispose();
+                globalLua = null;
+            }
+        }
     }
 }
