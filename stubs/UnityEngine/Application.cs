@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application (always playing; persistent data under the temp folder).
+// Stand-in for the Unity engine: Application (always playing; the persistent data folder is made under the temp folder on use).
 using System.IO;
 
 namespace UnityEngine
@@ -6,6 +6,6 @@ namespace UnityEngine
     public static class Application
     {
         public static bool isPlaying { get { return true; } }
-        public static string persistentDataPath { get { return Path.Combine(Path.GetTempPath(), "unity-standin-persistent"); } }
+        public static string persistentDataPath { get { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "unity-standin-persistent")).FullName; } }
     }
 }
