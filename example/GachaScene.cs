@@ -1,4 +1,4 @@
-// The host's part: the gacha screen's swipe-to-shoot scene built in code as its Unity scene holds it (job 22).
+// The host's part: the gacha screen's swipe-to-shoot scene built in code as its Unity scene holds it.
 using UnityEngine;
 using Valvalor.UnityFramework;
 

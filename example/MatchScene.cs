@@ -1,4 +1,4 @@
-// The host's part: the match scene built in code as the Unity scene holds it (written in issue 6).
+// The host's part: the match scene built in code as the Unity scene holds it.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// The host's part: builds the match scene in code and runs frames (written in issue 6).
+// The host's part: builds the match scene in code and runs frames.
 using System;
 using System.Diagnostics;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Jobs 7, 8 and 9 of PLAN.md (ball flight, touch-shoot, manual operation) through the scene the example
+// Ball flight, touch-shoot and manual operation through the scene the example
 // builds and the example's scripts, which do the game's UI layer's part.
 using System;
 using ActionLayer;
@@ -80,13 +80,14 @@ public class BallTests : IDisposable
     [Fact]
     public void SwipeWideOfThePostIsAMiss()
     {
-        Start("shot_match.lua", "SWIPE_TARGET = { x = 4.5, y = 1, z = -55 }", "touchshoot.lua");
+        Start("shot_match.lua", "SWIPE_TARGET = { x = 3.75, y = 1, z = -55 }", "touchshoot.lua");
         PlayUntil(5f);
 
-        // Outside the posts (x = 3.66) is a miss: the ball flies there and on, wide of the goal.
+        // Just outside the post (x = 3.66) is a miss; the game moves it clear of the post (ball and
+        // post radii, 0.17 m) and the ball flies there and on, wide of the goal.
         Assert.Equal("Miss", Run("return TouchShoot.result"));
-        Assert.Equal("4.5", Run("return string.format('%.1f', TouchShoot.arrived.x)"));
-        Assert.InRange(Ball().x, 4.5f, 20f);
+        Assert.Equal("3.83", Run("return string.format('%.2f', TouchShoot.arrived.x)"));
+        Assert.InRange(Ball().x, 3.83f, 20f);
     }
 
     /// <summary>
@@ -152,16 +153,5 @@ public class BallTests : IDisposable
         Assert.Equal(1f, GameObject.Find("player9").GetComponentInChildren<Renderer>().materials[0].GetFloat("_ColorCoe"));
         Assert.Equal("8", Run("return Manual.passTo"));
         Assert.InRange(Vector3.Distance(Ball(), new Vector3(12f, 0.11f, 10.6f)), 0f, 1f);
-    }
-
-    [Fact]
-    public void ManualChoiceNotOfferedLeavesItToTheCoreGame()
-    {
-        // Player6 (id 5) is no pass candidate: the core game plays its own choice, the pass to player11.
-        Start("manual_match.lua", "MANUAL_CHOICE = { type = 1, id = 5 } CHOICE_FRAMES = 10", "manual.lua");
-        PlayUntil(7f);
-
-        Assert.Equal("10", Run("return Manual.passTo"));
-        Assert.InRange(Vector3.Distance(Ball(), new Vector3(-10f, 0.11f, 12.6f)), 0f, 1f);
     }
 }

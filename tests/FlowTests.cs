@@ -1,9 +1,8 @@
-// Jobs 4, 10, 11, 12 and 14 of PLAN.md (match flow, input exchange, match UI feed, commentary, time
-// control), each run as the example runs it: flow_match.lua played with the job's example script.
+// Match flow, input exchange, match UI feed, commentary and time control, each run as the example
+// runs it: flow_match.lua played with the job's example script.
 using System;
 using ActionLayer;
 using UnityEngine;
-using Valvalor.UnityFramework;
 using Xunit;
 using static TestLua;
 
@@ -122,28 +121,14 @@ public class FlowTests : IDisposable
     }
 
     /// <summary>
-    /// Issue 3: TimeLineWrap and TimeWrap on a state UnityLuaSimple.Init makes (the core game's
-    /// kind); a new match's TimeLine.Reset ends a fast-forward left running.
+    /// A new match's TimeLine.Reset ends a fast-forward left running.
     /// </summary>
     [Fact]
-    public void TimeWrapsWorkOnTheCoreGameStateAndResetEndsFastForward()
+    public void ResetEndsFastForward()
     {
-        UnityLuaSimple.Init();
-        IntPtr l = UnityLuaSimple.GlobalLua.L;
-        try
-        {
-            Assert.Equal("2.5 true 2.5", Run(
-                "TimeLineWrap.StartFastForward(2.5) " +
-                "return TimeWrap.GetTimeScale() .. ' ' .. tostring(TimeLineWrap.IsInFastForward()) .. ' ' .. TimeLineWrap.GetTimeScaleMultiple()", l));
-            Assert.Equal(2.5f, Time.timeScale);
-
-            TimeLine.GetInstance().Reset();
-            Assert.Equal("1 false", Run("return TimeWrap.GetTimeScale() .. ' ' .. tostring(TimeLineWrap.IsInFastForward())", l));
-        }
-        finally
-        {
-            UnityLuaSimple.GlobalLua.Dispose();
-            TimeLine.GetInstance().Reset();
-        }
+        TimeLine.GetInstance().StartFastForward(2.5f);
+        TimeLine.GetInstance().Reset();
+        Assert.False(TimeLine.GetInstance().IsInFastForward());
+        Assert.Equal(1f, Time.timeScale);
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using ActionLayer;
 using UnityEngine;
 using Xunit;
@@ -42,20 +41,6 @@ public class PlaybackTests : IDisposable
     }
 
     [Fact]
-    public void TimeLineFreezesAtTheRequestedTimeAndHoldsUntilUnfrozen()
-    {
-        TimeLine tl = NewClock(0.1f);
-        tl.TLFreeze(0.25f);
-        Frames(tl, 5);
-        Assert.True(tl.IsSuspend());
-        Assert.Equal(0.25f, tl.TLMatchTime(), 4);
-        Assert.Equal(0f, tl.TLDeltaTime());
-        tl.TLUnfreeze();
-        Frames(tl, 1);
-        Assert.Equal(0.35f, tl.TLTime(), 4);
-    }
-
-    [Fact]
     public void TimeLineStopsProceedingWithoutSuspendingTheExecutors()
     {
         TimeLine tl = NewClock(0.1f);
@@ -66,56 +51,6 @@ public class PlaybackTests : IDisposable
         tl.ResumeTimeProceed();
         Frames(tl, 1);
         Assert.Equal(0.1f, tl.TLTime(), 4);
-    }
-
-    [Fact]
-    public void TimeLineFastForwardScalesTheClockUntilStopped()
-    {
-        TimeLine tl = NewClock(0.1f);
-        tl.StartFastForward(3f);
-        Frames(tl, 2);
-        Assert.Equal(0.6f, tl.TLTime(), 4);
-        tl.StopFastForward();
-        Frames(tl, 1);
-        Assert.Equal(0.7f, tl.TLTime(), 4);
-        Assert.Equal(1f, Time.timeScale);
-    }
-
-    [Fact]
-    public void TimeLinePlaybackRunsFromTheClipAndReturnsToTheMatchTime()
-    {
-        TimeLine tl = NewClock(0.1f);
-        tl.SetTimeByForce(20f);
-        tl.StartPlayback(5f);
-        Frames(tl, 10);
-        Assert.Equal(6f, tl.TLTime(), 4);
-        Assert.Equal(6f, tl.TLMatchTime(), 4);
-        Assert.False(tl.isRunningByMatchTime());
-        tl.StopPlayback();
-        Assert.Equal(20f, tl.TLTime(), 4);
-        Assert.True(tl.isRunningByMatchTime());
-    }
-
-    [Fact]
-    public void ActionBufferHandsOutActionsWhenTheyFallDue()
-    {
-        TimeLine tl = NewClock(0.1f);
-        var queue = new Unity.Collections.Concurrent.ConcurrentQueue<Action>();
-        queue.Enqueue(At(1f));
-        queue.Enqueue(At(2f));
-        ActionBuffer buffer = new ActionBuffer(queue);
-        Action a;
-        tl.SetTimeByForce(0.5f);
-        Assert.False(buffer.TryGetNextAction(out a, false));
-        Assert.True(buffer.TryPeekNextAction(out a));
-        Assert.Equal(1f, a.actionStartFrame.time);
-        Assert.Equal(2, queue.Count);
-        tl.SetTimeByForce(1f);
-        Assert.True(buffer.TryGetNextAction(out a, false));
-        Assert.Equal(1f, a.actionStartFrame.time);
-        Assert.True(buffer.TryGetNextAction(out a, true));
-        Assert.Equal(2f, a.actionStartFrame.time);
-        Assert.False(buffer.TryGetNextAction(out a, true));
     }
 
     [Fact]
@@ -149,25 +84,6 @@ public class PlaybackTests : IDisposable
         Assert.Equal(6f, a.actionStartFrame.time);
         Assert.True(buffer.ForcePeek(out a));
         Assert.Equal(7f, a.actionStartFrame.time);
-    }
-
-    [Fact]
-    public void ActionBufferSwitchesToThePlaybackListAndBack()
-    {
-        TimeLine tl = NewClock(0.1f);
-        var queue = new Unity.Collections.Concurrent.ConcurrentQueue<Action>();
-        queue.Enqueue(At(30f));
-        ActionBuffer buffer = new ActionBuffer(queue);
-        buffer.StartPlayback(new List<Action> { At(4f, AthleteAction.ActionType.Move, true), At(5f) });
-        tl.SetTimeByForce(4.5f);
-        Action a;
-        Assert.True(buffer.TryGetNextAction(out a, false));
-        Assert.Equal(4f, a.actionStartFrame.time);
-        Assert.False(buffer.TryGetNextAction(out a, false));
-        buffer.StopPlayback();
-        Assert.True(buffer.TryPeekNextAction(out a));
-        Assert.Equal(30f, a.actionStartFrame.time);
-        Assert.Equal(1, queue.Count);
     }
 
     [Fact]

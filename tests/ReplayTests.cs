@@ -1,4 +1,4 @@
-// Jobs 13, 20 and 21 of PLAN.md (instant replay, type hubs, demo match replay) through the scene the
+// Instant replay, type hubs and demo match replay through the scene the
 // example builds and the example's scripts, which do the game's UI layer's part.
 using System;
 using System.IO;

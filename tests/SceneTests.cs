@@ -1,4 +1,4 @@
-// Jobs 17, 18, 19 and 23 of PLAN.md (shadows, appearance and labels, Lua components, scene helpers).
+// Shadows, appearance and labels, Lua components, scene helpers.
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,5 +1,5 @@
-// Jobs 5, 6, 15 and 16 of PLAN.md (Lua poses players, camera, dead-ball cut-scenes, hero-ball
-// highlight) through the scene the example builds and the example's scripts.
+// Lua poses players, camera, dead-ball cut-scenes and hero-ball
+// highlight through the scene the example builds and the example's scripts.
 using System;
 using ActionLayer;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 1-3 of PLAN.md (start, live match feed, playback) through the scene the example builds.
+// Start, live match feed and playback through the scene the example builds.
 using System;
 using System.Diagnostics;
 using System.Threading;

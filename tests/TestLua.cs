@@ -28,12 +28,11 @@ public static class TestLua
     }
 
     /// <summary>
-    /// Runs a chunk on l (the main state if none is given) and returns its first result as Lua's
-    /// tostring gives it.
+    /// Runs a chunk on the main state and returns its first result as Lua's tostring gives it.
     /// </summary>
-    public static string Run(string chunk, IntPtr l = default(IntPtr))
+    public static string Run(string chunk)
     {
-        l = l == IntPtr.Zero ? L : l;
+        IntPtr l = L;
         int top = LuaCoreLib.gettop(l);
         int rc = LuaCoreLib.luaL_loadstring(l, "local r = (function() " + chunk + "\nend)() return tostring(r)");
         if (rc == 0)

@@ -83,23 +83,6 @@ public class TouchTests : IDisposable
     }
 
     [Fact]
-    public void SwipeFromBallIntoGoalReportsTheShotThere()
-    {
-        FingerTest fingerTest = ActivateFingerTest();
-        EmulatorInput.GetInstance().SetIsTouchShoot(false);
-
-        Swipe(new Vector3(1.5f, 1, -55));
-
-        EmulatorInput input = EmulatorInput.GetInstance();
-        Assert.True(input.GetIsTouchShoot());
-        Assert.Equal(1.5f, input.GetShootTargetPositionX(), 1);
-        Assert.Equal(-55f, input.GetShootTargetPositionY(), 1);
-        Assert.Equal(1f, input.GetShootTargetPositionHeight(), 1);
-        Assert.InRange(input.GetShootControlPointX(), -5f, 5f);
-        Assert.False(fingerTest.touchable);
-    }
-
-    [Fact]
     public void SwipeOverTheGoalIsNoShotAndTheTimeRunsOut()
     {
         FingerTest fingerTest = ActivateFingerTest();

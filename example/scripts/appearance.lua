@@ -1,4 +1,4 @@
--- Appearance and labels (job 18), as the match UI does them: player10 gets a new look (hair, face,
+-- Appearance and labels, as the match UI does them: player10 gets a new look (hair, face,
 -- height, low-quality kit with its name and number layout) and name labels follow player10 and
 -- opponent10 on screen until player10's is removed. The art the game would load (models,
 -- textures) is not shipped, so blank placeholders stand in for it.

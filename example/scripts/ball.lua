@@ -1,4 +1,4 @@
--- Ball trajectories and free flight (job 7): prints each flight the bridge sets up through
+-- Ball trajectories and free flight: prints each flight the bridge sets up through
 -- BallActionExecutorWrap when it starts (InitBallAction), the pass type Lua picks between two dribble
 -- touches (DecideInterDribblePassType, which the C# side plays), the shot's end and the free flight
 -- after it with its bounces and hits. With shot_match.lua the user leaves the shot to the touch-shoot

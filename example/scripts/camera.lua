@@ -1,4 +1,4 @@
--- Camera (job 6), as the game's UI layer drives it through CameraCtrlWrap: when play starts a queued
+-- Camera, as the game's UI layer drives it through CameraCtrlWrap: when play starts a queued
 -- move takes the camera behind the ball owner, it follows the ball while it is dribbled, queues a
 -- move that tracks each pass, and the kick-off whistle shakes it for a moment. Every half second it
 -- prints the rig.

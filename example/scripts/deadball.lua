@@ -1,4 +1,4 @@
--- Dead-ball cut-scenes (job 15), as the game's UI layer plays them: at the kick-off whistle the match
+-- Dead-ball cut-scenes, as the game's UI layer plays them: at the kick-off whistle the match
 -- clock stops and two scenes play at the centre spot, the captains' handshake (with the referee, the
 -- camera orbiting, the ball placed, a card, a flag and the board shown) and the referee's whistle
 -- (the camera close up, the ball spinning). When the last one ends the cut-scene manager hands back

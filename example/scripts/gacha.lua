@@ -1,4 +1,4 @@
--- Gacha swipe-to-shoot (job 22), run on the gacha scene (GachaScene): the gacha screen's Lua behaviour
+-- Gacha swipe-to-shoot, run on the gacha scene (GachaScene): the gacha screen's Lua behaviour
 -- "ui.gacha.GachaShoot" receives the curved shot GachaFingerTest builds from a swipe (OnShootEndCallback)
 -- and prints it. The player's finger (Touch, the host's touch screen) first swipes over the goal, which
 -- shoots nothing, then into it at GACHA_TARGET.

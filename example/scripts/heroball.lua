@@ -1,4 +1,4 @@
--- Hero-ball highlight (job 16), as the game's UI layer shows it: two seconds into play the match
+-- Hero-ball highlight, as the game's UI layer shows it: two seconds into play the match
 -- clock stops, the main camera is handed over and the scene's hero-ball highlight is shown; its
 -- HeroMatchBridge calls are printed, and when it ends it is hidden and the match goes on.
 local vec = require("common").vec

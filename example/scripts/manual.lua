@@ -1,4 +1,4 @@
--- Manual operation (job 9), as the game's UI layer runs it: when the user's player is offered the
+-- Manual operation, as the game's UI layer runs it: when the user's player is offered the
 -- choice (MatchUIDataBridge_OnManualOperateStart), the match clock stops, the pass candidates are
 -- tinted (ManualOperationUtilsWrap) and the buttons shown; CHOICE_FRAMES frames later the user taps
 -- MANUAL_CHOICE = { type, id } (ManualOperateType 1 Pass with GameHub's onfield id of the receiver,

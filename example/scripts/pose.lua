@@ -1,4 +1,4 @@
--- Lua poses players (job 5), as the game's UI layer would: when player10 starts a new action it
+-- Lua poses players, as the game's UI layer would: when player10 starts a new action it
 -- looks at the ball, points with its upper body and becomes the shooter; every half second the
 -- script prints what GameHubWrap reports about the players.
 local PLAYER = 9          -- player10

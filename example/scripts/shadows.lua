@@ -1,4 +1,4 @@
--- Shadows (job 17), as the match UI sets them up: once the shadow handlers have registered on the
+-- Shadows, as the match UI sets them up: once the shadow handlers have registered on the
 -- first frame, the quality setting picks default shadows by day at 60% intensity; later the light
 -- turns and player10's projected shadow follows it.
 local vec = require("common").vec

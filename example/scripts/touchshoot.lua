@@ -1,4 +1,4 @@
--- Shooting and touch-shoot (job 8), as the game's UI layer runs it: when one of the user's players
+-- Shooting and touch-shoot, as the game's UI layer runs it: when one of the user's players
 -- (onfield ids 0-10) is about to shoot, the camera goes behind the ball facing the goal and the
 -- touch-shoot is offered (FingerTest); the player's finger then swipes from the ball into the goal
 -- (Touch, the host's touch screen) at SWIPE_TARGET, or leaves the shot to the timeout when the script's

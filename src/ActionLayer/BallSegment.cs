@@ -36,7 +36,7 @@ namespace ActionLayer
 				end = action.pass.endPosition;
 				startTime = action.pass.startTime;
 				endTime = action.pass.endTime;
-				// Through passes, unloads and lobs take Dribble or Prepass from the handler's next
+				// Simulated-dribble passes, unloads and lobs take Dribble or Prepass from the handler's next
 				// action; every other pass type stays Pass.
 				if (action.pass.passType == BallAction.BallPass.BallPassType.PassSimulatedDribble 
 				    || action.pass.passType == BallAction.BallPass.BallPassType.UnloadBall

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: a simplified Animator (states by name/hash per layer, Play/CrossFade,
-// normalizedTime advanced by clip length, parameters, IK values held), AnimationClip, RuntimeAnimatorController.
+// normalizedTime advanced by clip length, parameters), AnimationClip, RuntimeAnimatorController.
 using System.Collections.Generic;
 using System.Text;
 
@@ -7,28 +7,22 @@ namespace UnityEngine
 {
     public enum AvatarIKGoal { LeftFoot = 0, RightFoot = 1, LeftHand = 2, RightHand = 3 }
 
-    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
-
     public class Motion : Object { }
 
     public class AnimationClip : Motion
     {
         // Seconds; set by whoever builds the clip (Unity computes it from the curves).
         public float length { get; set; } = 1f;
-        public float frameRate { get; set; } = 30f;
         public bool isLooping { get; set; }
     }
 
-    // States of a layer are the ones added with AddState; a layer with none added has one state per clip,
-    // named as the clip. A state's full path is "<layer name>.<state name>".
+    // States of a layer are the ones added with AddState. A state's full path is "<layer name>.<state name>".
     public class RuntimeAnimatorController : Object
     {
-        AnimationClip[] m_Clips = new AnimationClip[0];
         string[] m_LayerNames = { "Base Layer" };
         readonly List<KeyValuePair<int, AnimatorState>> m_Added = new List<KeyValuePair<int, AnimatorState>>();
         List<AnimatorState>[] m_States;
 
-        public AnimationClip[] animationClips { get { return m_Clips; } set { m_Clips = value; m_States = null; } }
         public string[] layerNames { get { return m_LayerNames; } set { m_LayerNames = value; m_States = null; } }
         // Layers whose IK pass is on: OnAnimatorIK(layerIndex) is sent for each after every Animator update.
         public int[] ikPassLayers = { 0 };
@@ -49,8 +43,6 @@ namespace UnityEngine
                     List<AnimatorState> list = new List<AnimatorState>();
                     foreach (KeyValuePair<int, AnimatorState> p in m_Added)
                         if (p.Key == i) list.Add(p.Value.WithLayer(m_LayerNames[i]));
-                    if (list.Count == 0)
-                        foreach (AnimationClip c in m_Clips) list.Add(new AnimatorState(c.name, c).WithLayer(m_LayerNames[i]));
                     m_States[i] = list;
                 }
             }
@@ -122,12 +114,8 @@ namespace UnityEngine
         Dictionary<int, float> m_Floats = new Dictionary<int, float>();
         Dictionary<int, int> m_Ints = new Dictionary<int, int>();
         Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
-        Dictionary<AvatarIKGoal, Vector3> m_IKPositions = new Dictionary<AvatarIKGoal, Vector3>();
-        Dictionary<AvatarIKGoal, float> m_IKWeights = new Dictionary<AvatarIKGoal, float>();
 
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
         public float leftFeetBottomHeight { get; set; }
         public float rightFeetBottomHeight { get; set; }
         public Vector3 lookAtPosition { get; private set; }
@@ -157,12 +145,8 @@ namespace UnityEngine
             m_Floats = new Dictionary<int, float>();
             m_Ints = new Dictionary<int, int>();
             m_Bools = new Dictionary<int, bool>();
-            m_IKPositions = new Dictionary<AvatarIKGoal, Vector3>();
-            m_IKWeights = new Dictionary<AvatarIKGoal, float>();
             runtimeAnimatorController = m_Controller;
         }
-
-        public int layerCount { get { return m_Layers.Length; } }
 
         // CRC-32 of the UTF-8 bytes.
         public static int StringToHash(string name)
@@ -304,10 +288,8 @@ namespace UnityEngine
         public void ResetTrigger(string name) { m_Bools[StringToHash(name)] = false; }
         public void ResetTrigger(int id) { m_Bools[id] = false; }
 
-        public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { m_IKPositions[goal] = goalPosition; }
-        public Vector3 GetIKPosition(AvatarIKGoal goal) { Vector3 v; m_IKPositions.TryGetValue(goal, out v); return v; }
-        public void SetIKPositionWeight(AvatarIKGoal goal, float value) { m_IKWeights[goal] = value; }
-        public float GetIKPositionWeight(AvatarIKGoal goal) { float v; m_IKWeights.TryGetValue(goal, out v); return v; }
+        public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { }
+        public void SetIKPositionWeight(AvatarIKGoal goal, float value) { }
         public void SetLookAtPosition(Vector3 position) { lookAtPosition = position; }
         public void SetLookAtWeight(float weight) { lookAtWeight = weight; }
         public void SetLookAtWeight(float weight, float bodyWeight, float headWeight, float eyesWeight, float clampWeight) { lookAtWeight = weight; }

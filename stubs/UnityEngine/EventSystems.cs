@@ -1,10 +1,7 @@
 // Stand-in for the Unity engine: UnityEngine.EventSystems (UI event data, handler interfaces, EventTrigger). Nothing dispatches events; callers and tests invoke the handlers.
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour
-    {
-        public virtual bool IsActive() { return isActiveAndEnabled; }
-    }
+    public class UIBehaviour : MonoBehaviour { }
 
     public class BaseEventData
     {
@@ -17,19 +14,14 @@ namespace UnityEngine.EventSystems
         public int pointerId;
         public Vector2 position;
         public Vector2 delta;
-        public Vector2 pressPosition;
     }
 
-    public class AxisEventData : BaseEventData
-    {
-        public Vector2 moveVector;
-    }
+    public class AxisEventData : BaseEventData { }
 
     public struct RaycastResult
     {
         public GameObject gameObject;
         public float distance;
-        public Vector2 screenPosition;
     }
 
     public interface IEventSystemHandler { }

@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public static int NameToLayer(string layerName) { return System.Array.IndexOf(layerNames, layerName); }
 
-        public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? layerNames[layer] ?? "" : ""; }
-
         public static int GetMask(params string[] layerNames)
         {
             int mask = 0;

@@ -1,11 +1,9 @@
-// Stand-in for the Unity engine: Random (seedable, over System.Random; not Unity's bit sequence).
+// Stand-in for the Unity engine: Random (over System.Random with a fixed seed; not Unity's bit sequence).
 namespace UnityEngine
 {
     public static class Random
     {
         static System.Random s_Rng = new System.Random(0);
-
-        public static void InitState(int seed) { s_Rng = new System.Random(seed); }
 
         // Both ends inclusive, as Unity's float Range.
         public static float Range(float min, float max)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: materials, shaders, textures, meshes, renderers, lights, lightmaps, fonts, audio and particles. Nothing is drawn; each object holds what is set on it.
+// Stand-in for the Unity engine: materials, shaders, textures, meshes, renderers, lights, lightmaps, fonts, audio and particles. Nothing is drawn; each object holds what is set on it and read back.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,7 +12,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
-        static readonly Dictionary<string, float> s_GlobalFloats = new Dictionary<string, float>();
 
         // Every name resolves to one shared Shader object of that name.
         public static Shader Find(string name)
@@ -22,8 +21,7 @@ namespace UnityEngine
             return shader;
         }
 
-        public static void SetGlobalFloat(string name, float value) { s_GlobalFloats[name] = value; }
-        public static float GetGlobalFloat(string name) { float v; s_GlobalFloats.TryGetValue(name, out v); return v; }
+        public static void SetGlobalFloat(string name, float value) { }
     }
 
     public class Material : Object
@@ -32,8 +30,6 @@ namespace UnityEngine
         readonly Dictionary<string, Vector4> m_Vectors = new Dictionary<string, Vector4>();
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
         readonly Dictionary<string, Texture> m_Textures = new Dictionary<string, Texture>();
-        readonly Dictionary<string, Vector2> m_TextureScales = new Dictionary<string, Vector2>();
-        readonly HashSet<string> m_Keywords = new HashSet<string>();
 
         public Shader shader { get; set; }
 
@@ -47,8 +43,6 @@ namespace UnityEngine
             m_Vectors = new Dictionary<string, Vector4>(source.m_Vectors);
             m_Floats = new Dictionary<string, float>(source.m_Floats);
             m_Textures = new Dictionary<string, Texture>(source.m_Textures);
-            m_TextureScales = new Dictionary<string, Vector2>(source.m_TextureScales);
-            m_Keywords = new HashSet<string>(source.m_Keywords);
         }
 
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
@@ -61,10 +55,8 @@ namespace UnityEngine
         public float GetFloat(string name) { float v; m_Floats.TryGetValue(name, out v); return v; }
         public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
         public Texture GetTexture(string name) { Texture v; m_Textures.TryGetValue(name, out v); return v; }
-        public void SetTextureScale(string name, Vector2 value) { m_TextureScales[name] = value; }
-        public Vector2 GetTextureScale(string name) { Vector2 v; return m_TextureScales.TryGetValue(name, out v) ? v : Vector2.one; }
-        public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return m_Keywords.Contains(keyword); }
+        public void SetTextureScale(string name, Vector2 value) { }
+        public void EnableKeyword(string keyword) { }
     }
 
     public class Texture : Object

@@ -9,20 +9,13 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 normal;
         public Color color;
-        public Vector2 uv0;
     }
 
-    public struct UICharInfo
-    {
-        public Vector2 cursorPos;
-        public float charWidth;
-    }
+    public struct UICharInfo { }
 
     public struct UILineInfo
     {
-        public int startCharIdx;
         public int height;
-        public float topY;
     }
 }
 
@@ -38,19 +31,15 @@ namespace UnityEngine.UI
         public virtual void SetVerticesDirty() { }
     }
 
-    // The UI mesh under construction: vertices and triangle indices.
+    // The UI mesh under construction: its vertices.
     public class VertexHelper
     {
         readonly List<UIVertex> m_Verts = new List<UIVertex>();
-        readonly List<int> m_Indices = new List<int>();
 
         public int currentVertCount { get { return m_Verts.Count; } }
-        public int currentIndexCount { get { return m_Indices.Count; } }
-        public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
+        public void Clear() { m_Verts.Clear(); }
         public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Verts[i]; }
         public void SetUIVertex(UIVertex vertex, int i) { m_Verts[i] = vertex; }
-        public void AddVert(UIVertex v) { m_Verts.Add(v); }
-        public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
     }
 
     public abstract class BaseMeshEffect : UIBehaviour
