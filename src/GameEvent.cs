@@ -36,7 +36,7 @@ public class GameEvent
         // Onfield ids below 11 are treated as the player's side; any id of 11 or more marks the
         // ball as held by the opponent.
         gameHub.isBallOwnerByPlayer = (onfieldId < 11);
-        MatchUIDataLuaBridge.OnPlayerNameChangeMsg(onfieldId);
+        MatchUIDataLuaBridge.OnPlayerNameChangeMsg(gameHub.GetAthleteId(onfieldId));
     }
     /**
      * 无人持球阶段事件

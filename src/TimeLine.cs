@@ -166,8 +166,6 @@ public class TimeLine
         if (!inPlayback && freezeTime >= 0f && matchTime + step >= freezeTime)
         {
             step = Mathf.Max(freezeTime - matchTime, 0f);
-            freezeTime = -1f;
-            state = TimeState.suspend;
         }
         deltaTime = step;
         time += step;
@@ -179,6 +177,12 @@ public class TimeLine
 
     public void LateUpdateFunction()
     {
+        // A booked freeze begins once the executors have played the frame that reached it.
+        if (state == TimeState.running && !inPlayback && freezeTime >= 0f && matchTime >= freezeTime)
+        {
+            freezeTime = -1f;
+            state = TimeState.suspend;
+        }
     }
 
     public void SetTimeByForce(float time)

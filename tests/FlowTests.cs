@@ -51,7 +51,7 @@ public class FlowTests : IDisposable
         Assert.Equal(hub.goal1.position, teams.GetOppositeGoalGate(9));
         Assert.Equal(10, teams.ballHandler);
         Assert.True(teams.IsOfOffenseTeam(3));
-        Assert.Equal("9 10", Run("return table.concat(FlowLog.owners, ' ')"));
+        Assert.Equal("1010 1011", Run("return table.concat(FlowLog.owners, ' ')"));
     }
 
     [Fact]
@@ -75,10 +75,10 @@ public class FlowTests : IDisposable
         PlayUntil(() => MatchTime() > 4.2f);
 
         foreach (string line in new[] {
-            "pre-match on", "pre-match off", "match start", "ball owner 9",
+            "pre-match on", "pre-match off", "match start", "ball owner 1010",
             "action 9 athlete 1010 type 2 Dribble p=0.90", "action 9 athlete 1010 type 3 PassShort p=0.85",
             "buff 301 athlete 1010 slot 9 value 0.15 state 1 skill S1010", "skill S1010 slot 9 target 10",
-            "effect slot 10 intercept 0.20 steal 0.10 influence 0.30", "deployed", "coach skills 0 9", "ball owner 10" })
+            "effect slot 10 intercept 0.20 steal 0.10 influence 0.30", "deployed", "coach skills 0 9", "ball owner 1011" })
         {
             Assert.Equal("true", Run("return UIFeedAt['" + line + "'] ~= nil"));
         }
@@ -112,6 +112,9 @@ public class FlowTests : IDisposable
         // Fast-forward x4 from 2 s: the pause due at 4 s stops the clock on it within 16 frames.
         Assert.InRange(log(2, 2) - log(1, 2), 14, 16);
         Assert.Equal(4.0, log(2, 3), 4);
+        // Player10 stands where the data has him at 4 s, 0.6/4.6 of his way from (0, 6.4) to (4, 14).
+        Assert.Equal(0.5217, log(2, 4), 2);
+        Assert.Equal(7.3913, log(2, 5), 2);
         // Paused for a real second: neither the clock nor player10 moved.
         Assert.Equal(log(2, 3), log(3, 3));
         Assert.Equal(log(2, 5), log(3, 5));

@@ -30,6 +30,7 @@ public class PlaybackTests : IDisposable
         {
             EngineHost.RunFrame();
             tl.UpdateFunction();
+            tl.LateUpdateFunction();
         }
     }
 

@@ -18,10 +18,10 @@ before("ActionLayerUtilsBridge_OnMatchEvent", function(frame, previousEventType)
         GameHub.GetInstance().matchEventCount))
 end)
 
-before("MatchUIDataBridge_OnPlayerNameChangeMsg", function(onfieldId)
-    if FlowLog.owners[#FlowLog.owners] ~= onfieldId then
-        FlowLog.owners[#FlowLog.owners + 1] = onfieldId
+before("MatchUIDataBridge_OnPlayerNameChangeMsg", function(athleteId)
+    if FlowLog.owners[#FlowLog.owners] ~= athleteId then
+        FlowLog.owners[#FlowLog.owners + 1] = athleteId
         print(string.format("flow: t=%.2f ball owner %d, play from left to right: %s", TimeLineWrap.TLMatchTime(),
-            onfieldId, tostring(GameHubWrap.IsFromLeftToRight())))
+            athleteId, tostring(GameHubWrap.IsFromLeftToRight())))
     end
 end)

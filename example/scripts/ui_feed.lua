@@ -12,7 +12,7 @@ local lines = {
     OnPlayerActionStart = function(id, athleteId, actionType, probability, action, name)
         return string.format("action %d athlete %d type %d %s p=%.2f", id, athleteId, actionType, name, probability)
     end,
-    OnPlayerNameChangeMsg = function(onfieldId) return string.format("ball owner %d", onfieldId) end,
+    OnPlayerNameChangeMsg = function(athleteId) return string.format("ball owner %d", athleteId) end,
     OnCoachSkillCast = function(player, opponent) return string.format("coach skills %d %d", player, opponent) end,
     OnAthleteBuff = function(b)
         return string.format("buff %d athlete %d slot %d value %.2f state %d skill %s", b.BuffId, b.AthleteId,

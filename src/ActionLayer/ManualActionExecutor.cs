@@ -45,7 +45,7 @@ namespace ActionLayer
                 (TimeLine.GetInstance().TLMatchTime() >= (actionExecutor.stateHandler.CurrentAction.GetLastBallTime() - 0.25f)))
             {
                 TriggerManualOperateEvent(nextAction);
-                actionBuffer.TryGetNextAction(out nextAction, false);
+                actionBuffer.TryGetNextAction(out nextAction, true);
             }
             else if (GameHub.GetInstance().manualOperateAthleteOnfieldId == id 
                 && TeamStateManager.GetInstance().InManualOperating
