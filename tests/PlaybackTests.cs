@@ -29,6 +29,7 @@ public class PlaybackTests : IDisposable
         {
             EngineHost.RunFrame();
             tl.UpdateFunction();
+            tl.LateUpdateFunction();
         }
     }
 
