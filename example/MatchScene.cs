@@ -27,8 +27,8 @@ public static class MatchScene
 
         GameHub hub = new GameObject("GameHub").AddComponent<GameHub>();
         hub.playerAnimatorController = BuildAnimatorController();
-        hub.goal1 = Place(new GameObject("Goal1"), 0f, 0f, 52.5f).transform;
-        hub.goal2 = Place(new GameObject("Goal2"), 0f, 0f, -52.5f).transform;
+        hub.goal1 = Place(new GameObject("Goal1"), 0f, 0f, 55f).transform;
+        hub.goal2 = Place(new GameObject("Goal2"), 0f, 0f, -55f).transform;
         new GameObject("MatchLoading");
 
         GameObject rig = Place(new GameObject("CameraRig"), 0f, 30f, -40f);

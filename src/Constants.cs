@@ -47,7 +47,7 @@ public static class Constants
     /// Pitch size in metres: x runs across the pitch, z from goal to goal (goals at z = ±PitZLength/2).
     /// </summary>
     public static readonly float PitXLength = 68f;
-    public static readonly float PitZLength = 105f;
+    public static readonly float PitZLength = 110f;
     /// <summary>
     /// Half the distance between the goal posts, and the height of the crossbar, in metres.
     /// </summary>

@@ -63,7 +63,7 @@ public class FlowTests : IDisposable
         Assert.Equal("0", Run("return #InputLog.wrong"));
         EmulatorInput input = EmulatorInput.GetInstance();
         Assert.Equal("{\"formationId\": 433}", input.GetFormatonJson());
-        Assert.Equal(52.5f, input.GetShootTargetPositionY());
+        Assert.Equal(55f, input.GetShootTargetPositionY());
         Assert.Equal(ManualOperateType.Pass, input.GetManualOperateType());
         Assert.False(input.GetIsTacticsChanged());
     }

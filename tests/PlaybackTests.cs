@@ -218,11 +218,11 @@ public class PlaybackTests : IDisposable
         Assert.Equal(-45f, ActionUtils.CalculateRotationAngle(Vector3.forward, new Vector3(-1f, 5f, 1f)), 3);
         // A shot grazing the inside of the right post is moved inward; one grazing the outside
         // goes wide; one grazing the bar from below stays under it.
-        Assert.True(ActionUtils.AdjustGoalEndPosition(new Vector3(3.6f, 1f, 52.5f)).x < 3.66f - Constants.BallRadius);
-        Assert.True(ActionUtils.AdjustGoalEndPosition(new Vector3(-3.7f, 1f, 52.5f)).x < -3.66f - Constants.BallRadius);
-        Vector3 underBar = ActionUtils.AdjustGoalEndPosition(new Vector3(0f, 2.4f, 52.5f));
-        Assert.True(underBar.y < 2.44f - Constants.BallRadius && underBar.z == 52.5f);
-        Assert.Equal(new Vector3(1f, 1f, 52.5f), ActionUtils.AdjustGoalEndPosition(new Vector3(1f, 1f, 52.5f)));
+        Assert.True(ActionUtils.AdjustGoalEndPosition(new Vector3(3.6f, 1f, 55f)).x < 3.66f - Constants.BallRadius);
+        Assert.True(ActionUtils.AdjustGoalEndPosition(new Vector3(-3.7f, 1f, 55f)).x < -3.66f - Constants.BallRadius);
+        Vector3 underBar = ActionUtils.AdjustGoalEndPosition(new Vector3(0f, 2.4f, 55f));
+        Assert.True(underBar.y < 2.44f - Constants.BallRadius && underBar.z == 55f);
+        Assert.Equal(new Vector3(1f, 1f, 55f), ActionUtils.AdjustGoalEndPosition(new Vector3(1f, 1f, 55f)));
         Assert.True(ActionUtils.IsShootHigh(2f) && !ActionUtils.IsShootHigh(0.3f));
     }
 }

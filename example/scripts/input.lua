@@ -7,7 +7,7 @@ InputLog = { wrong = {}, taken = {} }
 
 local sets = {
     { "TacticsJson", '{"attackEmphasis": 2, "passTatic": 1}' },
-    { "ShootTargetPositionX", -1.25 }, { "ShootTargetPositionY", 52.5 }, { "ShootTargetPositionHeight", 1.75 },
+    { "ShootTargetPositionX", -1.25 }, { "ShootTargetPositionY", 55 }, { "ShootTargetPositionHeight", 1.75 },
     { "ShootControlPointX", 3.5 }, { "ShootControlPointY", 40 }, { "FlyDuration", 0.75 },
     { "IsShootHigh", true }, { "IsTouchShoot", true },
     { "ManualOperateType", 1 }, { "ManualOperateTargetOnfieldId", 10 }, { "ManualOperateDirectionIndex", 3 },
