@@ -29,7 +29,6 @@ public class PlaybackTests : IDisposable
         {
             EngineHost.RunFrame();
             tl.UpdateFunction();
-            tl.LateUpdateFunction();
         }
     }
 
