@@ -1,7 +1,6 @@
 // Ball flight, touch-shoot and manual operation through the scene the example
 // builds and the example's scripts, which do the game's UI layer's part.
 using System;
-using System.IO;
 using ActionLayer;
 using UnityEngine;
 using Xunit;
@@ -137,10 +136,7 @@ public class BallTests : IDisposable
     [Fact]
     public void ManualPassChoiceIsWhatThePlayPlaysOn()
     {
-        // The ManualOperate action starts at 4.4 here, after the offer at 4.3: it is offered once all the same.
-        string data = Path.Combine(Path.GetTempPath(), "manual_late.lua");
-        File.WriteAllText(data, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "manual_match.lua")).Replace("t = 4.2, anim = dribble, status", "t = 4.4, anim = dribble, status"));
-        Start(data, "MANUAL_CHOICE = { type = 1, id = 8 } CHOICE_FRAMES = 10", "manual.lua");
+        Start("manual_match.lua", "MANUAL_CHOICE = { type = 1, id = 8 } CHOICE_FRAMES = 10", "manual.lua");
         PlayUntil(4.29f);
         for (int i = 0; i < 5; i++)
         {
@@ -156,6 +152,7 @@ public class BallTests : IDisposable
         PlayUntil(7f);
         Assert.Equal(1f, GameObject.Find("player9").GetComponentInChildren<Renderer>().materials[0].GetFloat("_ColorCoe"));
         Assert.Equal("8", Run("return Manual.passTo"));
+        // The ManualOperate action starts at 4.4, after the offer at 4.3: it is offered once all the same.
         Assert.Equal("1", Run("return Manual.offered"));
         Assert.InRange(Vector3.Distance(Ball(), new Vector3(12f, 0.11f, 10.6f)), 0f, 1f);
     }

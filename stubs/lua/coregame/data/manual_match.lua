@@ -53,7 +53,7 @@ return {
             { t = 2, anim = dribble, ball = dribbleTouch, status = { name = "Dribble", successProbability = 0.9 } },
             { t = 3, anim = dribble, ball = dribbleTouch, status = { name = "Dribble", successProbability = 0.9 } },
             { t = 4, anim = dribble, ball = dribbleTouch, status = { name = "Dribble", successProbability = 0.9 } },
-            { t = 4.2, anim = dribble, status = { name = "ManualOperate", manualOperateTimes = 1,
+            { t = 4.4, anim = dribble, status = { name = "ManualOperate", manualOperateTimes = 1,
                 passList = {
                     { onfieldId = 8, targetPosition = toPlayer9, successProbability = 0.8, type = "Ground" },
                     { onfieldId = 10, targetPosition = toPlayer11, successProbability = 0.6, type = "Ground" },
