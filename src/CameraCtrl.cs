@@ -188,9 +188,8 @@ public class CameraCtrl : MonoBehaviour
 	{
 		CameraMoveAction nextAction = cameraMoveActionQueue.Dequeue();
         transform.parent.position = nextAction.originPos;
-        // An all-zero quaternion is not a unit rotation. The camera is turned by RotateAround each
-        // frame after this.
-        transform.rotation = new Quaternion(0, 0, 0, 0);
+        // The camera back in line with its rig; RotateAround rolls it each frame after this.
+        transform.localRotation = Quaternion.identity;
         lookAt = nextAction.originLookAtPos;
 
 		startTime = Time.unscaledTime;

@@ -91,6 +91,9 @@ public class StageTests : IDisposable
         Assert.True(Calls("CameraCtrlUtilsBridge_OnBallActionStart") >= 2);
         Assert.InRange(rig.position.x, -8f, -3f);
         Assert.Equal(35f, Camera.main.fieldOfView);
+        // After the queued moves and the kick-off shake the camera is in line with its rig.
+        Vector3 view = Camera.main.WorldToViewportPoint(CameraCtrl.GetInstance().GetLookAt());
+        Near(new Vector3(0.5f, 0.5f, view.z), view);
     }
 
     [Fact]

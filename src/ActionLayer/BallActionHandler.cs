@@ -277,7 +277,6 @@ namespace ActionLayer {
 
 		public void UpdateFunction() {
 			if (ball.motion != FreeFlyBall.Motion.Idle) {
-				CheckCollision();
 				switch(ball.motion) {
 					case FreeFlyBall.Motion.Dropping:
 						Dropping(Time.deltaTime);
@@ -296,6 +295,7 @@ namespace ActionLayer {
 						}
 						break;
 				}
+				CheckCollision();
 				lastPosition = transform.position;
 			}
 		}

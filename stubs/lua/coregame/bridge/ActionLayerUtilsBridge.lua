@@ -48,7 +48,7 @@ DefineBridge("ActionLayerUtilsBridge", {
             BallActionExecutorWrap.SetDribbleHoriziontalAccleration(0.3)
         elseif passType == 8 then
             local bounce = 0.6
-            BallActionExecutorWrap.SetBounceParams(bounce, 0, launchSpeed(from.y, Constants.BallRadius, duration * bounce),
+            BallActionExecutorWrap.SetBounceParams(bounce, bounce, launchSpeed(from.y, Constants.BallRadius, duration * bounce),
                 launchSpeed(Constants.BallRadius, to.y, duration * (1 - bounce)), -Gravity)
         else
             if (passType == 6 or passType == 7) and length > 1e-4 then
