@@ -62,8 +62,9 @@ public class SceneTests : IDisposable
         Run(@"local builder = GameHub.GetInstance():GetPlayerTransforms()[10]:GetComponent('PlayerBuilder')
             local hair = UnityEngine.GameObject('NewHair')
             hair:AddComponent('MeshRenderer').material = UnityEngine.Material(UnityEngine.Shader.Find('Hair'))
-            local blank = UnityEngine.Texture2D(1, 1)
-            builder:Replace(nil, nil, nil, hair, blank, {r = 0.3, g = 0.2, b = 0.1, a = 1}, nil, nil, 171, nil, nil, false, 'low')
+            local blank, face = UnityEngine.Texture2D(1, 1), UnityEngine.GameObject('NewFace')
+            face:AddComponent('MeshRenderer').material = UnityEngine.Material(UnityEngine.Shader.Find('Face'))
+            builder:Replace(face, blank, nil, hair, blank, {r = 0.3, g = 0.2, b = 0.1, a = 1}, nil, nil, 171, nil, nil, false, 'low')
             builder:ReplaceKitNewIllumin(blank, blank, {x = 0, y = 0.5, z = 1, w = 0.4}, nil, nil, {r = 1, g = 1, b = 1, a = 1},
                 {r = 1, g = 1, b = 1, a = 1}, {r = 0.9, g = 0.9, b = 0.9, a = 1}, {x = 0.215, y = 0.705, z = 0.273},
                 {x = 0.84, y = 0.08, z = 0.05}, {x = 0.2, y = 0.5}, nil, 'low')");
@@ -75,6 +76,8 @@ public class SceneTests : IDisposable
         Transform hairNow = head.Find("hair");
         Assert.Equal(2, head.childCount);
         Assert.Equal(0.3f, hairNow.GetComponent<Renderer>().material.GetColor("_Color").r);
+        // Replaced between frames: the old face is gone before the texture coroutine looks for the new one.
+        Assert.NotNull(head.Find("face").GetComponent<Renderer>().material.mainTexture);
         Material kit = player10.Find("body").GetComponent<SkinnedMeshRenderer>().sharedMaterials[0];
         Assert.Equal(new Vector4(0f, 0.7f, 1f, 0.2f), kit.GetVector("_uvwh2"));
         // Back number: height 0.273, width 1 / 0.4 * 0.273, centred on (0.215, 0.705).

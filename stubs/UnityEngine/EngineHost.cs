@@ -22,10 +22,12 @@ namespace UnityEngine
 
         internal static bool IsRegistered(Component c) { return s_Registered.Contains(c.m_GameObject); }
 
-        // One whole frame: Start, FixedUpdate, Update, coroutines, Animators (+ OnAnimatorIK), LateUpdate,
-        // OnGUI, end-of-frame coroutines, deferred Destroy, then the clock moves on by FrameTime.
+        // One whole frame: Destroy asked between frames, Start, FixedUpdate, Update, coroutines, Animators
+        // (+ OnAnimatorIK), LateUpdate, OnGUI, end-of-frame coroutines, deferred Destroy, then the clock
+        // moves on by FrameTime.
         public static void RunFrame()
         {
+            ProcessDestroy();
             Time.frameCount++;
             Time.unscaledDeltaTime = FrameTime;
             Time.deltaTime = Math.Min(FrameTime, Time.maximumDeltaTime) * Time.timeScale;
