@@ -91,13 +91,15 @@ public class FlowTests : IDisposable
     public void CommentaryLoadsItsManagerAndHearsTheMatch()
     {
         Build("commentary.lua");
-        PlayUntil(() => MatchTime() > 3f);
+        PlayUntil(() => MatchTime() > 3.1f);
 
         // What CommentaryBridge.OnEvent passed, read in Lua: the opening with no data, the key
-        // frames as MatchKeyFrame records, the athletes' actions (Dribble 2, Pass 3) under their athlete ids.
-        Assert.Equal("-10000 nil|-1 1 0|-1 3 0.5|-1 4 1|1010 2|1010 3", Run(
+        // frames as MatchKeyFrame records, the athletes' actions (Dribble 2, Pass 3) under their athlete ids,
+        // then the pass's ball action (-2) from player10 (9) to player11 (10).
+        Assert.Equal("-10000 nil|-1 1 0|-1 3 0.5|-1 4 1|1010 2|1010 3|-2 9 10", Run(
             "local s = {} for _, e in ipairs(CommentaryEvents) do local d = e.data " +
-            "s[#s + 1] = e.id .. ' ' .. (e.id == -1 and d.MatchEvent .. ' ' .. d.Time or d and tostring(d.athleteAction.athleteActionType) or 'nil') end " +
+            "s[#s + 1] = e.id .. ' ' .. (e.id == -1 and d.MatchEvent .. ' ' .. d.Time or e.id == -2 and d.passerId .. ' ' .. d.catcherId " +
+            "or d and tostring(d.athleteAction.athleteActionType) or 'nil') end " +
             "return table.concat(s, '|')"));
     }
 

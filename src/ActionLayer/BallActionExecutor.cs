@@ -241,6 +241,8 @@ namespace ActionLayer
             if (!hasActionStarted)
             {
                 OnBallActionStart();
+                if (currentAct.pass.IsActualPass())
+                    GameHub.GetInstance().gameEvent.OnPassStart(currentAct.pass);
                 hasActionStarted = true;
             }
             // The pass duration is passed on so that the ease functions can scale motion by the
