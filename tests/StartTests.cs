@@ -44,6 +44,8 @@ public class StartTests : IDisposable
         Assert.True(DataProvider.playerMovementQueue[9].TryPeek(out start));
         Assert.Equal(new Vector2(0f, -0.6f), start.position);
         Assert.True(start.isNormalPlayOnStart);
+        // player10's second action, the pass, is aimed at player11.
+        Assert.Equal(11, DataProvider.playerActionQueue[9].ToArray()[1].focusType);
         BallFrame kickOff;
         Assert.True(DataProvider.ballFrameQueue.TryPeek(out kickOff));
         Assert.Equal(BallFrameType.Dribble, kickOff.Type);

@@ -48,7 +48,7 @@ local function athleteState(athlete, action)
         position = position,
         bodyDirection = direction,
         outputActionStatus = action.status,
-        focusType = 0,
+        focusType = action.focusType or 0,
     }
 end
 

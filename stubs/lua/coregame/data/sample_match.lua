@@ -4,7 +4,9 @@
 -- athletes[onfieldId]: athleteId (MatchInfo.ToAthleteId), path = waypoints { t, x, y } (moves linearly
 --   between them, stands before the first and after the last), actions = { t = start, anim = animator
 --   state, transition = cross-fade (0 = none), ball = touch frames and ball offset (x right, y ahead)
---   for a with-ball action, status = outputActionStatus as DataProvider reads it }.
+--   for a with-ball action, status = outputActionStatus as DataProvider reads it, focusType = what a
+--   blend-tree action turns to: 0 nothing (default), 1-100 the athlete of that onfield id, 101 the
+--   ball, 102 the home goal, 103 the away goal }.
 -- ball: frames { t, type = BallFrameType name, owner = onfield id, x, y (default: ballLead metres ahead
 --   of the owner), height (default ballHeight), curve = BallCurveType number }.
 -- events: match key frames { t, event = MatchEventType number, stage = MatchStage number (default
@@ -42,7 +44,7 @@ return {
         { athleteId = 1010, path = { { 1, 0, -0.6 }, { 3, 0, 6.4 }, { 3.4, 0, 6.4 }, { 8, 4, 14 } }, actions = {
             { t = 1, anim = dribble, transition = 0, ball = dribbleTouch, status = { name = "Dribble", successProbability = 0.9 } },
             { t = 2.67, anim = pass, ball = passTouch, status = { name = "Pass", type = "Ground", targetAthlete = { onfieldId = 11 },
-                targetPosition = { x = -12.3, y = 10.5 }, duration = 1.3, successProbability = 0.85 } },
+                targetPosition = { x = -12.3, y = 10.5 }, duration = 1.3, successProbability = 0.85 }, focusType = 11 },
             { t = 3.4, anim = run },
         } },
         { athleteId = 1011, path = { { 1, -5, -1 }, { 4.4, -12, 10 }, { 8, -14, 20 } }, actions = {
