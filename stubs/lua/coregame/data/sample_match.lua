@@ -5,7 +5,7 @@
 --   between them, stands before the first and after the last), actions = { t = start, anim = animator
 --   state, transition = cross-fade (0 = none), ball = touch frames and ball offset (x right, y ahead)
 --   for a with-ball action, status = outputActionStatus as DataProvider reads it, focusType = what a
---   blend-tree action turns to: 0 nothing (default), 1-100 the athlete of that onfield id, 101 the
+--   blend-tree action turns to: 0 nothing (default), 1-100 the athlete of onfield id focusType - 1, 101 the
 --   ball, 102 the home goal, 103 the away goal }.
 -- ball: frames { t, type = BallFrameType name, owner = onfield id, x, y (default: ballLead metres ahead
 --   of the owner), height (default ballHeight), curve = BallCurveType number }.
