@@ -27,7 +27,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
-            set { m_LocalRotation = m_Parent == null ? Quaternion.Normalize(value) : Quaternion.Inverse(m_Parent.rotation) * Quaternion.Normalize(value); }
+            set { Quaternion q = Quaternion.Normalize(value); m_LocalRotation = m_Parent == null ? q : Quaternion.Inverse(m_Parent.rotation) * q; }
         }
 
         public Vector3 lossyScale
