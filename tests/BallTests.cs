@@ -1,6 +1,7 @@
 // Ball flight, touch-shoot and manual operation through the scene the example
 // builds and the example's scripts, which do the game's UI layer's part.
 using System;
+using System.IO;
 using ActionLayer;
 using UnityEngine;
 using Xunit;
@@ -47,6 +48,23 @@ public class BallTests : IDisposable
         Assert.InRange(ball.x, 2f, 3.66f);
         Assert.InRange(ball.z, -57.3f, -55f);
         Assert.InRange(ball.y, 0.09f, 0.2f);
+    }
+
+    [Fact]
+    public void MissThatComesDownOnTheGoalsTopBouncesUpOffIt()
+    {
+        // shot_match.lua with the core game's own shot lobbed over the bar: it ends at (2.5, 2.75) on
+        // the goal line falling fast, and its free flight lands on the goal's top just behind the line.
+        string lob = Path.Combine(Path.GetTempPath(), "lob_match.lua");
+        File.WriteAllText(lob, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "shot_match.lua"))
+            .Replace("targetPositionHeight = 1.2", "targetPositionHeight = 2.75").Replace("flyDuration = 0.8", "flyDuration = 2.2"));
+        Start(lob, "", "ball.lua");
+        PlayUntil(6f);
+
+        // 3 is the top, the one hit so far (no Side at the post); the ball flies on above it.
+        Assert.Equal("Miss", Run("return TouchShoot.result"));
+        Assert.Equal("1 3", Run("local hit = BridgeLog.ActionLayerUtilsBridge_OnFreeFlyBallHitCollider return hit.count .. ' ' .. hit.args[2]"));
+        Assert.InRange(Ball().y, 3f, 4f);
     }
 
     [Fact]

@@ -82,7 +82,8 @@ DefineBridge("ActionLayerUtilsBridge", {
         BallActionExecutorWrap.OnFreeFlyBounceOnGround(ball.horizontalSpeedMag * 0.8, ball.horizontalDirection, -ball.verticalSpeed * 0.5)
     end,
     -- The net (a goal) turns the ball back with a twentieth of its speed; a post, the crossbar or an
-    -- advertising board with half.
+    -- advertising board with half. The goal's top sends a miss that lands on it back up; its roof
+    -- sends a goal that rises into it back down.
     OnFreeFlyBallHitCollider = function(ball, collider)
         local direction, vertical = ball.horizontalDirection, ball.verticalSpeed
         if collider == 1 or collider == 4 then
@@ -90,7 +91,7 @@ DefineBridge("ActionLayerUtilsBridge", {
         elseif collider == 2 then
             direction = { x = -direction.x, y = 0, z = direction.z }
         else
-            vertical = -math.abs(vertical)
+            vertical = ball.isGoal and -math.abs(vertical) or math.abs(vertical)
         end
         local keep = ball.isGoal and 0.05 or 0.5
         BallActionExecutorWrap.OnFreeFlyCollision(ball.horizontalSpeedMag * keep, direction, vertical * keep)
