@@ -9,9 +9,9 @@ using Valvalor.UnityFramework;
 public class PlayerBuilder : MonoBehaviour
 {
 	/// <summary>
-	/// Order matters: old hair and face are destroyed now but vanish only at frame end, so the
-	/// texture coroutines wait a frame before looking up the new face. Passing null hair still
-	/// removes the current hair.
+	/// Order matters: old hair and face are destroyed now but vanish only at frame end (the old
+	/// face leaves the head at once), so the texture coroutines wait a frame before looking up the
+	/// new face. Passing null hair still removes the current hair.
 	/// </summary>
 	public void Replace(GameObject newFace, Texture newFaceTexture, Texture faceHairTexture, GameObject newHair, Texture newHairTexture, Color newHairColor, Texture newBeard, GameObject newBody, float height, Texture newBodyTexture, Texture bodyHairTexure, bool isHairless, string qualityLevel = "high")
 	{
@@ -360,7 +360,10 @@ public class PlayerBuilder : MonoBehaviour
 					GameObject oldFace = headTransform.transform.GetChild(i).gameObject;
 					if (oldFace.name == "face")
 					{
+						// Taken off the head now, so a lookup this frame finds only the new face.
+						oldFace.transform.SetParent(null);
 						Object.Destroy(oldFace);
+						i--;
 					}
 				}
 			}
