@@ -142,6 +142,8 @@ public class CapsUnityLuaBehavOrdered : CapsUnityLuaBehavEx
     void OnDestroy()
     {
         DestroyOrder();
+        // One destroyed before its first ordered Start is let go too.
+        UnstartedBehavList.Remove(this);
     }
     /// <summary>
     /// The first Start among the ordered behaviours in a frame calls "start" on all pending ones in
