@@ -1,6 +1,7 @@
 // Shadows, appearance and labels, Lua components, scene helpers.
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Valvalor.UnityFramework;
@@ -78,6 +79,8 @@ public class SceneTests : IDisposable
         Assert.Equal(0.3f, hairNow.GetComponent<Renderer>().material.GetColor("_Color").r);
         // Replaced between frames: the old face is gone before the texture coroutine looks for the new one.
         Assert.NotNull(head.Find("face").GetComponent<Renderer>().material.mainTexture);
+        // The new face took the low-quality face shader, which is not shipped, so none loaded.
+        Assert.Null(head.Find("face").GetComponent<Renderer>().material.shader);
         Material kit = player10.Find("body").GetComponent<SkinnedMeshRenderer>().sharedMaterials[0];
         Assert.Equal(new Vector4(0f, 0.7f, 1f, 0.2f), kit.GetVector("_uvwh2"));
         // Back number: height 0.273, width 1 / 0.4 * 0.273, centred on (0.215, 0.705).
@@ -175,6 +178,26 @@ public class SceneTests : IDisposable
         // The second frame's start pass finds nothing left to start; update and lateUpdate run once per frame.
         Assert.Equal("start:-5 start:0 start:10 update:-5 update:0 update:10 lateUpdate:-5 lateUpdate:0 lateUpdate:10 "
             + "update:-5 update:0 update:10 lateUpdate:-5 lateUpdate:0 lateUpdate:10", Run("return table.concat(lua_log, ' ')"));
+    }
+
+    [Fact]
+    public void OrderedBehaviourDestroyedBeforeItsStartIsLetGo()
+    {
+        WeakReference behav = OrderedBehaviourDestroyedAtOnce();
+        EngineHost.RunFrame();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+
+        Assert.False(behav.IsAlive);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static WeakReference OrderedBehaviourDestroyedAtOnce()
+    {
+        GameObject item = new GameObject("Item");
+        WeakReference behav = new WeakReference(AddLuaComponent<CapsUnityLuaBehavOrdered>(item, "test.ordered"));
+        Object.Destroy(item);
+        return behav;
     }
 
     [Fact]
