@@ -115,8 +115,8 @@ public class BreakableObject : MonoBehaviour {
 					child.gameObject.SetActive(false);
 				}
 				// With no positive delay, the fragment copy is not destroyed here, only this
-				// object.
-				yield return new WaitForSeconds ( 1f );
+				// object, once the fragments' colliders and rigidbodies have been dealt with.
+				yield return new WaitForSeconds ( Mathf.Max ( Mathf.Max ( 1f, waitForRemoveCollider ), waitForRemoveRigid ) );
 				Destroy ( transform.gameObject );
 			}
 		}

@@ -34,6 +34,6 @@ public class LightRotation : MonoBehaviour
         float angle = Vector3.Angle(new Vector3(cam.forward.x, 0, cam.forward.z),
             new Vector3(halo.x, 0, halo.z));
 
-        transform.Rotate(Vector3.forward * angle * Mathf.Rad2Deg / 8 * rotationSpeed, Space.Self);
+        transform.Rotate(Vector3.forward * angle / 8 * rotationSpeed, Space.Self);
     }
 }

@@ -38,4 +38,10 @@ public class PlayerShadowCtrl : MonoBehaviour
         shadowMaterial.SetVector("_LightDirection", lightDirection);
         shadowMaterial.SetColor("_MainTint", color);
     }
+
+    void OnDestroy()
+    {
+        // The copy made in Start is not freed with the object.
+        Destroy(shadowMaterial);
+    }
 }

@@ -11,12 +11,17 @@ public class ReflectAnalyze : MonoBehaviour
 	void Start () 
 	{
 		StringBuilder sb = new StringBuilder();
-		// Walks every loaded assembly; GetTypes can throw ReflectionTypeLoadException if any type
-		// fails to load.
+		// Walks every loaded assembly; when some types of one fail to load, the others are still
+		// listed.
 		Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
 		HashSet<Type> allTypes = new HashSet<Type>();
 		foreach(var asm in assemblies) {
-			var types = asm.GetTypes();
+			Type[] types;
+			try {
+				types = asm.GetTypes();
+			} catch(ReflectionTypeLoadException e) {
+				types = Array.FindAll(e.Types, t => t != null);
+			}
 			// GetTypes already includes nested types, so the HashSet removes duplicates from the
 			// second union.
 			allTypes.UnionWith(types);

@@ -57,6 +57,9 @@ public class ShadowManager : MonoBehaviour
     /// </summary>
     private void CreateShadowMesh()
     {
+        // The mesh built last time is the filter's; it goes with the new one.
+        if (shadowVertices != null)
+            Destroy(ShadowGameObject.GetComponent<MeshFilter>().mesh);
         Mesh shadowMesh = new Mesh();
         shadowVertices = new Vector3[8 * shadowHandlers.Count];
         shadowTriangles = new int[trianglesTemplate.Length * shadowHandlers.Count];
@@ -255,7 +258,8 @@ public class ShadowManager : MonoBehaviour
             renderTextureFormat = RenderTextureFormat.ARGB4444;
         }
         // Matches the screen size at this moment, and is not recreated if the resolution changes
-        // later.
+        // later. The texture of an earlier Init is released first.
+        Destroy(shadowTexture);
         shadowTexture = new RenderTexture(Screen.width, Screen.height, 0, renderTextureFormat);
         shadowTexture.name = "ShadowManager RenderTexture";
         shadowTexture.anisoLevel = 4;
@@ -266,6 +270,11 @@ public class ShadowManager : MonoBehaviour
         // SetShadowCamera has to run first.
         ShadowGameObject.GetComponent<Renderer>().material.mainTexture = Camera.targetTexture;
         shadowMeshFilter = ShadowGameObject.GetComponent<MeshFilter>();
+    }
+
+    private void OnDestroy()
+    {
+        Destroy(shadowTexture);
     }
 
     private void LateUpdate()
@@ -280,8 +289,9 @@ public class ShadowManager : MonoBehaviour
             DefaultUpate();
         }
 
-        // The light direction and the materials are pushed again only when the light's rotation
-        // actually changes.
+        // The light direction is pushed again, to the shared material and to the one each handler
+        // draws with (so an intensity set on a handler's own copy stays), only when the light's
+        // rotation actually changes.
         if (!LightTransform.rotation.Equals(oldVec))
         {
             Vector3 worldPoint = LightTransform.TransformPoint(0, 0, 1);
@@ -292,7 +302,7 @@ public class ShadowManager : MonoBehaviour
 
                 for (int i = 0; i < shadowHandlers.Count; ++i)
                 {
-                    shadowHandlers[i].GetComponent<Renderer>().material = DefaultFourShadow;
+                    shadowHandlers[i].GetComponent<Renderer>().sharedMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
                 }
             }
             else
@@ -301,7 +311,7 @@ public class ShadowManager : MonoBehaviour
 
                 for (int i = 0; i < shadowHandlers.Count; ++i)
                 {
-                    shadowHandlers[i].GetComponent<Renderer>().material = ShadowFirstPassMaterial;
+                    shadowHandlers[i].GetComponent<Renderer>().sharedMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
                 }
             }
             oldVec = LightTransform.rotation;
