@@ -73,6 +73,26 @@ public class ReplayTests : IDisposable
     }
 
     [Fact]
+    public void AnIdleStartActionReplaysAsTheIdleState()
+    {
+        GameHub hub = Build("sample_match.lua");
+        PlayUntil(1.5f);
+        Run("PlaybackCenterWrap.StartRecording(1.5, 10)");
+        // player7 runs from t=1; the core game stops it at t=2 (the idle action, nameHash 0) and sets it
+        // running again at 2.5, so the clip starts it idle while it runs live.
+        Action run = hub.GetPlayerActionExecutor(6).stateHandler.CurrentAction;
+        DataProvider.PlayerEnqueue(6, new Action { actionStartFrame = new Frame { time = 2f } });
+        run.actionStartFrame.time = 2.5f;
+        run.isStartOnNormalPlayOn = false;
+        DataProvider.PlayerEnqueue(6, run);
+        PlayUntil(5f);
+
+        Run("PlaybackCenterWrap.StopRecording(4, true) PlaybackCenterWrap.StartPlaybackMatchHighlights(0) PlaybackCenterWrap.StartPlaybackClip(0)");
+        EngineHost.RunFrame();
+        Assert.True(GameObject.Find("player7").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("A01"));
+    }
+
+    [Fact]
     public void DemoMatchReplaysTheRecordingShiftedToTheGivenTime()
     {
         Build("demo");

@@ -1,6 +1,7 @@
 // Lua poses players, camera, dead-ball cut-scenes and hero-ball
 // highlight through the scene the example builds and the example's scripts.
 using System;
+using System.IO;
 using ActionLayer;
 using UnityEngine;
 using Xunit;
@@ -61,6 +62,37 @@ public class StageTests : IDisposable
 
         PlayUntil(() => !hub.IsDoingUpperBodyAction(9));
         Assert.True(animator.GetCurrentAnimatorStateInfo(1).IsName(RuntimeAnimationClipLoader.UPPER_BODY_LAYER_IDLE));
+    }
+
+    [Fact]
+    public void BlendTreeActionsTurnToTheirFocusAndHandTheirParametersOver()
+    {
+        // sample_match.lua with blend-tree actions: player7, running since t=1, turns to player6 at t=2
+        // and crosses over to ForwardMove at 2.4 before running on at 4; player8 does the same towards
+        // player9 and turns again at 2.5, while both slots are busy.
+        string blend = Path.Combine(Path.GetTempPath(), "blend_match.lua");
+        File.WriteAllText(blend, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "sample_match.lua"))
+            .Replace("running(1007, { { 1, -8, -16 }, { 8, -6, 2 } })", "{ athleteId = 1007, path = { { 1, -8, -16 }, { 8, -6, 2 } }, actions = { "
+                + "{ t = 1, anim = run, transition = 0 }, { t = 2, anim = 'TurnMove', transition = 0, focusType = 6 }, "
+                + "{ t = 2.4, anim = 'ForwardMove', transition = 0.5, focusType = 6 }, { t = 4, anim = run, transition = 0 } } }")
+            .Replace("standing(1008, 8, -16)", "{ athleteId = 1008, path = { { 1, 8, -16 } }, actions = { { t = 1, anim = idle, transition = 0 }, "
+                + "{ t = 2, anim = 'TurnMove', transition = 0, focusType = 9 }, { t = 2.4, anim = 'ForwardMove', transition = 0.5, focusType = 9 }, "
+                + "{ t = 2.5, anim = 'TurnMove', transition = 0.5, focusType = 9 } } }"));
+        Build(blend);
+        Animator player7 = GameObject.Find("player7").GetComponent<Animator>();
+        Animator player8 = GameObject.Find("player8").GetComponent<Animator>();
+
+        // The turn starts while the animator still shows the ended run, and steers towards player6 on its left.
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 2.3f);
+        Assert.InRange(Mathf.Abs(player7.GetFloat("TurnMoveAngle")), 60f, 90f);
+        // The turn started anew at 2.5 zeroes the ForwardMove it cut short.
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 2.7f);
+        Assert.Equal(0f, player8.GetFloat("ForwardMoveAngle"));
+        Assert.InRange(Mathf.Abs(player8.GetFloat("TurnMoveAngle")), 30f, 90f);
+        // The turn faded out before the cross-fade ended; ForwardMove took over and was zeroed when it ended.
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 4.5f);
+        Assert.Equal(0f, player7.GetFloat("TurnMoveAngle"));
+        Assert.Equal(0f, player7.GetFloat("ForwardMoveAngle"));
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 // Start, live match feed and playback through the scene the example builds.
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using ActionLayer;
 using UnityEngine;
@@ -50,6 +51,25 @@ public class StartTests : IDisposable
         Assert.True(DataProvider.ballFrameQueue.TryPeek(out kickOff));
         Assert.Equal(BallFrameType.Dribble, kickOff.Type);
         Assert.Equal(9, kickOff.Owner);
+    }
+
+    [Fact]
+    public void SaveTouchingAtItsStartRisesAndFallsBackToTheGround()
+    {
+        // sample_match.lua with opponent1 saving at t=2 with its first touch at the save's start frame: the
+        // save position is 1 m above the touch, so the keeper rises 1 m at once and falls back in 0.2 s.
+        string save = Path.Combine(Path.GetTempPath(), "save_match.lua");
+        File.WriteAllText(save, "SaveActionIK = {}\n" + File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "sample_match.lua"))
+            .Replace("standing(2001, 0, 48)", "{ athleteId = 2001, path = { { 1, 0, 48 } }, actions = { { t = 1, anim = 'GKIdle', transition = 0 }, "
+                + "{ t = 2, anim = 'GKCatch', transition = 0, ball = { first = 0, last = 12, total = 36, x = 0, y = 0.6, height = 0.5 }, "
+                + "status = { name = 'Save', shootResult = 'Catched', savePosition = { x = 0, y = 47.4 }, savePositionHeight = 1.5 } } } }"));
+        Build(save);
+        Transform keeper = GameObject.Find("opponent1").transform;
+
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 2.1f);
+        Assert.InRange(keeper.position.y, 0.3f, 0.9f);
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 2.5f);
+        Assert.Equal(0f, keeper.position.y, 3);
     }
 
     [Fact]

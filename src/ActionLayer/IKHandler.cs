@@ -47,7 +47,9 @@ namespace ActionLayer
                 {
                     EnableIK();
                 }
-                else if (currTime >= ikMidTime && currTime - deltaTime < ikMidTime)
+                // Tested apart from the start, so a contact within the start's frame still turns
+                // the weight down.
+                if (currTime >= ikMidTime && currTime - deltaTime < ikMidTime)
                 {
                     DisableIK();
                 }

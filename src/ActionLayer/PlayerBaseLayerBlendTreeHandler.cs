@@ -245,7 +245,9 @@ namespace ActionLayer
 
 		private void OnNewActionStartSucceed(Action action)
 		{
-			workStatus = WorkStatus.OnGoing;
+			// The animator shows the new state only from its next update, so the stop checks wait
+			// one update for a started blend too.
+			workStatus = WorkStatus.Suspend;
 
 			string paramName = ActionHashMap.GetInstance().GetBlendTreeParameterName(action.nameHash);
 
@@ -270,8 +272,10 @@ namespace ActionLayer
 			else
 			{
 				Debug.LogWarning(string.Format("[{0}]Neither curState nor nextState is idle!", GameHub.GetPlayerNameById(id)));
+				// Both slots' parameters are zeroed before the current slot takes the new one.
+				curState.Stop();
 				curState.Activate(paramName);
-				nextState.Reset();
+				nextState.Stop();
 			}
 		}
 
@@ -328,6 +332,13 @@ namespace ActionLayer
 
 		private void CheckStatus()
 		{
+			// A current slot that faded out before layer 0's transition ended hands over to the
+			// next slot at once.
+			if (curState.IsIdle && !nextState.IsIdle)
+			{
+				curState.ReplaceWith(nextState);
+				nextState.Reset();
+			}
 			if(curState.IsIdle)
 			{
 				workStatus = WorkStatus.Stop;

@@ -348,8 +348,9 @@ namespace ActionLayer
                 anim.runtimeAnimatorController = GameHub.GetInstance().playerAnimatorController;
             }
             currentAction = _currentAction;
-            // Restarts the recorded action on layer 0 at the resume point.
-            anim.Play(currentAction.nameHash, 0, _normalizedTime);
+            // Restarts the recorded action on layer 0 at the resume point; nameHash 0 is the idle
+            // action, played as its idle state.
+            anim.Play(currentAction.nameHash == 0 ? ActionHashMap.IDLE_NAMEHASH : currentAction.nameHash, 0, _normalizedTime);
             status = ExecutionStatus.Running;
             normalizedTime = _normalizedTime;
             // Equal values make the first delta after resuming 0.

@@ -158,8 +158,10 @@ namespace ActionLayer
                 // mid 1.2, a first call at 1.1 adds 0.25.
                 if (lastApplyYOffsetTime < yOffsetStartTime)
                 {
-                    currentYOffsetPercent = (currentTLTime - yOffsetStartTime) / (yOffsetMidTime - yOffsetStartTime);
-                    lastApplyYOffsetTime = currentTLTime;
+                    // A first call at or past the mid time (a rise shorter than a frame, or none)
+                    // adds the whole rise, and the fall counts from the mid time.
+                    currentYOffsetPercent = currentTLTime >= yOffsetMidTime ? 1f : (currentTLTime - yOffsetStartTime) / (yOffsetMidTime - yOffsetStartTime);
+                    lastApplyYOffsetTime = Mathf.Min(currentTLTime, yOffsetMidTime);
                 }
                 else if (currentTLTime <= yOffsetMidTime)
                 {
