@@ -64,6 +64,18 @@ public class StageTests : IDisposable
     }
 
     [Fact]
+    public void ALookAtCarriesOnFromTheWeightLuaGaveTheEndedOne()
+    {
+        GameHub hub = Start(null);
+        PlayUntil(() => !hub.isOpening);
+        // The first look ended at weight 0.6; the next, with lookSmoother 0, holds the weight it starts from.
+        Run("GameHubWrap.AddIKAction(9, { weight = 0.6, targetId = -1, startTime = 0, duration = 0 }) " +
+            "GameHubWrap.AddIKAction(9, { targetWeight = 1, targetId = -1, startTime = TimeLineWrap.TLTime(), duration = 5 })");
+        PlayUntil(() => GameObject.Find("player10").GetComponent<Animator>().lookAtWeight > 0f, 5);
+        Assert.Equal(0.6f, hub.GetCurrentIKAction(9).weight, 3);
+    }
+
+    [Fact]
     public void UnknownPlayerIdsReadAsNoPlayer()
     {
         GameHub hub = Start(null);
@@ -173,6 +185,23 @@ public class StageTests : IDisposable
         Assert.Equal(1, Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts"));
         Assert.Null(GameObject.Find("Card"));
         Assert.False(CameraCtrl.GetInstance().GetIsTakenOver());
+    }
+
+    [Fact]
+    public void ASceneWithAnEmptyCharacterListPlaysAtTheScenePosition()
+    {
+        Start(null);
+        PlayUntil(() => !GameHub.GetInstance().isOpening);
+        DeadBallTimeManager.GetInstance().AddScene(new DeadBallTimeScene
+        {
+            scenePosition = new Vector2(2f, 3f),
+            characterActions = new CharacterAction[0],
+            cameraActions = new[] { "CameraCloseUp" },
+        }, 0f);
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnOneDeadBallTimeSceneStarts") == 1);
+        // With no character to stand at, the camera is placed from the scene position itself.
+        Near(new Vector3(2f, 4f, -7f), Position("CameraRig"));
+        PlayUntil(() => Calls("ActionLayerUtilsBridge_OnDeadBallTimeEnd") == 1);
     }
 
     [Fact]

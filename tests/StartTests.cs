@@ -53,6 +53,26 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void RestartingTheCoreGameEndsTheOldWorkerBeforeTheNewOneRuns()
+    {
+        Build("manual_match.lua");
+        EngineHost.RunFrame();
+        // manual_match.lua: the core game waits at player10's manual operation for the user's choice.
+        Stopwatch clock = Stopwatch.StartNew();
+        while ((DataProvider.isRunning || DataProvider.latestTime == 0f) && clock.Elapsed.TotalSeconds < 30)
+        {
+            Thread.Sleep(10);
+        }
+        Thread old = MatchScene.CoreGame;
+
+        CoreGameController.Start();
+
+        Assert.False(old.IsAlive);
+        Assert.NotSame(old, MatchScene.CoreGame);
+        Assert.False(CoreGameController.NeedToStop());
+    }
+
+    [Fact]
     public void PlayersAndBallFollowTheMatchFile()
     {
         Build("other_match.lua");
@@ -67,5 +87,18 @@ public class StartTests : IDisposable
         Vector3 player9 = GameObject.Find("player9").transform.position;
         Assert.Equal(18f - 4f * (t - 5.6f) / 3.4f, player9.x, 0.3f);
         Assert.InRange(Vector3.Distance(GameObject.Find("Ball").transform.position, player9), 0.3f, 1f);
+    }
+
+    [Fact]
+    public void APlayerWithoutAnUpperBodyExecutorStillPlaysHisBallActions()
+    {
+        GameHub hub = Build("other_match.lua");
+        // player10 is built without the upper-body part: it is gone before the scene's first frame.
+        UnityEngine.Object.DestroyImmediate(GameObject.Find("player10").GetComponent<PlayerUpperBodyExecutor>());
+        hub.RegisterPlayerUpperBodyExecutor(9, null);
+        PlayUntil(() => TimeLine.GetInstance().TLMatchTime() >= 6f);
+
+        // His dribble and pass are played: player9 has the ball at (18, 2) by t=5.6.
+        Assert.InRange(Vector3.Distance(GameObject.Find("Ball").transform.position, GameObject.Find("player9").transform.position), 0.3f, 1f);
     }
 }

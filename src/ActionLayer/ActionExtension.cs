@@ -192,6 +192,7 @@ namespace ActionLayer
         {
             switch (this.athleteActionType)
             {
+                case ActionType.Move: return string.Format("Move, marking athlete: {0}", this.moveAction.markingAthlete);
                 case ActionType.Dribble: return this.dribbleAction.ToString();
                 case ActionType.Pass: return this.passAction.ToString();
                 case ActionType.Shoot: return this.shootAction.ToString();

@@ -192,11 +192,11 @@ namespace ActionLayer
             StringBuilder sb = new StringBuilder(
                 string.Format("[ Ball action type: {0}", ballActionType));
 			
-            // Prepass falls to default here, so its payload is not printed and the closing bracket
-            // is not appended.
+            // Prepass carries the dribble payload, so it prints as a dribble does.
             switch (ballActionType)
             {
             case BallActionType.Dribble:
+            case BallActionType.Prepass:
                 sb.Append(string.Format(", Dribble: {0} ]", dribble.ToString()));
                 break;
             case BallActionType.Pass:

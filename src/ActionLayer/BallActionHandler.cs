@@ -76,7 +76,7 @@ namespace ActionLayer {
 			shootKF = new ShootKeyFrame {
 				time = currentAction.GetLastBallTime(),
 				ballPosition = currentAction.GetLastBallPosition(),
-				playerPosition = currentAction.GetLastBallPosition()
+				playerPosition = currentAction.actionStartFrame.GetPosition()
 			};
 			shootAction = currentAction;
 			InitShootBooleans(true);

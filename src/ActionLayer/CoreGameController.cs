@@ -17,13 +17,17 @@ namespace ActionLayer
         private static Thread workerThread;
 
         /// <summary>
-        /// isNeedToStop is cleared before Start, so the thread sees it as false even after an
-        /// earlier StopWorkerThread set it.
+        /// Waits for an earlier worker to end before isNeedToStop is cleared, so that worker still
+        /// sees the stop, and the new thread sees it as false even after StopWorkerThread set it.
         /// </summary>
         private static void StartWorkerThread()
         {
             if (!isWorkerThreadStarted)
             {
+                if (workerThread != null)
+                {
+                    workerThread.Join();
+                }
                 workerThread = new Thread(new ThreadStart(WorkerEntry));
                 workerThread.Priority = System.Threading.ThreadPriority.AboveNormal;
                 isNeedToStop = false;
@@ -42,8 +46,7 @@ namespace ActionLayer
                 isNeedToStop = true;
                 UnityEngine.Debug.Log("DataProvider continue on StopWorkerThread");
                 DataProvider.Continue();
-                // The thread is not joined. A new Start can create a second worker while the old
-                // one is still shutting down.
+                // The thread is not joined here; the next Start waits for it to end.
                 isWorkerThreadStarted = false;
             }
         }

@@ -42,7 +42,7 @@ namespace ActionLayer
 			get {
 				// The first character's position serves as the anchor for the camera and for
 				// objects.
-				if (HasCharacterActions) {
+				if (HasCharacterActions && characterActions.Length > 0) {
 					return ActionLayerExtensition.ToVector3(characterActions[0].position);
 				} else {
 					return Vector3.zero;
@@ -54,8 +54,8 @@ namespace ActionLayer
 		
 		public bool HasCharacterActions {
 			get {
-				// An empty but non-null array still counts, and then DefaultPosition would index
-				// past the end.
+				// An empty but non-null array still counts; DefaultPosition then falls back to
+				// the origin.
 				return characterActions != null;
 			}
 		}

@@ -104,8 +104,11 @@ namespace ActionLayer
 			ikAction.ikType = (Int32)LuaCoreLib.tonumber(l, -1);
 			LuaCoreLib.pop(l, 1);
 
-			// The weight key is written by PushToLua but never read here, so weight always comes
-			// back as its default after a round trip.
+			LuaLibEx.pushbuffer(l, HeadIKActionExtension.weight);
+			LuaCoreLib.gettable(l, -2);
+			ikAction.weight = (Single)LuaCoreLib.tonumber(l, -1);
+			LuaCoreLib.pop(l, 1);
+
 			LuaLibEx.pushbuffer(l, HeadIKActionExtension.startWeight);
 			LuaCoreLib.gettable(l, -2);
 			ikAction.startWeight = (Single)LuaCoreLib.tonumber(l, -1);

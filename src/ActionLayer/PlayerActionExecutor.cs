@@ -178,7 +178,10 @@ namespace ActionLayer
 		internal void NotifyFirstTouchBall()
 		{
 			ballHandler.OnFirstTouchBall(stateHandler.CurrentAction);
-			ubExecutor.OnFirstTouchBall(stateHandler.CurrentAction);
+			if (ubExecutor != null)
+			{
+				ubExecutor.OnFirstTouchBall(stateHandler.CurrentAction);
+			}
 
 			// Per-frame rotation lerp stays off from the first touch until NotifyLastTouchBall
 			// turns it back on.
@@ -189,7 +192,10 @@ namespace ActionLayer
 		internal void NotifyLastTouchBall()
 		{
 			ballHandler.OnLastTouchBall(stateHandler.CurrentAction);
-			ubExecutor.OnLastTouchBall(stateHandler.CurrentAction);
+			if (ubExecutor != null)
+			{
+				ubExecutor.OnLastTouchBall(stateHandler.CurrentAction);
+			}
 
 			transformHandler.doFrameRotationLerp = true;
 		}
@@ -296,7 +302,10 @@ namespace ActionLayer
 
 			stateHandler.StartPlayback(currentAction, normalizedTime, actionQueue);
 			transformHandler.StartPlayback(frameQueue);
-			ubExecutor.ResetAllHandler();
+			if (ubExecutor != null)
+			{
+				ubExecutor.ResetAllHandler();
+			}
 		}
 
 		public void StopPlayback()
