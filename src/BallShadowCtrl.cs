@@ -6,10 +6,10 @@ using UnityEngine;
 public class BallShadowCtrl : MonoBehaviour
 {
 	/// <summary>
-	/// The Color components are floats in the 0 to 1 range, so these values clamp towards white
-	/// rather than reading as byte values.
+	/// The Color components are floats in the 0 to 1 range, so the byte values are divided by 255
+	/// to give the dark tint.
 	/// </summary>
-	public Color color = new Color (22, 32, 19);
+	public Color color = new Color (22 / 255f, 32 / 255f, 19 / 255f);
 	public Vector3 lightDirection;
 
 	Transform directionalLight;
