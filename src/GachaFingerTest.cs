@@ -311,7 +311,8 @@ public class GachaFingerTest : MonoBehaviour
 
         Vector2 v = rawPath.Points[rawPath.Points.Count - 1] - rawPath.Points[0];
 
-        float minScreenSize = Mathf.Min(Screen.width, Screen.height);
+        RectTransform canvasRect = canvas.GetComponent<RectTransform>();
+        float minScreenSize = Mathf.Min(canvasRect.rect.width, canvasRect.rect.height);
 
         // Drags shorter than 20% of the smaller screen side are not direction checked yet.
         if (v.magnitude / minScreenSize < 0.2f)
@@ -349,7 +350,8 @@ public class GachaFingerTest : MonoBehaviour
 
     private bool TestTouchEnd(Ray ray)
     {
-        float minScreenSize = Mathf.Min(Screen.width, Screen.height);
+        RectTransform canvasRect = canvas.GetComponent<RectTransform>();
+        float minScreenSize = Mathf.Min(canvasRect.rect.width, canvasRect.rect.height);
 
         // Needs at least a start and an end point to measure length.
         if (rawPath.Points.Count < 2)
@@ -363,8 +365,8 @@ public class GachaFingerTest : MonoBehaviour
         ScreenStartPoint = rawPath.Points[0];
         ScreenEndPoint = rawPath.Points[rawPath.Points.Count - 1];
 
-        // Shots shorter than 20% of the smaller screen side are rejected, e.g. under 150 px on a
-        // 750 px tall screen.
+        // Shots shorter than 20% of the smaller canvas side are rejected, e.g. under 150 units on a
+        // 750 unit tall canvas.
         if ((ScreenStartPoint - ScreenEndPoint).magnitude / minScreenSize < 0.2f) 
         {
             Debug.Log("Raw path length too short " + (ScreenStartPoint - ScreenEndPoint).magnitude);

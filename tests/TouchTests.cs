@@ -99,11 +99,19 @@ public class TouchTests : IDisposable
         Assert.False(EmulatorInput.GetInstance().GetIsTouchShoot());
     }
 
-    [Fact]
-    public void GachaSwipeCallsItsLuaBehaviourOnlyWhenItEndsInTheGoal()
+    /// <summary>
+    /// On a screen of one or two pixels per canvas unit: the canvas keeps its design size, so the
+    /// same swipe is as long a share of it on a high-density screen.
+    /// </summary>
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void GachaSwipeCallsItsLuaBehaviourOnlyWhenItEndsInTheGoal(int pixelsPerUnit)
     {
         Run("gachaShots = 0 package.loaded['ui.gacha.GachaShoot'] = { OnShootEndCallback = function(self, path) gachaShots = gachaShots + 1 end }");
         GachaFingerTest gacha = GachaScene.Build();
+        RectTransform canvasRect = gacha.canvas.GetComponent<RectTransform>();
+        canvasRect.sizeDelta = canvasRect.sizeDelta / pixelsPerUnit;
         camera = Camera.main;
         ball = gacha.ball;
         EngineHost.RunFrame();
