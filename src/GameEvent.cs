@@ -23,6 +23,7 @@ public class GameEvent
     #region 比赛事件类消息
     public void OnMatchEvent(MatchKeyFrame frame, MatchEventType previousMatchEventType)
     {
+        matchEvent = frame.MatchEvent;
         GameHub.GetInstance().matchInfo = frame.MatchInfo;
         ActionLayerUtilsLuaBridge.OnMatchEvent(frame, previousMatchEventType);
         // 评论 - 比赛事件消息

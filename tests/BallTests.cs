@@ -108,6 +108,21 @@ public class BallTests : IDisposable
         Assert.InRange(Ball().x, 3.83f, 20f);
     }
 
+    [Fact]
+    public void ShotAfterAKickOffEventCountsForNothingAtItsEnd()
+    {
+        // shot_match.lua with a NontimedKickOff (2) before player10's shot: a kick-off shot's end
+        // reaches neither the match UI nor the camera and commentary.
+        string kickOff = Path.Combine(Path.GetTempPath(), "kickoff_match.lua");
+        File.WriteAllText(kickOff, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "lua", "coregame", "data", "shot_match.lua"))
+            .Replace("{ t = 1, event = 4 },", "{ t = 1, event = 4 }, { t = 2, event = 2 },"));
+        Start(kickOff, "", "touchshoot.lua");
+        PlayUntil(5f);
+
+        Assert.Equal("Goal", Run("return TouchShoot.result"));
+        Assert.Equal("nil", Run("return BridgeLog.MatchUIDataBridge_OnShootBallFlyEnd"));
+    }
+
     /// <summary>
     /// A swipe the touch-shoot rejects leaves it waiting: one shorter than a fifth of the screen, one
     /// that crosses itself on the way.
