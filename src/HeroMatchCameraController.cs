@@ -46,8 +46,9 @@ public class HeroMatchCameraController : MonoBehaviour {
                     if (curAnimState.normalizedTime >= fovList[fovIndex].triggerNormalizedTime)
                     {
                         // preNt starts at -1 so a key with trigger time 0 still fires on the first
-                        // frame.
-                        if (preNt < fovList[fovIndex].triggerNormalizedTime) //只会进一次这
+                        // frame; every key passed since the last frame fires in this one.
+                        while (fovIndex < fovList.Count && curAnimState.normalizedTime >= fovList[fovIndex].triggerNormalizedTime
+                            && preNt < fovList[fovIndex].triggerNormalizedTime) //只会进一次这
                         {
                             mainCamera.fieldOfView = fovList[fovIndex].fov;
                             fovIndex++;

@@ -38,9 +38,9 @@ public class HeroMatchPlayerController : MonoBehaviour {
 
 			if (eventList != null && eventIndex < eventList.Count)
             {
-                // Events fire in list order, at most one per frame; the rest wait for later
-                // frames.
-                if (preNt < eventList[eventIndex].normalizedTime && curAnimState.normalizedTime >= eventList[eventIndex].normalizedTime)
+                // Events fire in list order; all that the clip passed since the last frame fire in
+                // this one.
+                while (eventIndex < eventList.Count && preNt < eventList[eventIndex].normalizedTime && curAnimState.normalizedTime >= eventList[eventIndex].normalizedTime)
                 {
                     TriggerHeroMatchEvent();
                 }
@@ -80,6 +80,7 @@ public class HeroMatchPlayerController : MonoBehaviour {
             // Players with no action in this clip are parked far below the pitch idling.
             transform.position = defaultPosition;
             anim.Play("Idle");
+            isExecuting = false;
         }
     }
 

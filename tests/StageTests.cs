@@ -196,4 +196,28 @@ public class StageTests : IDisposable
         Assert.False(CameraCtrl.GetInstance().GetIsTakenOver());
         Assert.False(TimeLine.GetInstance().IsSuspend());
     }
+
+    [Fact]
+    public void HeroBallKeysPassedInOneFrameAllApplyAndAParkedActorFiresNothing()
+    {
+        Start("heroball.lua");
+        // The two clips' cameras swapped, so the first ends after 1.5 s, a second FOV key just after
+        // its 0.5 one, two hero events within a frame, and the defender, parked in the second clip,
+        // left with an event at 0.9 of its 2 s tackle.
+        HeroMatchController hero = GameObject.Find("HeroMatchStage").transform.Find("HeroMatch").GetComponent<HeroMatchController>();
+        HeroMatchClip dribble = hero.clips[0], shoot = hero.clips[1];
+        dribble.cameraAction = "HeroCamShoot";
+        shoot.cameraAction = "HeroCamDribble";
+        dribble.fovList.Add(new HeroMatchClip.HeroMatchFov { triggerNormalizedTime = 0.505f, fov = 25f });
+        dribble.playerActions[0].eventList.Add(new HeroMatchClip.HeroMatchEvent { eventType = 5, normalizedTime = 0.555f });
+        dribble.playerActions[0].eventList.Add(new HeroMatchClip.HeroMatchEvent { eventType = 6, normalizedTime = 0.56f });
+        dribble.playerActions[1].eventList.Add(new HeroMatchClip.HeroMatchEvent { eventType = 4, normalizedTime = 0.9f });
+        hero.clips[0] = dribble;
+        hero.clips[1] = shoot;
+
+        PlayUntil(() => Calls("HeroMatchBridge_OnManualOperateStart") == 1);
+        Assert.Equal(25f, Camera.main.fieldOfView);
+        PlayUntil(() => Calls("HeroMatchBridge_OnHeroMatchEnds") == 1);
+        Assert.Equal(5, Calls("HeroMatchBridge_OnHeroMatchEvent"));
+    }
 }
