@@ -10,10 +10,10 @@ public class PlayerShadowCtrl : MonoBehaviour
 {
     public Vector3 lightDirection;
     /// <summary>
-    /// Color components above 1 are kept as given, so this acts as an HDR tint rather than a normal
-    /// 0 to 1 colour.
+    /// The Color components are floats in the 0 to 1 range, so the byte values are divided by 255
+    /// to give the dark tint.
     /// </summary>
-    public Color color = new Color(22f, 32f, 19f);
+    public Color color = new Color(22 / 255f, 32 / 255f, 19 / 255f);
 
     private Transform directionalLight;
     private Material shadowMaterial;

@@ -32,8 +32,9 @@ public class SceneTests : IDisposable
         Assert.Equal(0.6f, box.material.GetFloat("_ShodowIntensity"));
         Material ballShadow = GameObject.Find("Ball").transform.Find("ball").GetComponent<Renderer>().sharedMaterials[1];
         Assert.Equal((Vector4)manager.LightTransform.forward, ballShadow.GetVector("_LightDirection"));
-        // Its default tint is the dark byte colour (22, 32, 19), not one over-bright past white.
+        // Its default tint, as the players' shadows', is the dark byte colour (22, 32, 19), not one over-bright past white.
         Assert.Equal(new Color(22 / 255f, 32 / 255f, 19 / 255f), ballShadow.GetColor("_MainTint"));
+        Assert.Equal(ballShadow.GetColor("_MainTint"), GameObject.Find("player10").transform.Find("shadow").GetComponent<Renderer>().material.GetColor("_MainTint"));
         manager.LightTransform.rotation = Quaternion.Euler(30f, 90f, 0f);
         EngineHost.RunFrame();
         EngineHost.RunFrame();
