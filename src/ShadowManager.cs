@@ -299,20 +299,15 @@ public class ShadowManager : MonoBehaviour
             if (qualityLevel.Equals("default") && isNight)
             {
                 DefaultFourShadow.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
-
-                for (int i = 0; i < shadowHandlers.Count; ++i)
-                {
-                    shadowHandlers[i].GetComponent<Renderer>().sharedMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
-                }
             }
             else
             {
                 ShadowFirstPassMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
+            }
 
-                for (int i = 0; i < shadowHandlers.Count; ++i)
-                {
-                    shadowHandlers[i].GetComponent<Renderer>().sharedMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
-                }
+            for (int i = 0; i < shadowHandlers.Count; ++i)
+            {
+                shadowHandlers[i].GetComponent<Renderer>().sharedMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
             }
             oldVec = LightTransform.rotation;
         }
