@@ -202,10 +202,10 @@ namespace ActionLayer
         // 执行Dribble
         void DoDribble()
         {
-            float cultime = timeline.TLTime();
+            float currentTime = timeline.TLTime();
             // Before the dribble starts the ball is left where it is, and the start event is not
             // fired yet.
-            if (cultime < currentAct.dribble.startTime)
+            if (currentTime < currentAct.dribble.startTime)
             {
                 return;
             }
@@ -222,7 +222,7 @@ namespace ActionLayer
             transform.position = new Vector3(dribbler_bone_ball.position.x, Mathf.Max(Constants.BallRadius, dribbler_bone_ball.position.y), dribbler_bone_ball.position.z);
             transform.rotation = dribbler_bone_ball.rotation;
 
-            if (cultime >= currentAct.dribble.endTime)
+            if (currentTime >= currentAct.dribble.endTime)
             {
                 OnBallActionEnd();
             }

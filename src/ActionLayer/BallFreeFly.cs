@@ -80,39 +80,39 @@ namespace ActionLayer
 				// Copies the table to the top so every lookup below can address it as -2.
 				LuaCoreLib.pushvalue(l, index);
 			}
-			BallFreeFly obj = new BallFreeFly();
+			BallFreeFly ballFreeFly = new BallFreeFly();
 			LuaLibEx.pushbuffer(l, startTime);
 			LuaCoreLib.gettable(l, -2);
 			// A missing key reads as nil, and tonumber turns that into 0.
-			obj.startTime = (float)LuaCoreLib.tonumber(l, -1);
+			ballFreeFly.startTime = (float)LuaCoreLib.tonumber(l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, endTime);
 			LuaCoreLib.gettable(l, -2);
-			obj.endTime = (float)LuaCoreLib.tonumber(l, -1);
+			ballFreeFly.endTime = (float)LuaCoreLib.tonumber(l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, startPosition);
 			LuaCoreLib.gettable(l, -2);
-			obj.startPosition = Vector3Extension.PopFromLua (l, -1);
+			ballFreeFly.startPosition = Vector3Extension.PopFromLua (l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, initialSpeed);
 			LuaCoreLib.gettable(l, -2);
-			obj.initialSpeed = Vector3Extension.PopFromLua (l, -1);
+			ballFreeFly.initialSpeed = Vector3Extension.PopFromLua (l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, acceleration);
 			LuaCoreLib.gettable(l, -2);
-			obj.acceleration = Vector3Extension.PopFromLua (l, -1);
+			ballFreeFly.acceleration = Vector3Extension.PopFromLua (l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, type);
 			LuaCoreLib.gettable(l, -2);
 			// Must mirror the integer cast in PushToLua; a number outside the enum range still
 			// casts without error.
-			obj.type = (BallFreeFly.BallFreeFlyType)(int)LuaCoreLib.tonumber(l, -1);
+			ballFreeFly.type = (BallFreeFly.BallFreeFlyType)(int)LuaCoreLib.tonumber(l, -1);
 			LuaCoreLib.pop(l, 1);
 			// Pops only the copy pushed above, so the stack ends as it started.
 			if (index != -1) {
 				LuaCoreLib.pop(l, 1);
 			}
-			return obj;
+			return ballFreeFly;
 		}
 	}
 }

@@ -66,28 +66,28 @@ namespace ActionLayer
 			if (index != -1) {
 				LuaCoreLib.pushvalue(l, index);
 			}
-			CharacterAction obj = new ActionLayer.CharacterAction();
+			CharacterAction characterAction = new ActionLayer.CharacterAction();
 			LuaLibEx.pushbuffer(l, id);
 			LuaCoreLib.gettable(l, -2);
-			obj.id = (int)LuaCoreLib.tonumber(l, -1);
+			characterAction.id = (int)LuaCoreLib.tonumber(l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, action);
 			LuaCoreLib.gettable(l, -2);
 			// Yields null when the key is missing, which scripts use to mean no action.
-			obj.action = LuaCoreLib.tostring(l, -1);
+			characterAction.action = LuaCoreLib.tostring(l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, position);
 			LuaCoreLib.gettable(l, -2);
-			obj.position = Vector2Extension.PopFromLua (l, -1);
+			characterAction.position = Vector2Extension.PopFromLua (l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, rotation);
 			LuaCoreLib.gettable(l, -2);
-			obj.rotation = (float)LuaCoreLib.tonumber(l, -1);
+			characterAction.rotation = (float)LuaCoreLib.tonumber(l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, isSupportRole);
 			LuaCoreLib.gettable(l, -2);
 			// A missing flag reads as false, so roles are scene-relative by default.
-			obj.isSupportRole = LuaCoreLib.toboolean(l, -1);
+			characterAction.isSupportRole = LuaCoreLib.toboolean(l, -1);
 			LuaCoreLib.pop(l, 1);
 			LuaLibEx.pushbuffer(l, CharacterActionExtension.leftFootIK);
 			LuaCoreLib.gettable(l, -2);
@@ -95,17 +95,17 @@ namespace ActionLayer
 			if (!LuaCoreLib.isnil(l, -1)) {
 				// Uses the Lua length, so a list with holes is cut short at the first nil.
 				int listlen = LuaCoreLib.objlen(l, -1).ToInt32();
-				obj.leftFootIK = new FootIKSegment[listlen];
+				characterAction.leftFootIK = new FootIKSegment[listlen];
 				// Lua arrays start at 1; element i lands in slot i - 1.
 				for (int i = 1; i <= listlen; i++) {
 					LuaCoreLib.pushnumber(l, (double)i);
 					LuaCoreLib.gettable(l, -2);
 					ActionLayer.FootIKSegment list_element = FootIKSegmentExtension.PopFromLua (l, -1);
-					obj.leftFootIK[i - 1] = list_element;
+					characterAction.leftFootIK[i - 1] = list_element;
 					LuaCoreLib.pop(l, 1);
 				}
 			} else {
-				obj.leftFootIK = null;
+				characterAction.leftFootIK = null;
 			}
 			// Pops the list or the nil left by gettable in either branch.
 			LuaCoreLib.pop(l, 1);
@@ -113,22 +113,22 @@ namespace ActionLayer
 			LuaCoreLib.gettable(l, -2);
 			if (!LuaCoreLib.isnil(l, -1)) {
 				int listlen = LuaCoreLib.objlen(l, -1).ToInt32();
-				obj.rightFootIK = new FootIKSegment[listlen];
+				characterAction.rightFootIK = new FootIKSegment[listlen];
 				for (int i = 1; i <= listlen; i++) {
 					LuaCoreLib.pushnumber(l, (double)i);
 					LuaCoreLib.gettable(l, -2);
 					ActionLayer.FootIKSegment list_element = FootIKSegmentExtension.PopFromLua (l, -1);
-					obj.rightFootIK[i - 1] = list_element;
+					characterAction.rightFootIK[i - 1] = list_element;
 					LuaCoreLib.pop(l, 1);
 				}
 			} else {
-				obj.rightFootIK = null;
+				characterAction.rightFootIK = null;
 			}
 			LuaCoreLib.pop(l, 1);
 			if (index != -1) {
 				LuaCoreLib.pop(l, 1);
 			}
-			return obj;
+			return characterAction;
 		}
 	}
 }

@@ -385,9 +385,9 @@ namespace ActionLayer {
         {
             int nsIndex = 1;
             LuaCoreLib.pushvalue(l, tableIndex); // current table  
-            string[] ee = key.Split('.');
-            foreach (var e in ee) {
-                LuaCoreLib.pushstring(l, e);
+            string[] segments = key.Split('.');
+            foreach (var segment in segments) {
+                LuaCoreLib.pushstring(l, segment);
                 nsIndex++;
                 // Indexing through a nil intermediate would raise a Lua error, so every segment
                 // before the last must resolve to a table.

@@ -34,10 +34,10 @@ namespace ActionLayer
             // must check for null.
             if (!LuaCoreLib.isnil(l, -1))
             {
-                int num = LuaCoreLib.objlen(l, -1).ToInt32();
-                deadBallTimeScene.characterActions = new CharacterAction[num];
+                int characterActionCount = LuaCoreLib.objlen(l, -1).ToInt32();
+                deadBallTimeScene.characterActions = new CharacterAction[characterActionCount];
                 // Lua arrays start at 1, so Lua element i goes into C# slot i - 1.
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= characterActionCount; i++)
                 {
                     LuaCoreLib.pushnumber(l, (double)i);
                     LuaCoreLib.gettable(l, -2);
@@ -55,9 +55,9 @@ namespace ActionLayer
             LuaCoreLib.gettable(l, -2);
             // cameraActions has no nil check, so a scene with no cameraActions field comes back
             // with the length objlen gives for nil.
-            int num2 = LuaCoreLib.objlen(l, -1).ToInt32();
-            deadBallTimeScene.cameraActions = new string[num2];
-            for (int j = 1; j <= num2; j++)
+            int cameraActionCount = LuaCoreLib.objlen(l, -1).ToInt32();
+            deadBallTimeScene.cameraActions = new string[cameraActionCount];
+            for (int j = 1; j <= cameraActionCount; j++)
             {
                 LuaCoreLib.pushnumber(l, (double)j);
                 LuaCoreLib.gettable(l, -2);

@@ -100,13 +100,13 @@ namespace ActionLayer
                 }
                 else if (this.targetId == LOOK_AT_LEFT_SHOULDER_ID)
                 {
-                    Vector3 temp = this.transform.position + LEFT_ROTATE * this.transform.forward;
-                    this.TargetPosition = new Vector3(temp.x, this.head.position.y + Constants.BallDeltaYAboveHead, temp.z);
+                    Vector3 lookPoint = this.transform.position + LEFT_ROTATE * this.transform.forward;
+                    this.TargetPosition = new Vector3(lookPoint.x, this.head.position.y + Constants.BallDeltaYAboveHead, lookPoint.z);
                 }
                 else if (this.targetId == LOOK_AT_RIGHT_SHOULDER_ID)
                 {
-                    Vector3 temp = transform.position + RIGHT_ROTATE * this.transform.forward;
-                    this.TargetPosition = new Vector3(temp.x, this.head.position.y + Constants.BallDeltaYAboveHead, temp.z);
+                    Vector3 lookPoint = transform.position + RIGHT_ROTATE * this.transform.forward;
+                    this.TargetPosition = new Vector3(lookPoint.x, this.head.position.y + Constants.BallDeltaYAboveHead, lookPoint.z);
                 }
                 // An unknown targetId keeps the previous TargetPosition and still counts as
                 // running.
