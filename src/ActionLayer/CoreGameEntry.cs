@@ -37,14 +37,14 @@ namespace ActionLayer
         void DebugInfo(long elapsedMilliseconds)
         {
             UnityEngine.Debug.Log("Core game thread ended. Total elapsed time = " + elapsedMilliseconds + "ms.");
-            for (int i = 0; i < 11; ++i)
+            for (int i = 0; i < DataProvider.PlayerCount; ++i)
             {
                 UnityEngine.Debug.Log("Player " + i + " key frame list count = " + DataProvider.playerActionQueue[i].Count);
                 foreach (Action keyframe in DataProvider.playerActionQueue[i])
                 {
                 }
             }
-            for (int i = 0; i < 11; ++i)
+            for (int i = 0; i < DataProvider.PlayerCount; ++i)
             {
                 UnityEngine.Debug.Log("Opponent " + i + " key frame list count = " + DataProvider.opponentActionQueue[i].Count);
                 foreach (Action keyframe in DataProvider.opponentActionQueue[i])

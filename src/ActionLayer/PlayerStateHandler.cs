@@ -97,10 +97,10 @@ namespace ActionLayer
         {
             // Ids below 11 read the player queue; ids from 11 read the opponent queue at id - 11,
             // so id 14 uses opponentActionQueue[3].
-            if (id < 11)
+            if (id < Constants.PlayersOnCourtOneTeam)
                 actionBuffer = new ActionBuffer(DataProvider.playerActionQueue[id]);
             else
-                actionBuffer = new ActionBuffer(DataProvider.opponentActionQueue[id - 11]);
+                actionBuffer = new ActionBuffer(DataProvider.opponentActionQueue[id - Constants.PlayersOnCourtOneTeam]);
         }
 
         private void InitTransitionRelatedBooleans()

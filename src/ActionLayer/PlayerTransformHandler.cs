@@ -55,10 +55,10 @@ namespace ActionLayer
             this.transform = transform;
             this.actionExecutor = actionExecutor;
             // Same id split as the action buffer: ids from 11 use the opponent queue at id - 11.
-            if (id < 11)
+            if (id < Constants.PlayersOnCourtOneTeam)
                 movementBuffer = DataProvider.playerMovementQueue[id];
             else
-                movementBuffer = DataProvider.opponentMovementQueue[id - 11];
+                movementBuffer = DataProvider.opponentMovementQueue[id - Constants.PlayersOnCourtOneTeam];
 
             InitYOffset();
 
