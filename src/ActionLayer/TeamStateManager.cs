@@ -84,7 +84,7 @@ namespace ActionLayer
             // opponentGate the one the opponents defend. Equal distances fall to the else branch.
             if (GameHub.IsPlayer(id))
             {
-                if ((double)Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal1.position) < (double)Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal2.position))
+                if (Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal1.position) < Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal2.position))
                 {
                     this.playerGate = this.goal1;
                     this.opponentGate = this.goal2;
@@ -95,7 +95,7 @@ namespace ActionLayer
                     this.opponentGate = this.goal1;
                 }
             }
-            else if ((double)Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal1.position) < (double)Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal2.position))
+            else if (Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal1.position) < Vector3.SqrMagnitude(initAction.actionStartFrame.GetPosition() - this.goal2.position))
             {
                 this.playerGate = this.goal2;
                 this.opponentGate = this.goal1;
@@ -118,16 +118,16 @@ namespace ActionLayer
                 return Vector3.zero;
             if (GameHub.IsPlayer(id))
             {
-                if ((Object)this.opponentGate == (Object)null)
+                if (this.opponentGate == null)
                 {
-                    Debug.LogError((object)"Gate is null!");
+                    Debug.LogError("Gate is null!");
                     return Vector3.zero;
                 }
                 return this.opponentGate.position;
             }
-            if ((Object)this.playerGate == (Object)null)
+            if (this.playerGate == null)
             {
-                Debug.LogError((object)"Gate is null!");
+                Debug.LogError("Gate is null!");
                 return Vector3.zero;
             }
             return this.playerGate.position;
