@@ -58,10 +58,9 @@ namespace ActionLayer
                 ActionLayer.CoreGameController.Stop();
             }
 
-            var l = UnityLua.GlobalLua;
             // Touches UnityLua.GlobalLua on the calling thread before the worker starts, so it is
             // created there.
-            l.ToString();
+            UnityLua.GlobalLua.ToString();
             ActionLayer.CoreGameController.StartWorkerThread();
 
         }
