@@ -31,7 +31,7 @@ namespace ActionLayer
 		/// </summary>
 		public static Int32[] CreateAthleteArray()
 		{
-			return new Int32[22];
+			return new Int32[Constants.PlayersOnCourtBothTeam];
 		}
 
 		/// <summary>
