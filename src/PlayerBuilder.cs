@@ -87,14 +87,14 @@ public class PlayerBuilder : MonoBehaviour
 		
 		// Width keeps the region's aspect: w/h = 1/0.4 = 2.5 at height 0.2 gives width 0.5. A zero
 		// h divides by zero.
-		float param1 = nameUVwh.z / nameUVwh.w * (backNumHeight);
-		float param3 = (numUVWH.z / numUVWH.w)*(trouNumHeight);
+		float backNumWidth = nameUVwh.z / nameUVwh.w * (backNumHeight);
+		float trouNumWidth = (numUVWH.z / numUVWH.w)*(trouNumHeight);
 		
 		// Stored as left, bottom, width, height: centre 0.5 with width 0.2 starts at 0.4.
 		material.SetVector("_backNumPos", new Vector4(backCenterX
-		                                              - param1 / 2, backCenterY - backNumHeight / 2, param1,
+		                                              - backNumWidth / 2, backCenterY - backNumHeight / 2, backNumWidth,
 		                                              (backNumHeight)));
-		material.SetVector("_trouNumPos", new Vector4(trouCenterX - param3 / 2, trouCenterY - trouNumHeight / 2, param3,
+		material.SetVector("_trouNumPos", new Vector4(trouCenterX - trouNumWidth / 2, trouCenterY - trouNumHeight / 2, trouNumWidth,
 		                                              trouNumHeight));
 		// Renderer.materials returns a copy array, so the edited array must be assigned back.
 		Transform bodyTransform = this.transform.Find("body");
@@ -129,13 +129,13 @@ public class PlayerBuilder : MonoBehaviour
 		Vector4 numUVWH = new Vector4(nameUVwh.x, nameUVwh.y, nameUVwh.z, nameUVwh.w * 0.72f);
 		material.SetVector("_uvwh2", numUVWH);
 		
-		float param1 = nameUVwh.z / nameUVwh.w * (nameBackNumHeight);
-		float param3 = (numUVWH.z/numUVWH.w)*(nameTrouNumHeight);
+		float backNumWidth = nameUVwh.z / nameUVwh.w * (nameBackNumHeight);
+		float trouNumWidth = (numUVWH.z/numUVWH.w)*(nameTrouNumHeight);
 		
 		material.SetVector("_backNumPos", new Vector4(nameBackNumCenterX
-		                                              - param1 / 2, nameBackNumCenterY - nameBackNumHeight / 2, param1,
+		                                              - backNumWidth / 2, nameBackNumCenterY - nameBackNumHeight / 2, backNumWidth,
 		                                              (nameBackNumHeight)));
-		material.SetVector("_trouNumPos", new Vector4(nameTrouNumCenterX - param3 / 2, nameTrouNumCenterY - nameTrouNumHeight / 2, param3,
+		material.SetVector("_trouNumPos", new Vector4(nameTrouNumCenterX - trouNumWidth / 2, nameTrouNumCenterY - nameTrouNumHeight / 2, trouNumWidth,
 		                                              nameTrouNumHeight));
 		Transform bodyTransform = this.transform.Find("body");
 		if (null != bodyTransform)
@@ -162,33 +162,33 @@ public class PlayerBuilder : MonoBehaviour
 		float trouNumHeight = 0.04f / 1f;
 
 
-		string num = number.ToString();
+		string digits = number.ToString();
 
 		Material material = new Material(LoadShader("Legacy Shaders/Self-Illumin/ClothIlluminSingle"));
 		if (number >= 10)
 		{
 			material.shader = LoadShader("Legacy Shaders/Self-Illumin/ClothIlluminDouble");
 			
-			CharacterInfo temp1;
+			CharacterInfo glyph1;
 			// Second character: on the back it fills the span ending at the centre, on the
 			// trousers the span starting there.
-			kitFont.GetCharacterInfo(num[1], out temp1);
+			kitFont.GetCharacterInfo(digits[1], out glyph1);
 			material.SetVector("_uvwh1",
-							   new Vector4(temp1.uv.x, temp1.uv.y, temp1.uv.width, temp1.uv.height));
+							   new Vector4(glyph1.uv.x, glyph1.uv.y, glyph1.uv.width, glyph1.uv.height));
 
-			float param1 = temp1.uv.width / temp1.uv.height * (backNumHeight);
+			float backNumWidth1 = glyph1.uv.width / glyph1.uv.height * (backNumHeight);
 			material.SetVector("_backNumPos1", new Vector4(backCenterX
-														   - param1, backCenterY - backNumHeight / 2, param1,
+														   - backNumWidth1, backCenterY - backNumHeight / 2, backNumWidth1,
 														   (backNumHeight)));
 
-			float param3 = temp1.uv.width / temp1.uv.height * (trouNumHeight);
+			float trouNumWidth1 = glyph1.uv.width / glyph1.uv.height * (trouNumHeight);
 			material.SetVector("_trouNumPos1", new Vector4(trouCenterX,
-												   trouCenterY - trouNumHeight / 2, param3, trouNumHeight));
+												   trouCenterY - trouNumHeight / 2, trouNumWidth1, trouNumHeight));
 
 		}
 
-		CharacterInfo temp;
-		kitFont.GetCharacterInfo(num[0], out temp);
+		CharacterInfo glyph;
+		kitFont.GetCharacterInfo(digits[0], out glyph);
 
 		material.SetColor("_Color", illuminColor);
 		material.SetTexture("_MainTex", kit);
@@ -197,28 +197,28 @@ public class PlayerBuilder : MonoBehaviour
 		material.SetColor("_backNumColor", backNumColor);
 		material.SetColor("_trouNumColor", trouNumColor);
 		material.SetVector("_uvwh",
-						   new Vector4(temp.uv.x, temp.uv.y, temp.uv.width, temp.uv.height));
+						   new Vector4(glyph.uv.x, glyph.uv.y, glyph.uv.width, glyph.uv.height));
 
 		// Glyph width is its UV aspect times the print height.
-		float param2 = temp.uv.width / temp.uv.height * (backNumHeight);
-		float param4 = (temp.uv.width / temp.uv.height) * (trouNumHeight);
+		float backNumWidth = glyph.uv.width / glyph.uv.height * (backNumHeight);
+		float trouNumWidth = (glyph.uv.width / glyph.uv.height) * (trouNumHeight);
 
 		// A single digit is centred on the point; with two, the first character takes the opposite
 		// side of the centre from the second.
 		if (number < 10)
 		{
 			material.SetVector("_backNumPos", new Vector4(backCenterX
-													   - param2 / 2, backCenterY - backNumHeight / 2, param2,
+													   - backNumWidth / 2, backCenterY - backNumHeight / 2, backNumWidth,
 													   (backNumHeight)));
 			material.SetVector("_trouNumPos", new Vector4(trouCenterX
-													   - param4 / 2, trouCenterY - trouNumHeight / 2, param4,
+													   - trouNumWidth / 2, trouCenterY - trouNumHeight / 2, trouNumWidth,
 												   trouNumHeight));
 		}
 		else
 		{
-			material.SetVector("_backNumPos", new Vector4(backCenterX, backCenterY - backNumHeight / 2, param2,
+			material.SetVector("_backNumPos", new Vector4(backCenterX, backCenterY - backNumHeight / 2, backNumWidth,
 														  (backNumHeight)));
-            material.SetVector("_trouNumPos", new Vector4(trouCenterX - param4, trouCenterY - trouNumHeight / 2, param4,
+            material.SetVector("_trouNumPos", new Vector4(trouCenterX - trouNumWidth, trouCenterY - trouNumHeight / 2, trouNumWidth,
 														  trouNumHeight));
             Debug.Log(trouCenterX + "," + trouCenterY + "," + trouNumHeight);
 		}
@@ -249,30 +249,30 @@ public class PlayerBuilder : MonoBehaviour
 		float trouNumHeight = 0.04f / 1f;
 
 
-		string num = number.ToString();
+		string digits = number.ToString();
 
 		Material material = new Material(LoadShader("Custom/Cloth_Single_Digit"));
 		if (number >= 10)
 		{
 			material.shader = LoadShader("Custom/Cloth_Double_Digit");
 			
-			CharacterInfo temp1;
-			kitFont.GetCharacterInfo(num[1], out temp1);
+			CharacterInfo glyph1;
+			kitFont.GetCharacterInfo(digits[1], out glyph1);
 			material.SetVector("_uvwh1",
-							   new Vector4(temp1.uv.x, temp1.uv.y, temp1.uv.width, temp1.uv.height));
+							   new Vector4(glyph1.uv.x, glyph1.uv.y, glyph1.uv.width, glyph1.uv.height));
 
-			float param1 = temp1.uv.width / temp1.uv.height * (backNumHeight);
+			float backNumWidth1 = glyph1.uv.width / glyph1.uv.height * (backNumHeight);
 			material.SetVector("_backNumPos1", new Vector4(backCenterX
-														   - param1, backCenterY - backNumHeight / 2, param1,
+														   - backNumWidth1, backCenterY - backNumHeight / 2, backNumWidth1,
 														   (backNumHeight)));
 
-			float param3 = temp1.uv.width / temp1.uv.height * (trouNumHeight);
+			float trouNumWidth1 = glyph1.uv.width / glyph1.uv.height * (trouNumHeight);
 			material.SetVector("_trouNumPos1", new Vector4(trouCenterX,
-												   trouCenterY - trouNumHeight / 2, param3, trouNumHeight));
+												   trouCenterY - trouNumHeight / 2, trouNumWidth1, trouNumHeight));
 		}
 
-		CharacterInfo temp;
-		kitFont.GetCharacterInfo(num[0], out temp);
+		CharacterInfo glyph;
+		kitFont.GetCharacterInfo(digits[0], out glyph);
 		material.SetTexture("_BaseTex", kit);
 		material.SetTexture("_Multiply", multiply);
 		material.SetTexture("_Number", kitFontTexture);
@@ -281,25 +281,25 @@ public class PlayerBuilder : MonoBehaviour
 		material.SetColor("_backNumColor", backNumColor);
 		material.SetColor("_trouNumColor", trouNumColor);
 		material.SetVector("_uvwh",
-						   new Vector4(temp.uv.x, temp.uv.y, temp.uv.width, temp.uv.height));
+						   new Vector4(glyph.uv.x, glyph.uv.y, glyph.uv.width, glyph.uv.height));
 
-		float param2 = temp.uv.width / temp.uv.height * (backNumHeight);
-		float param4 = (temp.uv.width / temp.uv.height) * (trouNumHeight);
+		float backNumWidth = glyph.uv.width / glyph.uv.height * (backNumHeight);
+		float trouNumWidth = (glyph.uv.width / glyph.uv.height) * (trouNumHeight);
 
 		if (number < 10)
 		{
 			material.SetVector("_backNumPos", new Vector4(backCenterX
-													   - param2 / 2, backCenterY - backNumHeight / 2, param2,
+													   - backNumWidth / 2, backCenterY - backNumHeight / 2, backNumWidth,
 													   (backNumHeight)));
 			material.SetVector("_trouNumPos", new Vector4(trouCenterX
-													   - param4 / 2, trouCenterY - trouNumHeight / 2, param4,
+													   - trouNumWidth / 2, trouCenterY - trouNumHeight / 2, trouNumWidth,
 												   trouNumHeight));
 		}
 		else
 		{
-			material.SetVector("_backNumPos", new Vector4(backCenterX, backCenterY - backNumHeight / 2, param2,
+			material.SetVector("_backNumPos", new Vector4(backCenterX, backCenterY - backNumHeight / 2, backNumWidth,
 														  (backNumHeight)));
-            material.SetVector("_trouNumPos", new Vector4(trouCenterX - param4, trouCenterY - trouNumHeight / 2, param4,
+            material.SetVector("_trouNumPos", new Vector4(trouCenterX - trouNumWidth, trouCenterY - trouNumHeight / 2, trouNumWidth,
 														  trouNumHeight));
             Debug.Log(trouCenterX + "," + trouCenterY + "," + trouNumHeight);
 		}
@@ -399,19 +399,19 @@ public class PlayerBuilder : MonoBehaviour
 				// gets gray 145/255 ≈ 0.57 (white on low) on face and body skin.
 				if (faceHairTexture != null && faceHairTexture.name != "FaceHair")
 				{
-					Color temp = Color.white;
+					Color hairColor = Color.white;
 					if (qualityLevel != "low")
 					{
-						temp = temp * 145 / 255;
+						hairColor = hairColor * 145 / 255;
 					}
-					meshRenderer.material.SetColor("_HairColor", temp);
+					meshRenderer.material.SetColor("_HairColor", hairColor);
 					
 					// Precondition: a "body" child exists, or this line throws.
 					SkinnedMeshRenderer body = this.transform.Find("body").GetComponent<SkinnedMeshRenderer>();
 					if (body != null)
 					{
 						Material[] allMats = body.materials;
-						allMats[1].SetColor("_HairColor", temp);
+						allMats[1].SetColor("_HairColor", hairColor);
 						body.materials = allMats;
 					}
 				}
