@@ -119,8 +119,8 @@ public class AthleteLabels : MonoBehaviour
             RectTransform otherLabelRectTransform = labels[j].LabelObject.GetComponent<RectTransform>();
             Vector2 pos2 = otherLabelRectTransform.anchoredPosition;
 
-            float dist = (pos1 - pos2).sqrMagnitude;
-            if (dist < Mathf.Pow(labelInfo.CollisionRadius, 2))
+            float sqrDistance = (pos1 - pos2).sqrMagnitude;
+            if (sqrDistance < Mathf.Pow(labelInfo.CollisionRadius, 2))
             {
                 // d2 is the horizontal shift that separates the two labels. When both avoid
                 // collisions, each moves by d2 in opposite directions. When the other label is

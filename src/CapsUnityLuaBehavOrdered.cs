@@ -42,11 +42,11 @@ public class CapsUnityLuaBehavOrdered : CapsUnityLuaBehavEx
         // object alive on its own.
         SelfOrderInfo = new LuaBehavOrderInfo { order = Order, wr = new WeakReference(this) };
 
-        LinkedList<LuaBehavOrderInfo> dic = null;
-        if (!ScriptOrderList.TryGetValue(Order, out dic))
-            ScriptOrderList[Order] = dic = new LinkedList<LuaBehavOrderInfo>();
+        LinkedList<LuaBehavOrderInfo> orderGroup = null;
+        if (!ScriptOrderList.TryGetValue(Order, out orderGroup))
+            ScriptOrderList[Order] = orderGroup = new LinkedList<LuaBehavOrderInfo>();
 
-        SelfOrderInfo.node = dic.AddLast(SelfOrderInfo);
+        SelfOrderInfo.node = orderGroup.AddLast(SelfOrderInfo);
     }
     /// <summary>
     /// Removes this behaviour's node from its group; an emptied group stays in ScriptOrderList.
@@ -71,11 +71,11 @@ public class CapsUnityLuaBehavOrdered : CapsUnityLuaBehavEx
                 behav.CallLuaFunc<CapsUnityLuaBehavOrdered>(name, args);
             }, delegate(CapsUnityLuaBehavOrdered behav)
             {
-                int o;
-                behav.OrderFlags.TryGetValue(name, out o);
+                int lastFlag;
+                behav.OrderFlags.TryGetValue(name, out lastFlag);
                 // E.g. calling twice with flag 3 runs once; a later call with flag 4 runs again,
                 // and one with flag 2 does not.
-                if (o < flag)
+                if (lastFlag < flag)
                 {
                     behav.OrderFlags[name] = flag;
                     return true;

@@ -87,13 +87,13 @@ public class DeadBallTimeCharacterCtrl : MonoBehaviour
 
 		if (info.normalizedTime.CmpF(footIKs[index].startNormalizedTime) >= 0)
 		{
-			Vector3 startPos = footIKs[index].Update(info.normalizedTime).ToVector3();
+			Vector3 ikPosition = footIKs[index].Update(info.normalizedTime).ToVector3();
 			// Segment positions are local to the start pose; the ground height then replaces y so
 			// the foot stays planted.
-			startPos = startPosition + startRotation * startPos;
-			startPos.y = bottomHeight;
+			ikPosition = startPosition + startRotation * ikPosition;
+			ikPosition.y = bottomHeight;
 			anim.SetIKPositionWeight(ikGoal, 1);
-			anim.SetIKPosition(ikGoal, startPos);
+			anim.SetIKPosition(ikGoal, ikPosition);
 
 			if (info.normalizedTime.CmpF(footIKs[index].endNormalizedTime) >= 0)
 			{

@@ -18,14 +18,14 @@ public class GravityMove : MonoBehaviour
     void Start()
     {
         // Extra width beyond 1334 split per side; 1534 wide gives 100, narrower gives 0.
-        float tmp = (spriteRect.rect.width - standardWidth) / 2f;
-        if (tmp < 0f)
+        float widthMargin = (spriteRect.rect.width - standardWidth) / 2f;
+        if (widthMargin < 0f)
         {
-            tmp = 0f;
+            widthMargin = 0f;
         }
         // Zero means use the computed width margin; a nonzero inspector value overrides it.
-        moveDistance.x = moveDistance.x == 0f ? tmp : moveDistance.x;
-        moveDistance.z = moveDistance.z == 0f ? tmp : moveDistance.z;
+        moveDistance.x = moveDistance.x == 0f ? widthMargin : moveDistance.x;
+        moveDistance.z = moveDistance.z == 0f ? widthMargin : moveDistance.z;
         startSpeed = speed;
     }
 

@@ -62,25 +62,25 @@ public class MatchEventConsumer : IBehaviorScheduler
     {
         bool hasNewEvent = false;
         ActionLayer.MatchKeyFrame frame;
-        ActionLayer.MatchKeyFrame combinedFrame = new ActionLayer.MatchKeyFrame();
+        ActionLayer.MatchKeyFrame dequeuedFrame = new ActionLayer.MatchKeyFrame();
         if (frameQueue.TryPeek(out frame) && frame.Time <= time)
         {
-            frameQueue.TryDequeue(out combinedFrame);
-            if (frame.Time > lastMatchEventTime || combinedFrame.MatchEvent == MatchEventType.GameOver)
+            frameQueue.TryDequeue(out dequeuedFrame);
+            if (frame.Time > lastMatchEventTime || dequeuedFrame.MatchEvent == MatchEventType.GameOver)
             {
-                lastMatchEventTime = combinedFrame.Time;
+                lastMatchEventTime = dequeuedFrame.Time;
                 hasNewEvent = true;
             }
         }
 
         if (hasNewEvent)
         {
-            if (combinedFrame.MatchEvent == MatchEventType.NormalPlayOn)
-                ActionLayerUtilsLuaBridge.OnNormalPlayOn(combinedFrame, previousMatchEventType);
+            if (dequeuedFrame.MatchEvent == MatchEventType.NormalPlayOn)
+                ActionLayerUtilsLuaBridge.OnNormalPlayOn(dequeuedFrame, previousMatchEventType);
             else
-                GameHub.GetInstance().HandleMatchEvent(combinedFrame, previousMatchEventType);
+                GameHub.GetInstance().HandleMatchEvent(dequeuedFrame, previousMatchEventType);
 
-            previousMatchEventType = combinedFrame.MatchEvent;
+            previousMatchEventType = dequeuedFrame.MatchEvent;
         }
     }
 }

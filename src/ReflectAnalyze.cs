@@ -70,13 +70,13 @@ public class ReflectAnalyze : MonoBehaviour
 				} else if(member is EventInfo) {
 					sb.Append("event ");
 					var member_e = member as EventInfo;
-					var member_e_getter = member_e.GetAddMethod();
-					if(member_e_getter != null) {
-						isStatic = member_e_getter.IsStatic;
+					var member_e_adder = member_e.GetAddMethod();
+					if(member_e_adder != null) {
+						isStatic = member_e_adder.IsStatic;
 					} else {
-						var member_e_setter = member_e.GetRemoveMethod();
-						if(member_e_setter != null) {
-							isStatic = member_e_setter.IsStatic;
+						var member_e_remover = member_e.GetRemoveMethod();
+						if(member_e_remover != null) {
+							isStatic = member_e_remover.IsStatic;
 						}
 					}
 				} else if(member is Type) {

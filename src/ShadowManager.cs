@@ -18,7 +18,7 @@ public class ShadowManager : MonoBehaviour
     public Material LowFourShadow;
     private RenderTexture shadowTexture;
     private Vector3 lightDirection;
-    private Quaternion oldVec;
+    private Quaternion lastLightRotation;
     private readonly List<ShadowHandler> shadowHandlers = new List<ShadowHandler>();
     private readonly List<LowShadowHandler> lowShadowHandlers = new List<LowShadowHandler>();
     private Vector3[] shadowVertices;
@@ -245,7 +245,7 @@ public class ShadowManager : MonoBehaviour
     {
         // Stored so LateUpdate can tell when the light turns. The night path never sets it, so the
         // first night LateUpdate most likely runs that branch once.
-        oldVec = LightTransform.rotation;
+        lastLightRotation = LightTransform.rotation;
         Vector3 worldPoint = LightTransform.TransformPoint(0, 0, 1);
         lightDirection = worldPoint - LightTransform.position;
         ShadowFirstPassMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
@@ -292,7 +292,7 @@ public class ShadowManager : MonoBehaviour
         // The light direction is pushed again, to the shared material and to the one each handler
         // draws with (so an intensity set on a handler's own copy stays), only when the light's
         // rotation actually changes.
-        if (!LightTransform.rotation.Equals(oldVec))
+        if (!LightTransform.rotation.Equals(lastLightRotation))
         {
             Vector3 worldPoint = LightTransform.TransformPoint(0, 0, 1);
             lightDirection = worldPoint - LightTransform.position;
@@ -309,7 +309,7 @@ public class ShadowManager : MonoBehaviour
             {
                 shadowHandlers[i].GetComponent<Renderer>().sharedMaterial.SetVector("_LightDirection", new Vector4(lightDirection.x, lightDirection.y, lightDirection.z, 1.0f));
             }
-            oldVec = LightTransform.rotation;
+            lastLightRotation = LightTransform.rotation;
         }
     }
 

@@ -26,11 +26,11 @@ public static class SkillMap
     /// <summary>
     /// Null or unknown codes give 0, which no code maps to.
     /// </summary>
-    public static int GetSkillId(string str)
+    public static int GetSkillId(string skillCode)
     {
-        if (str != null && skillIdMap.ContainsKey(str))
+        if (skillCode != null && skillIdMap.ContainsKey(skillCode))
         {
-            return skillIdMap[str];
+            return skillIdMap[skillCode];
         }
         else
         {
