@@ -64,7 +64,7 @@ public struct AnimationClipAttribute
     {
         get {
             // For example, 60 frames gives 2 seconds.
-            return (float)totalFrame / 30f;
+            return (float)totalFrame / Constants.FramePerSecond;
         }
     }
 

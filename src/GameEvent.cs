@@ -36,7 +36,7 @@ public class GameEvent
         GameHub gameHub = GameHub.GetInstance();
         // Onfield ids below 11 are treated as the player's side; any id of 11 or more marks the
         // ball as held by the opponent.
-        gameHub.isBallOwnerByPlayer = (onfieldId < 11);
+        gameHub.isBallOwnerByPlayer = (onfieldId < Constants.PlayersOnCourtOneTeam);
         MatchUIDataLuaBridge.OnPlayerNameChangeMsg(gameHub.GetAthleteId(onfieldId));
     }
     /**
