@@ -218,8 +218,7 @@ public class CameraCtrl : MonoBehaviour
 		float aux_Time = (Time.unscaledTime - startTime) / moveDuration;
 		if (aux_Time >= 0.0f && aux_Time <= 1.0f)
 		{
-			Vector3 output = Vector3.Lerp(originPos, destPos, aux_Time * aux_Time);
-			transform.parent.position = output;
+			transform.parent.position = Vector3.Lerp(originPos, destPos, aux_Time * aux_Time);
 
 			lookAt = Vector3.Lerp(originLookAtPos, destLookAtPos, aux_Time * aux_Time);
 			transform.parent.LookAt(lookAt);
@@ -241,8 +240,7 @@ public class CameraCtrl : MonoBehaviour
 		float aux_Time = (Time.unscaledTime - startTime) / moveDuration;
 		if (aux_Time >= 0.0f && aux_Time <= 1.0f)
 		{
-			Vector3 output = Vector3.Lerp(originPos, destPos, aux_Time);
-			transform.parent.position = output;
+			transform.parent.position = Vector3.Lerp(originPos, destPos, aux_Time);
 
 			// When celebrating, the look-at point reaches its target at half time. Vector3.Lerp
 			// clamps the factor, so it then stays there.

@@ -554,8 +554,7 @@ public class PlayerBuilder : MonoBehaviour
 			Transform faceTransform = headTransform.Find("face");
 			if (faceTransform)
 			{
-				Material material = faceTransform.GetComponent<MeshRenderer>().material;
-				faceMaterial = material;
+				faceMaterial = faceTransform.GetComponent<MeshRenderer>().material;
 			}
 		}
 		Shader shader = null;
