@@ -8,7 +8,7 @@ public static class LuaBridgeHelper {
         LuaCoreLib.pushcfunction(l, LuaHub.LuaFuncOnError);
         int errHandlerIndex = LuaCoreLib.gettop(l);
         LuaLibEx.pushbuffer(l, functionName);
-        LuaCoreLib.gettable(l, LuaCoreLib.LUA_GLOBALSINDEX);
+        LuaCoreLib.gettable(l, -10002);
         return errHandlerIndex;
     }
 

@@ -87,16 +87,16 @@ namespace ActionLayer
             else if (doFrameLerp)
             {
                 float currentTLTime = Mathf.Min(TimeLine.GetInstance().TLTime(), toTime);
-                // This assumes frames 0.1 s apart. 0.05 s before toTime gives lerpPercent = 0.5; at or
-                // after toTime lerpPercent = 1, and earlier than 0.1 s Lerp clamps to 0.
-                float lerpPercent = 1f - (toTime - currentTLTime) * 10;
-                Vector3 target = Vector3.Lerp(fromPosition, toPosition, lerpPercent);
+                // This assumes frames 0.1 s apart. 0.05 s before toTime gives lerpFactor = 0.5; at or
+                // after toTime lerpFactor = 1, and earlier than 0.1 s Lerp clamps to 0.
+                float lerpFactor = 1f - (toTime - currentTLTime) * 10;
+                Vector3 target = Vector3.Lerp(fromPosition, toPosition, lerpFactor);
                 // Keeps the current height, floored at 0, so the height correction is not
                 // overwritten.
                 transform.position = new Vector3(target.x, Mathf.Max(transform.position.y, 0f), target.z);
 
                 if (doFrameRotationLerp)
-                    transform.rotation = Quaternion.Slerp(fromRotation, toRotation, lerpPercent);
+                    transform.rotation = Quaternion.Slerp(fromRotation, toRotation, lerpFactor);
             }
         }
 
