@@ -1,7 +1,7 @@
 // Stand-in for namespaces of the Lua framework and its libraries that src imports but takes nothing from.
 namespace LuaInterface
 {
-    // Target of an alias in src/Valvalor/LuaLib/LuaHubClient.8.cs that the inner LuaCoreLib shadows.
+    // Target of an alias in src/Valvalor/LuaLib/LuaHubClient.FingerTestCallbacks.GameHub.LuaEventTriggers.PlayerBuilderRegistration.cs that the inner LuaCoreLib shadows.
     public static class LuaDLL { }
 }
 
