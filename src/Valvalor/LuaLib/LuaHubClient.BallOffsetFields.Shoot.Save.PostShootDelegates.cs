@@ -375,10 +375,10 @@ namespace Valvalor.LuaLib
 
             public override ActionLayer.AthleteAction.Save.SaveIKGoal ConvertFromNum(double val)
             {
-                // The Lua number is cut to an int before the cast: 1.9 becomes 1 and -0.7 becomes
-                // 0. The result is not checked against LeftFoot, RightFoot or None, so any int
+                // The cast cuts the Lua number toward zero: 1.9 becomes 1 and -0.7 becomes 0.
+                // The result is not checked against LeftFoot, RightFoot or None, so any int
                 // passes as a SaveIKGoal.
-                return (ActionLayer.AthleteAction.Save.SaveIKGoal)(int)val;
+                return (ActionLayer.AthleteAction.Save.SaveIKGoal)val;
             }
             public override double ConvertToNum(ActionLayer.AthleteAction.Save.SaveIKGoal val)
             {
