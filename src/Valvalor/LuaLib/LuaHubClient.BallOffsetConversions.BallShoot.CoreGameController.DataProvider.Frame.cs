@@ -116,7 +116,7 @@ namespace Valvalor.LuaLib
 
 			[MonoPInvokeCallback(typeof(LuaCoreLib.CFunction))] 
 			static int ___sm_shooterId (IntPtr l) { try{  ActionLayer.BallShoot obj = GetLuaChecked(l, 1);
-int val_shooterId; LuaHub.GetLua(l, 2, out val_shooterId);;
+int val_shooterId; LuaHub.GetLua(l, 2, out val_shooterId);
 // Value-type copy: the field is changed on a local copy, so SetDataRaw must write it back to the
 // Lua value at index 1 or Lua never sees the new shooterId.
 obj.shooterId = val_shooterId;SetDataRaw(l, 1, obj);return 0;
@@ -434,7 +434,7 @@ var _retf = obj.time; LuaHub.PushLua(l, _retf); return 1;
 
 			[MonoPInvokeCallback(typeof(LuaCoreLib.CFunction))] 
 			static int ___sm_time (IntPtr l) { try {  ActionLayer.Frame obj = GetLuaChecked(l, 1);
-float val_time; LuaHub.GetLua(l, 2, out val_time);;
+float val_time; LuaHub.GetLua(l, 2, out val_time);
 // Frame is a value type, so obj is a copy; without the SetDataRaw write-back the new time would be
 // lost when this call returns.
 obj.time = val_time;SetDataRaw(l, 1, obj);return 0;
@@ -451,7 +451,7 @@ var _retUnityEngine_Vector2 = obj.position; LuaHub.PushLua(l, _retUnityEngine_Ve
 			static int ___sm_position (IntPtr l) {  ActionLayer.Frame obj; try  {obj = GetLuaChecked(l, 1);
                 // The Vector2 starts at its default before the ref read, so a missing or
                 // unreadable argument leaves (0, 0) rather than stale data.
-                UnityEngine.Vector2 val_position = default(UnityEngine.Vector2);LuaHub.GetLua(l, 2, ref val_position);;
+                UnityEngine.Vector2 val_position = default(UnityEngine.Vector2);LuaHub.GetLua(l, 2, ref val_position);
 // Same write-back rule as time: the changed copy must be stored back into the Lua value at index
 // 1.
 obj.position = val_position;SetDataRaw(l, 1, obj);return 0;
@@ -467,7 +467,7 @@ var _retUnityEngine_Vector2 = obj.rotation; LuaHub.PushLua(l, _retUnityEngine_Ve
 			[MonoPInvokeCallback(typeof(LuaCoreLib.CFunction))] 
 			static int ___sm_rotation (IntPtr l) {  ActionLayer.Frame obj; try  {obj = GetLuaChecked(l, 1);
                 // Starts at default so an unreadable argument stores (0, 0) as the rotation.
-                UnityEngine.Vector2 val_rotation = default(UnityEngine.Vector2);LuaHub.GetLua(l, 2, ref val_rotation);;
+                UnityEngine.Vector2 val_rotation = default(UnityEngine.Vector2);LuaHub.GetLua(l, 2, ref val_rotation);
 // Same write-back rule: without SetDataRaw the rotation change exists only on the local copy.
 obj.rotation = val_rotation;SetDataRaw(l, 1, obj);return 0;
 
