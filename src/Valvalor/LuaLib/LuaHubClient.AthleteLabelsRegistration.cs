@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LuaLib = Valvalor.LuaLib.LuaHubClient;
 
 namespace Valvalor.LuaLib
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using AOT;
-using LuaLib = Valvalor.LuaLib.LuaHubClient;
 
 namespace Valvalor.LuaLib
 {
