@@ -1,9 +1,5 @@
 // Stand-in for namespaces of the Lua framework and its libraries that src imports but takes nothing from.
-namespace LuaInterface
-{
-    // Target of an alias in src/Valvalor/LuaLib/LuaHubClient.FingerTestCallbacks.GameHub.LuaEventTriggers.PlayerBuilderRegistration.cs that the inner LuaCoreLib shadows.
-    public static class LuaDLL { }
-}
+namespace LuaInterface { internal static class Anchor { } }
 
 namespace XLua { internal static class Anchor { } }
 namespace CapUnityLuaFramework { internal static class Anchor { } }

@@ -1,6 +1,5 @@
 #pragma warning disable
 
-using LuaCoreLib = LuaInterface.LuaDLL;
 using Valvalor.LuaLib;
 
 namespace Valvalor.LuaLib
