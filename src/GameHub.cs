@@ -182,8 +182,8 @@ public class GameHub : MonoBehaviour
         isOpening = true;
 
         // Assumes a main camera that carries a CameraCtrl; otherwise this throws.
-        var cc = Camera.main.GetComponent<CameraCtrl>();
-        cc.enabled = true;
+        var cameraCtrl = Camera.main.GetComponent<CameraCtrl>();
+        cameraCtrl.enabled = true;
 
         yield return null;
 
@@ -208,11 +208,11 @@ public class GameHub : MonoBehaviour
         // Set every frame, even during the opening, so shaders keep receiving unscaled real time.
         Shader.SetGlobalFloat("_RealTime", Time.realtimeSinceStartup);
 
-        IBehaviorScheduler bs = GetBehaviorSchedulerInstance();
+        IBehaviorScheduler behaviorScheduler = GetBehaviorSchedulerInstance();
 
         if (!isOpening)
         {
-            bs.UpdateFunction();
+            behaviorScheduler.UpdateFunction();
         }
     }
 
@@ -460,11 +460,11 @@ public class GameHub : MonoBehaviour
         }
     }
 
-    public void RegisterPlayerUpperBodyExecutor(int id, PlayerUpperBodyExecutor aiExe)
+    public void RegisterPlayerUpperBodyExecutor(int id, PlayerUpperBodyExecutor upperBodyExecutor)
     {
         if (IsValidId(id))
         {
-            playerUpperBodyExecutors[id] = aiExe;
+            playerUpperBodyExecutors[id] = upperBodyExecutor;
         }
         else
         {
@@ -737,8 +737,8 @@ public class GameHub : MonoBehaviour
 
     public AthleteAction.ActionType GetBallHandlerCurrentActionType()
     {
-        int bh = TeamStateManager.GetInstance().ballHandler;
-        if (IsValidId(bh))
+        int ballHandler = TeamStateManager.GetInstance().ballHandler;
+        if (IsValidId(ballHandler))
         {
             // Assumes the ball handler has a current action. The next-action variant below assumes
             // the same for its next action.
@@ -750,10 +750,10 @@ public class GameHub : MonoBehaviour
 
     public AthleteAction.ActionType GetBallHandlerNextActionType()
     {
-        int bh = TeamStateManager.GetInstance().ballHandler;
-        if (IsValidId(bh))
+        int ballHandler = TeamStateManager.GetInstance().ballHandler;
+        if (IsValidId(ballHandler))
         {
-            Action action = playerActionExecutors[bh].stateHandler.NextAction;
+            Action action = playerActionExecutors[ballHandler].stateHandler.NextAction;
             return action.athleteAction.athleteActionType;
         }
         return AthleteAction.ActionType.None;
