@@ -199,8 +199,7 @@ public class GachaFingerTest : MonoBehaviour
             rawPath.AddPoint(fingerPos);
             rawPath.UpdateLines();
 
-            bool testRet = TestValidPathOnFingerMove();
-            if (!testRet)
+            if (!TestValidPathOnFingerMove())
             {
                 // A rejected drag stays rejected until the next finger down; further moves are
                 // ignored.
@@ -231,8 +230,7 @@ public class GachaFingerTest : MonoBehaviour
             //射线检测是不是射在门上
             Ray ray = Camera.main.ScreenPointToRay(e.Finger.Position);
 
-            bool TestRet =  TestTouchEnd(ray); 
-            if (!TestRet)
+            if (!TestTouchEnd(ray))
             {
                 isValidTouch = false;
                 rawPath.Reset();
@@ -466,9 +464,7 @@ public class GachaFingerTest : MonoBehaviour
         alpha1 = Mathf.Deg2Rad * alpha1;
         beta1 = Mathf.Deg2Rad * beta1;
 
-        Vector3 ScreenP2 = CalcControlPoint(S, E, alpha1, beta1, isLeft);
-
-        ScreenControlPoint = ScreenP2;
+        ScreenControlPoint = CalcControlPoint(S, E, alpha1, beta1, isLeft);
         alpha = alpha1;
         beta = beta1;
     }
