@@ -92,7 +92,7 @@ public class HeroMatchController : MonoBehaviour {
 	/// </summary>
 	private void InitLua()
     {
-        IntPtr L = (UnityLua.GlobalLua as BaseLua).L;
+        IntPtr L = UnityLua.GlobalLua.L;
 
         //require
         LuaCoreLib.getglobal(L, "require");
@@ -105,7 +105,7 @@ public class HeroMatchController : MonoBehaviour {
     /// </summary>
     public void OnManualOperateStart(ManualOperateType operateType)
     {
-        IntPtr L = (UnityLua.GlobalLua as BaseLua).L;
+        IntPtr L = UnityLua.GlobalLua.L;
         int oldTop = LuaCoreLib.gettop(L);
 
         int stackPos = LuaBridgeHelper.PreparePCall(L, _OnHeroMatchManualOperate);
@@ -123,7 +123,7 @@ public class HeroMatchController : MonoBehaviour {
     /// </summary>
     public void OnHeroMatchEvent(int eventType)
     {
-        IntPtr L = (UnityLua.GlobalLua as BaseLua).L;
+        IntPtr L = UnityLua.GlobalLua.L;
         int oldTop = LuaCoreLib.gettop(L);
 
         int stackPos = LuaBridgeHelper.PreparePCall(L, _OnHeroMatchEvent);
@@ -140,7 +140,7 @@ public class HeroMatchController : MonoBehaviour {
     /// </summary>
     public void OnHeroMatchEnds()
     {
-        IntPtr L = (UnityLua.GlobalLua as BaseLua).L;
+        IntPtr L = UnityLua.GlobalLua.L;
         int oldTop = LuaCoreLib.gettop(L);
 
         int stackPos = LuaBridgeHelper.PreparePCall(L, _OnHeroMatchEnds);
