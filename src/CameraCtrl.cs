@@ -215,15 +215,15 @@ public class CameraCtrl : MonoBehaviour
 	{
 		// Eases in. At half the time t*t is 0.25, so the camera has covered a quarter of the way.
 		// After the end it holds the destination and stays in follow until the flag is cleared.
-		float aux_Time = (Time.unscaledTime - startTime) / moveDuration;
-		if (aux_Time >= 0.0f && aux_Time <= 1.0f)
+		float progress = (Time.unscaledTime - startTime) / moveDuration;
+		if (progress >= 0.0f && progress <= 1.0f)
 		{
-			transform.parent.position = Vector3.Lerp(originPos, destPos, aux_Time * aux_Time);
+			transform.parent.position = Vector3.Lerp(originPos, destPos, progress * progress);
 
-			lookAt = Vector3.Lerp(originLookAtPos, destLookAtPos, aux_Time * aux_Time);
+			lookAt = Vector3.Lerp(originLookAtPos, destLookAtPos, progress * progress);
 			transform.parent.LookAt(lookAt);
 		}
-		else if (aux_Time >= 1.0f)
+		else if (progress >= 1.0f)
 		{
 			transform.parent.position = destPos;
 			lookAt = destLookAtPos;
@@ -237,17 +237,17 @@ public class CameraCtrl : MonoBehaviour
 	/// </summary>
 	private void DoCameraDefollowPlayer()
 	{
-		float aux_Time = (Time.unscaledTime - startTime) / moveDuration;
-		if (aux_Time >= 0.0f && aux_Time <= 1.0f)
+		float progress = (Time.unscaledTime - startTime) / moveDuration;
+		if (progress >= 0.0f && progress <= 1.0f)
 		{
-			transform.parent.position = Vector3.Lerp(originPos, destPos, aux_Time);
+			transform.parent.position = Vector3.Lerp(originPos, destPos, progress);
 
 			// When celebrating, the look-at point reaches its target at half time. Vector3.Lerp
 			// clamps the factor, so it then stays there.
-			lookAt = Vector3.Lerp(originLookAtPos, destLookAtPos, isCelebrateDefollow ? aux_Time * 2 : aux_Time);
+			lookAt = Vector3.Lerp(originLookAtPos, destLookAtPos, isCelebrateDefollow ? progress * 2 : progress);
 			transform.parent.LookAt(lookAt);
 		}
-		if (aux_Time >= 1)
+		if (progress >= 1)
 		{
 			isCameraDefollowPlayer = false;
 		}
