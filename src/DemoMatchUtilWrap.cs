@@ -56,12 +56,12 @@ public class DemoMatchUtilWrap
 	{
 		// Four positional arguments: number, string, number, number. A missing numeric argument
 		// reads as 0 after the float cast.
-		float value1 = (float)LuaCoreLib.tonumber(L, 1);
+		float delay = (float)LuaCoreLib.tonumber(L, 1);
 		// Whatever tostring yields for a non-string argument is passed through without any check.
-		string text = LuaCoreLib.tostring(L, 2);
-		float value2 = (float)LuaCoreLib.tonumber(L, 3);
-		float value3 = (float)LuaCoreLib.tonumber(L, 4);
-		DemoMatchUtil.GetInstance().LoadUserGuideData(value1, text, value2, value3);
+		string path = LuaCoreLib.tostring(L, 2);
+		float loadStartTime = (float)LuaCoreLib.tonumber(L, 3);
+		float inGameStartTime = (float)LuaCoreLib.tonumber(L, 4);
+		DemoMatchUtil.GetInstance().LoadUserGuideData(delay, path, loadStartTime, inGameStartTime);
 		return 0;
 	}
 }
