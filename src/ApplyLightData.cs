@@ -47,10 +47,10 @@ public class ApplyLightData : MonoBehaviour
         if (isUseLightDataTexture)
         {
             List<LightmapData> lightmapDataList = new List<LightmapData>();
-            LightmapData tmpLightmapData = new LightmapData();
+            LightmapData lightmapData = new LightmapData();
             // Only the first stored lightmap is used, so every lightmapIndex should be 0.
-            tmpLightmapData.lightmapColor = refrenceLightData.lightmaps[0];
-            lightmapDataList.Add(tmpLightmapData);
+            lightmapData.lightmapColor = refrenceLightData.lightmaps[0];
+            lightmapDataList.Add(lightmapData);
 
             LightmapSettings.lightmapsMode = LightmapsMode.NonDirectional;
             LightmapSettings.bakedColorSpace = ColorSpace.Gamma;
