@@ -100,8 +100,7 @@ namespace ActionLayer
 				for (int i = 1; i <= listlen; i++) {
 					LuaCoreLib.pushnumber(l, (double)i);
 					LuaCoreLib.gettable(l, -2);
-					ActionLayer.FootIKSegment list_element = FootIKSegmentExtension.PopFromLua (l, -1);
-					characterAction.leftFootIK[i - 1] = list_element;
+					characterAction.leftFootIK[i - 1] = FootIKSegmentExtension.PopFromLua (l, -1);
 					LuaCoreLib.pop(l, 1);
 				}
 			} else {
@@ -117,8 +116,7 @@ namespace ActionLayer
 				for (int i = 1; i <= listlen; i++) {
 					LuaCoreLib.pushnumber(l, (double)i);
 					LuaCoreLib.gettable(l, -2);
-					ActionLayer.FootIKSegment list_element = FootIKSegmentExtension.PopFromLua (l, -1);
-					characterAction.rightFootIK[i - 1] = list_element;
+					characterAction.rightFootIK[i - 1] = FootIKSegmentExtension.PopFromLua (l, -1);
 					LuaCoreLib.pop(l, 1);
 				}
 			} else {

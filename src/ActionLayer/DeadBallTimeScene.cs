@@ -207,8 +207,7 @@ namespace ActionLayer
 			if (DeadBallTimeAction.VIRTUAL_STATE_ORIGIN.Equals(actionName)) {
 				act.startPosition = this.ScenePosition;
 			} else {
-				var targetPosition = this.ScenePosition + Quaternion.AngleAxis (this.sceneRotation, Vector3.up) * this.DefaultPosition;
-				act.startPosition = targetPosition;
+				act.startPosition = this.ScenePosition + Quaternion.AngleAxis (this.sceneRotation, Vector3.up) * this.DefaultPosition;
 			}
 			act.startRotation = DeadBallTimeAction.OBJECT_DEFAULT_ROTATION + this.SceneRotation;
 			act.triggerEndNotice = false;

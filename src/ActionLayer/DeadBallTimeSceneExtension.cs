@@ -41,8 +41,7 @@ namespace ActionLayer
                 {
                     LuaCoreLib.pushnumber(l, (double)i);
                     LuaCoreLib.gettable(l, -2);
-                    CharacterAction characterAction = CharacterActionExtension.PopFromLua(l, -1);
-                    deadBallTimeScene.characterActions[i - 1] = characterAction;
+                    deadBallTimeScene.characterActions[i - 1] = CharacterActionExtension.PopFromLua(l, -1);
                     LuaCoreLib.pop(l, 1);
                 }
             }

@@ -204,10 +204,9 @@ namespace ActionLayer
                         retVal.startNormalizedTime[i] = (retVal.startTime - retVal.startActions[i].actionStartFrame.time) / clip.totalTime;                            
                     }
 
-                    var thisActionJ = clipActionList[j];
                     // Only actions starting strictly after the new start are kept, so the start
                     // action is not repeated in the list.
-                    if ( ActionUtils.CmpF( thisActionJ.actionStartFrame.time, retVal.startTime) > 0)
+                    if ( ActionUtils.CmpF( clipActionList[j].actionStartFrame.time, retVal.startTime) > 0)
                     {
                         retVal.actions[i].Add(clipActionList[j]);
                     }
