@@ -250,18 +250,18 @@ namespace ActionLayer
 		/** 判断BallHandler是否设定为在normalplayon开始之后开始处理动作 */
 		public bool IsBallHandlerOnNormalPlayOn()
 		{
-			Action currentaction;
-			if (stateHandler.TryForcePeek(out currentaction))
-				return currentaction.isStartOnNormalPlayOn && currentaction.isWithBallAction;
+			Action nextAction;
+			if (stateHandler.TryForcePeek(out nextAction))
+				return nextAction.isStartOnNormalPlayOn && nextAction.isWithBallAction;
 			return false;
 		}
 
 		/** 获得当前帧应当Set的位置 */
 		public Vector3 PeekResetPositionOnNormalPlayOn()
 		{
-			Action currentaction;
-			if(stateHandler.TryForcePeek(out currentaction))
-				return currentaction.actionStartFrame.GetPosition();
+			Action nextAction;
+			if(stateHandler.TryForcePeek(out nextAction))
+				return nextAction.actionStartFrame.GetPosition();
 			// Vector3.zero means nothing to peek, and callers cannot tell it apart from a real
 			// origin position.
 			return Vector3.zero;
@@ -269,18 +269,18 @@ namespace ActionLayer
 		/** 获得当前帧应当Set的球的位置 */
 		public Vector3 PeekBallResetPositionOnNormalPlayOn()
 		{
-			Action currentaction;
-			if(stateHandler.TryForcePeek(out currentaction))
-				return currentaction.GetFirstBallPosition();
+			Action nextAction;
+			if(stateHandler.TryForcePeek(out nextAction))
+				return nextAction.GetFirstBallPosition();
 			return Vector3.zero;
 		}
 
 		/** 获取真正的下个动作 */
 		public Action PeekNextAction()
 		{
-			Action currentaction;
-			if(stateHandler.TryForcePeek(out currentaction))
-				return currentaction;
+			Action nextAction;
+			if(stateHandler.TryForcePeek(out nextAction))
+				return nextAction;
 			// default(Action) is returned when no action is queued.
 			return default(Action);
 		}
