@@ -74,14 +74,14 @@ namespace ActionLayer
         {
         }
 
-        private void TriggerManualOperateEvent(Action currentAction)
+        private void TriggerManualOperateEvent(Action manualOperateAction)
         {
             GameHub.GetInstance().manualOperateAthleteOnfieldId = id;
             GameHub.GetInstance().gameEvent.inManualOperateTouch = true;
             TeamStateManager.GetInstance().InManualOperating = true;
             TeamStateManager.GetInstance().inManualOperateView = true;
             inManualOperating = true;
-            GameHub.GetInstance().gameEvent.OnManualOperateActionStart(id, currentAction);
+            GameHub.GetInstance().gameEvent.OnManualOperateActionStart(id, manualOperateAction);
         }
     }
 }
