@@ -160,9 +160,9 @@ namespace ActionLayer
             case BallActionType.Pass:
                 return pass.startPosition;
             case BallActionType.Shoot:
+                // Uses shoot.startPoint, because the shoot payload names its start differently.
                 return shoot.startPoint;
             default:
-                // Uses shoot.startPoint, because the shoot payload names its start differently.
                 return Vector3.zero;
             }
         }
